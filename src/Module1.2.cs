@@ -1,0 +1,1021 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+internal partial class Module1
+{
+  internal static unsafe void aio(std.de* _Al, TAudioFile** _Ptr, TAudioFile** e)
+  {
+    if (_Ptr == null)
+      return;
+    *_Ptr = *e;
+  }
+
+  internal static unsafe std.cv* aip(std.cv* _Arg) => _Arg;
+
+  internal static unsafe std.dg* aiq(std.dg* e, std.de* A_0) => e;
+
+  internal static unsafe TAudioFile*** air(TAudioFile*** _Src) => _Src;
+
+  internal static unsafe TAudioFile*** ais(
+    TAudioFile*** _First,
+    TAudioFile*** _Last,
+    TAudioFile*** _Dest,
+    std.dd* _Al)
+  {
+    // The byte distance between the two pointers is the copy size; checked throws if it does not
+    // fit an int. memmove tolerates overlapping ranges, and the returned pointer is just past the
+    // last byte written.
+    uint count = (uint) checked ((int) unchecked ((nint) _Last - (nint) _First));
+    Module1.memmove((void*) _Dest, (void*) _First, count);
+    return (TAudioFile***) ((int) count + (nint) _Dest);
+  }
+
+  internal static unsafe TAudioFile**** ait(TAudioFile**** _Dest, TAudioFile*** _Src)
+  {
+    *_Dest = _Src;
+    return _Dest;
+  }
+
+  internal static unsafe void aiv(
+    TAudioFile*** A_0,
+    TAudioFile*** A_1,
+    std.dd* A_2,
+    std.co A_3)
+  {
+  }
+
+  internal static unsafe std.br* aiw(std.br* _Arg) => _Arg;
+
+  internal static unsafe void aix(std.de* e, TAudioFile** _Ptr, TAudioFile** s)
+  {
+    if (_Ptr == null)
+      return;
+    *_Ptr = *s;
+  }
+
+  internal static unsafe std._Really_trivial_ptr_iterator_tag* aiy(
+    std._Really_trivial_ptr_iterator_tag* e,
+    TAudioFile**** A_0,
+    TAudioFile**** A_1)
+  {
+    return e;
+  }
+
+  internal static unsafe TAudioFile*** aiz(
+    TAudioFile*** _First,
+    TAudioFile*** _Last,
+    TAudioFile*** _Dest,
+    std.dd* __unnamed003,
+    std._Really_trivial_ptr_iterator_tag __unnamed004,
+    std.co __unnamed005)
+  {
+    uint count = (uint) checked ((int) unchecked ((nint) _Last - (nint) _First));
+    Module1.memmove((void*) _Dest, (void*) _First, count);
+    return (TAudioFile***) ((int) count + (nint) _Dest);
+  }
+
+  internal static unsafe TAudioFile*** aja(
+    TAudioFile*** _First,
+    TAudioFile*** _Last,
+    TAudioFile*** _Dest)
+  {
+    uint count = (uint) checked ((int) unchecked ((nint) _Last - (nint) _First));
+    Module1.memmove((void*) _Dest, (void*) _First, count);
+    return (TAudioFile***) ((int) count + (nint) _Dest);
+  }
+
+  /// <summary>
+  /// An iterator starts with no owner and no link to a next iterator.
+  /// </summary>
+  internal static unsafe std._Iterator_base12* ajb(std._Iterator_base12* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    return e;
+  }
+
+  /// <summary>
+  /// A null parent leaves the iterator unchanged, without an owner.
+  /// </summary>
+  internal static unsafe void ajd(std._Iterator_base12* e, std._Container_base12* _Parent)
+  {
+    if (_Parent == null)
+      return;
+    *(int*) e = *(int*) _Parent;
+  }
+
+  internal static unsafe void ajf(std._Container_base12* e)
+  {
+  }
+
+  internal static unsafe void ajg(std._Iterator_base12* e)
+  {
+  }
+
+  internal static void ajh()
+  {
+  }
+
+  internal static unsafe std.ar* aji(std.ar* e, std.ar* _Right)
+  {
+    return Module1.aji(e, _Right, 0U, uint.MaxValue);
+  }
+
+  internal static unsafe std.ar* ajj(std.ar* e, std.ar* _Right)
+  {
+    return Module1.aji(e, _Right, 0U, uint.MaxValue);
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool ajk(std.ar* e, char* _Ptr)
+  {
+    if (_Ptr == null)
+      return false;
+    char* charPtr1;
+    // Short-string layout: when the capacity at offset 20 is 7 or less, the characters sit inline
+    // in the object; otherwise offset 0 holds a pointer to them. The length is at offset 16.
+    if (7U >= (uint) *(int*) ((nint) e + 20))
+    {
+      charPtr1 = (char*) e;
+    }
+    else
+    {
+      char* charPtr2 = (char*) *(int*) e;
+      charPtr1 = charPtr2;
+    }
+    if ((nuint) (nint) _Ptr < (nuint) (nint) charPtr1)
+      return false;
+    char* charPtr3;
+    if (7U >= (uint) *(int*) ((nint) e + 20))
+    {
+      charPtr3 = (char*) e;
+    }
+    else
+    {
+      char* charPtr4 = (char*) *(int*) e;
+      charPtr3 = charPtr4;
+    }
+    // True only when _Ptr falls inside this string's own characters, [start, start + length*2);
+    // used to detect a source that aliases the target.
+    return (nuint) (*(int*) ((nint) e + 16) * 2 + (nint) charPtr3) > (nuint) (nint) _Ptr;
+  }
+
+  /// <summary>
+  /// Clamps _Size to the characters left after _Off. It assumes _Off is no greater than the length,
+  /// otherwise the unsigned subtraction wraps.
+  /// </summary>
+  internal static unsafe uint ajl(std.ar* e, uint _Off, uint _Size)
+  {
+    uint length = (uint) *(int*) ((nint) e + 16) - _Off;
+    return _Size <= length ? _Size : length;
+  }
+
+  /// <summary>
+  /// Counts UTF-16 code units up to the terminating zero; an empty string returns 0 without
+  /// scanning.
+  /// </summary>
+  internal static unsafe uint ajq(char* _First)
+  {
+    if ((int) *_First == 0)
+      return 0;
+    char* charPtr = _First;
+    do
+    {
+      charPtr = (char*) ((nint) charPtr + 2);
+    }
+    while ((int) *(ushort*) charPtr != 0);
+    return (uint) (int) unchecked (((nint) charPtr - (nint) _First) >> 1);
+  }
+
+  internal static unsafe std.ar* ajp(std.ar* e, char* _Ptr)
+  {
+    if ((int) *_Ptr == 0)
+      return Module1.ajp(e, _Ptr, 0U);
+    char* charPtr = _Ptr;
+    do
+    {
+      charPtr = (char*) ((nint) charPtr + 2);
+    }
+    while ((int) *(ushort*) charPtr != 0);
+    uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
+    return Module1.ajp(e, _Ptr, count);
+  }
+
+  internal static unsafe uint ajs(std.br* e) => 2147483647 /*0x7FFFFFFF*/;
+
+  internal static unsafe uint ajt(std.br* _Al) => 2147483647 /*0x7FFFFFFF*/;
+
+  internal static unsafe uint aju(std.bs* e, std._Nil _Param1) => 2147483647 /*0x7FFFFFFF*/;
+
+  internal static unsafe std.bs* cag(std.bp* e) => (std.bs*) e;
+
+  internal static unsafe std.bs* cah(std.bn* e) => (std.bs*) e;
+
+  /// <summary>
+  /// One less than the allocator limit below, which leaves room for the terminating zero.
+  /// </summary>
+  internal static unsafe uint ajv(std.ar* e) => 2147483646 /*0x7FFFFFFE*/;
+
+  internal static unsafe char* ajw(std.br* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
+
+  internal static unsafe char* ajx(std.bs* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
+
+  internal static unsafe std.br* ach(std.br* e) => e;
+
+  internal static unsafe std.bs* aci(std.bs* e) => e;
+
+  /// <summary>
+  /// Converts a 10-byte big-endian 80-bit extended float to double. Bytes 0..1 hold sign and 15-bit
+  /// exponent, bytes 2..5 the high mantissa word, bytes 6..9 the low word.
+  /// </summary>
+  internal static unsafe double ConvertFromIeeeExtended(IEEE.extended80* x)
+  {
+    double num1 = (double) ((int) *(byte*) ((nint) x + 1) | ((int) *(byte*) x & (int) sbyte.MaxValue) << 8);
+    int num2 = (((int) *(byte*) ((nint) x + 3) | (int) *(byte*) ((nint) x + 2) << 8) << 8 | (int) *(byte*) ((nint) x + 4)) << 8 | (int) *(byte*) ((nint) x + 5);
+    int num3 = (((int) *(byte*) ((nint) x + 7) | (int) *(byte*) ((nint) x + 6) << 8) << 8 | (int) *(byte*) ((nint) x + 8)) << 8 | (int) *(byte*) ((nint) x + 9);
+    double num4;
+    if (num1 == 0.0)
+    {
+      if (num2 == 0 && num3 == 0)
+      {
+        num4 = 0.0;
+      }
+      else
+      {
+        // 16414 is the exponent bias 16383 plus 31, so the high 32-bit word is scaled as an
+        // integer with its top bit worth 2^(exp-16383). Example: exponent 16383 and high word
+        // 0x80000000 give 2^31 * 2^-31 = 1.0.
+        int num5 = (int) num1 - 16414;
+        double num6 = Module1.ldexp((double) (uint) num2, num5);
+        // The low word sits 32 bits below the high word, hence the extra -32 on its scale.
+        num4 = Module1.ldexp((double) (uint) num3, num5 - 32 /*0x20*/) + num6;
+      }
+    }
+    else if (num1 == 32767.0)
+    {
+      num4 = double.PositiveInfinity;
+    }
+    else
+    {
+      int num5 = (int) num1 - 16414;
+      double num6 = Module1.ldexp((double) (uint) num2, num5);
+      num4 = Module1.ldexp((double) (uint) num3, num5 - 32 /*0x20*/) + num6;
+    }
+    // The sign bit is the top bit of byte 0 and is applied last, so a zero input with the sign set
+    // yields -0.0.
+    if (((int) *(byte*) x & 128 /*0x80*/) != 0)
+      num4 = -num4;
+    return num4;
+  }
+
+  internal static unsafe void akg(std.exception_ptr* e) => Module1.__ExceptionPtrDestroy((void*) e);
+
+  [SpecialName]
+  internal static unsafe std.exception_ptr* akh(std.exception_ptr* e, std.exception_ptr* _Rhs)
+  {
+    Module1.__ExceptionPtrCopy((void*) e, (void*) _Rhs);
+    return e;
+  }
+
+  [SpecialName]
+  internal static unsafe std._Container_base12* aki(std._Container_base12* e, std._Container_base12* _Param1)
+  {
+    *(int*) e = 0;
+    return e;
+  }
+
+  [SpecialName]
+  internal static unsafe std.ei* akj(std.ei* e, std.ei* _Param1) => e;
+
+  internal static unsafe void alc(TByteBuffer* e) => Module1.bxs((uint) *(int*) e);
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool ale(TEncoderBase* e, TAudioFileProcess* context)
+  {
+    *(int*) ((nint) e + 4) = (int) context;
+    return true;
+  }
+
+  internal static unsafe void alf(TEncoderBase* e, HWND__* window)
+  {
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool alg(TEncoderBase* e) => false;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool alh(TEncoderBase* e, sbyte* path) => true;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool ali(TEncoderBase* e) => *((byte*) e + 8) > (byte) 0;
+
+  internal static unsafe int alk(TEncoderBase* e) => 0;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool all(TEncoderBase* e) => false;
+
+  /// <summary>
+  /// The field at offset 20 divided by 125. Example: 128000 gives 1024.
+  /// </summary>
+  internal static unsafe int alo(TACMEncoder* e) => *(int*) ((nint) e + 20) / 125;
+
+  internal static unsafe std.ar* ajj(std.ar* e, char* _Ptr)
+  {
+    if ((int) *_Ptr == 0)
+      return Module1.aji(e, _Ptr, 0U);
+    char* charPtr = _Ptr;
+    do
+    {
+      charPtr = (char*) ((nint) charPtr + 2);
+    }
+    while ((int) *(ushort*) charPtr != 0);
+    uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
+    return Module1.aji(e, _Ptr, count);
+  }
+
+  internal static unsafe std.ar* aji(std.ar* e, char* _Ptr)
+  {
+    if ((int) *_Ptr == 0)
+      return Module1.aji(e, _Ptr, 0U);
+    char* charPtr = _Ptr;
+    do
+    {
+      charPtr = (char*) ((nint) charPtr + 2);
+    }
+    while ((int) *(ushort*) charPtr != 0);
+    uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
+    return Module1.aji(e, _Ptr, count);
+  }
+
+  internal static unsafe void alx(TLongBuffer* e) => Module1.bxs((uint) *(int*) e);
+
+  /// <summary>
+  /// A zero buffer pointer means nothing was allocated, so bxs is not called.
+  /// </summary>
+  internal static unsafe void amc(TAverageOfLong* e)
+  {
+    uint num = (uint) *(int*) e;
+    if (num == 0U)
+      return;
+    Module1.bxs(num);
+  }
+
+  /// <summary>
+  /// The flag at offset 8 always starts cleared for a new gap.
+  /// </summary>
+  internal static unsafe TPhaseGap* ame(TPhaseGap* e, int pos, int gap)
+  {
+    *(int*) e = pos;
+    *(int*) ((nint) e + 4) = gap;
+    *(sbyte*) ((nint) e + 8) = (sbyte) 0;
+    return e;
+  }
+
+  internal static unsafe TNoiseFramePosMultiCh* amg(TNoiseFramePosMultiCh* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  internal static unsafe void amh(TNoiseFramePosMultiCh* e) => Module1.ary((std.jp*) e);
+
+  /// <summary>
+  /// Writes sz into bytes 6..9 of the header as a 7-bit-per-byte big-endian size, high bit of each
+  /// byte always clear. Example: sz = 300 gives bytes 0,0,2,44 (2*128 + 44 = 300). Only the low 28
+  /// bits of sz survive; higher bits are dropped.
+  /// </summary>
+  internal static unsafe void ank(TAudioFile* e, ID3_V2_HEAD* head, int sz)
+  {
+    *(sbyte*) ((nint) head + 9) = (sbyte) ((uint) (sbyte) sz & (uint) sbyte.MaxValue);
+    *(sbyte*) ((nint) head + 8) = (sbyte) ((sz >> 7 & (int) sbyte.MaxValue) + 0);
+    *(sbyte*) ((nint) head + 7) = (sbyte) ((sz >> 14 & (int) sbyte.MaxValue) + 0);
+    *(sbyte*) ((nint) head + 6) = (sbyte) ((sz >> 21 & (int) sbyte.MaxValue) + 0);
+  }
+
+  internal static int ano() => Prefs.data.unitCount;
+
+  internal static int anp() => Prefs.data.edgeCount;
+
+  internal static double anq() => Prefs.data.checkLevel;
+
+  internal static int anr() => Prefs.data.gapHint;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool ans() => Prefs.data.enableOne;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool ant() => Prefs.data.saveLogOnCheckClickNoise;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool anu() => Prefs.data.repairOnCheckClickNoise;
+
+  internal static int anv() => Prefs.data.clickNoiseAvrCount;
+
+  /// <summary>
+  /// Frees every non-null file entry (376-byte objects) and then releases the list itself; null
+  /// entries are skipped.
+  /// </summary>
+  internal static unsafe void anz(TAudioFileProcess* e)
+  {
+    uint valPos = 0;
+    if (valPos < (uint) *(int*) ((nint) e + 16))
+    {
+      do
+      {
+        TAudioFile* ptr = (TAudioFile*) *(int*) Module1.agp((std.cq*) e, valPos);
+        if ((IntPtr) ptr != IntPtr.Zero)
+        {
+          Module1.ami(ptr);
+          Module1.delete((void*) ptr, 376U);
+        }
+        ++valPos;
+      }
+      while (valPos < (uint) *(int*) ((nint) e + 16));
+    }
+    Module1.ari((std.cq*) e);
+  }
+
+  /// <summary>
+  /// Deleting destructor: always runs the cleanup, and frees the 376-byte block only when bit 0 of
+  /// _Flags is set.
+  /// </summary>
+  internal static unsafe void* aoa(TAudioFile* e, uint _Flags)
+  {
+    Module1.ami(e);
+    if (((int) _Flags & 1) != 0)
+      Module1.delete((void*) e, 376U);
+    return (void*) e;
+  }
+
+  /// <summary>
+  /// Thread entry for the background worker. The mode at offset 576 picks the job; an unknown mode
+  /// does nothing and counts as failure.
+  /// </summary>
+  internal static unsafe uint aoc(void* param)
+  {
+    bool flag = false;
+    switch (*(int*) ((nint) param + 576))
+    {
+      case 0:
+        flag = Module1.aod((TAudioFileProcess*) param);
+        break;
+      case 1:
+        flag = Module1.bxu((TAudioFileProcess*) param, (std.ar*) ((nint) param + 580));
+        break;
+      case 2:
+        flag = Module1.bxv((TAudioFileProcess*) param, (std.ar*) ((nint) param + 604));
+        break;
+      case 3:
+        flag = Module1.bxx((TAudioFileProcess*) param);
+        break;
+      case 4:
+        flag = Module1.bxy((TAudioFileProcess*) param);
+        break;
+      case 5:
+        flag = Module1.bxz((TAudioFileProcess*) param);
+        break;
+      case 6:
+        flag = Module1.bxw((TAudioFileProcess*) param, *(int*) ((nint) param + 652), (std.ar*) ((nint) param + 628));
+        break;
+    }
+    *(int*) ((nint) param + 24) = *(int*) ((nint) param + 20);
+    *(int*) ((nint) param + 20) = 0;
+    Module1.aor((TAudioFileProcess*) param);
+    int code = 0;
+    // Exit code is -1 on failure (~0) and 0 on success, the reverse of the 0/1 return value below.
+    if (!flag)
+      code = ~code;
+    // _endthreadex ends the thread here, so the return statement after it is not reached on this
+    // path.
+    Module1._endthreadex((uint) code);
+    return !flag ? 0U : 1U;
+  }
+
+  /// <summary>
+  /// Each start method only sets a mode and launches when no worker is running (offset 20 is zero);
+  /// a call made while busy is silently ignored.
+  /// </summary>
+  internal static unsafe void aoe(TAudioFileProcess* e)
+  {
+    if (*(int*) ((nint) e + 20) != 0)
+      return;
+    *(int*) ((nint) e + 576) = 0;
+    Module1.aof(e);
+  }
+
+  internal static unsafe void aog(TAudioFileProcess* e) => *(sbyte*) ((nint) e + 28) = (sbyte) 0;
+
+  internal static unsafe void aoh(TAudioFileProcess* e, [MarshalAs(UnmanagedType.U1)] bool pause) => *(sbyte*) ((nint) e + 29) = pause ? (sbyte) 1 : (sbyte) 0;
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool aoi(TAudioFileProcess* e) => *(int*) ((nint) e + 20) != 0;
+
+  internal static unsafe int aok(TAudioFileProcess* e) => *(int*) ((nint) e + 576);
+
+  /// <summary>
+  /// The priority is stored even when idle so a later worker can pick it up; it is applied at once
+  /// only when a thread already exists.
+  /// </summary>
+  internal static unsafe void aol(TAudioFileProcess* e, int priority)
+  {
+    *(int*) ((nint) e + 548) = priority;
+    uint num = (uint) *(int*) ((nint) e + 20);
+    if (num == 0U)
+      return;
+    Module1.SetThreadPriority(num, priority);
+  }
+
+  internal static unsafe void aos(TAudioFileProcess* e, std.ar* dirPath)
+  {
+    if (*(int*) ((nint) e + 20) != 0)
+      return;
+    *(int*) ((nint) e + 576) = 1;
+    Module1.cax((std.ar*) ((nint) e + 580), dirPath);
+    Module1.aof(e);
+  }
+
+  internal static unsafe void aot(TAudioFileProcess* e, std.ar* savePath)
+  {
+    if (*(int*) ((nint) e + 20) != 0)
+      return;
+    *(int*) ((nint) e + 576) = 2;
+    Module1.cax((std.ar*) ((nint) e + 604), savePath);
+    Module1.aof(e);
+  }
+
+  /// <summary>
+  /// Stores the file pointer at offset 652 and the path at offset 628 before the launch, because
+  /// the worker reads both from those fields in mode 6.
+  /// </summary>
+  internal static unsafe void aou(TAudioFileProcess* e, TAudioFile* af, std.ar* savePath)
+  {
+    if (*(int*) ((nint) e + 20) != 0)
+      return;
+    *(int*) ((nint) e + 576) = 6;
+    Module1.cax((std.ar*) ((nint) e + 628), savePath);
+    *(int*) ((nint) e + 652) = (int) (IntPtr) af;
+    Module1.aof(e);
+  }
+
+  internal static unsafe void aov(TAudioFileProcess* e)
+  {
+    if (*(int*) ((nint) e + 20) != 0)
+      return;
+    *(int*) ((nint) e + 576) = 3;
+    Module1.aof(e);
+  }
+
+  internal static unsafe void aow(TAudioFileProcess* e)
+  {
+    if (*(int*) ((nint) e + 20) != 0)
+      return;
+    *(int*) ((nint) e + 576) = 4;
+    Module1.aof(e);
+  }
+
+  internal static unsafe void aox(TAudioFileProcess* e)
+  {
+    if (*(int*) ((nint) e + 20) != 0)
+      return;
+    *(int*) ((nint) e + 576) = 5;
+    Module1.aof(e);
+  }
+
+  internal static unsafe void aoy(std.jm* e) => *(int*) ((nint) e + 4) = *(int*) e;
+
+  internal static unsafe TClickNoiseChecker** aoz(std.jm* e, uint _Pos) => (TClickNoiseChecker**) ((int) _Pos * 4 + *(int*) e);
+
+  /// <summary>
+  /// Element count is the byte span divided by the 4-byte pointer size.
+  /// </summary>
+  internal static unsafe uint apa(std.jm* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 2));
+
+  internal static unsafe void apb(std.jm* e) => Module1.aqm(e);
+
+  internal static unsafe std.jm* apd(std.jm* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  internal static unsafe void ape(std.jl* e) => Module1.aqs((std.jn*) e);
+
+  internal static unsafe std.ar* apf(std.jl* e) => Module1.aqt((std.jn*) e);
+
+  internal static unsafe uint apg(std.jl* e) => (uint) *(int*) ((nint) e + 16);
+
+  internal static unsafe void aph(std.jl* e, std.ar* _Val) => Module1.aqv((std.jn*) e, _Val);
+
+  internal static unsafe void apk(std.cp* e) => Module1.ard(e);
+
+  internal static unsafe std.cp* apm(std.cp* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  internal static unsafe void apo(std.cq* e) => Module1.ari(e);
+
+  internal static unsafe void apr(std.jo* e) => *(int*) ((nint) e + 4) = *(int*) e;
+
+  /// <summary>
+  /// Elements here are 12 bytes each, so the span is divided by 12. Example: a 36-byte span holds
+  /// 3.
+  /// </summary>
+  internal static unsafe uint aps(std.jo* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
+
+  internal static unsafe void apt(std.jo* e) => Module1.arq(e);
+
+  internal static unsafe std.jo* apv(std.jo* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  internal static unsafe void apw(std.jp* e)
+  {
+    std.jq* ptr1 = (std.jq*) *(int*) ((nint) e + 4);
+    std.jq* ptr2 = (std.jq*) *(int*) e;
+    std.jq* ptr3 = ptr2;
+    if ((IntPtr) ptr3 != (IntPtr) ptr1)
+    {
+      do
+      {
+        Module1.bcb(ptr3);
+        ptr3 = (std.jq*) ((nint) ptr3 + 12);
+      }
+      while ((IntPtr) ptr3 != (IntPtr) ptr1);
+    }
+    *(int*) ((nint) e + 4) = *(int*) e;
+  }
+
+  internal static unsafe std.jq* apx(std.jp* e, uint _Pos) => (std.jq*) ((int) _Pos * 12 + *(int*) e);
+
+  internal static unsafe uint apy(std.jp* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
+
+  internal static unsafe void apz(std.jp* e) => Module1.ary(e);
+
+  internal static unsafe std.jp* aqa(std.jp* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  /// <summary>
+  /// Element size here is 8 bytes, so the span is shifted right by 3.
+  /// </summary>
+  internal static unsafe uint aqb(std.jq* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 3));
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool aqc(std.ar* e) => *(int*) ((nint) e + 16) == 0;
+
+  internal static unsafe std.ar* aqd(std.ar* e, char* _Ptr)
+  {
+    if ((int) *_Ptr == 0)
+      return Module1.ajp(e, _Ptr, 0U);
+    char* charPtr = _Ptr;
+    do
+    {
+      charPtr = (char*) ((nint) charPtr + 2);
+    }
+    while ((int) *(ushort*) charPtr != 0);
+    uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
+    return Module1.ajp(e, _Ptr, count);
+  }
+
+  /// <summary>
+  /// Self-assignment is skipped, because clearing e first would destroy the source before aco could
+  /// copy it.
+  /// </summary>
+  internal static unsafe std.ar* aqd(std.ar* e, std.ar* _Right)
+  {
+    if (e != _Right)
+    {
+      Module1.afx(e, true, 0U);
+      Module1.aco(e, _Right);
+    }
+    return e;
+  }
+
+  internal static unsafe std.ba* aqe(std.ba* e, sbyte* _Ptr)
+  {
+    if ((int) *_Ptr == 0)
+      return Module1.aed(e, _Ptr, 0U);
+    sbyte* numPtr = _Ptr;
+    do
+    {
+      numPtr = (sbyte*) ((nint) numPtr + 1);
+    }
+    while ((int) *numPtr != 0);
+    uint count = (uint) checked ((int) unchecked ((nint) numPtr - (nint) _Ptr));
+    return Module1.aed(e, _Ptr, count);
+  }
+
+  internal static unsafe TClickNoiseChecker*** aqf(std.jr* e) => (TClickNoiseChecker***) ((nint) e + 8);
+
+  internal static unsafe TClickNoiseChecker*** aqg(std.jr* e) => (TClickNoiseChecker***) ((nint) e + 4);
+
+  internal static unsafe TClickNoiseChecker*** caz(std.jr* e) => (TClickNoiseChecker***) ((nint) e + 4);
+
+  internal static unsafe TClickNoiseChecker*** aqh(std.jr* e) => (TClickNoiseChecker***) e;
+
+  internal static unsafe TClickNoiseChecker*** cba(std.jr* e) => (TClickNoiseChecker***) e;
+
+  internal static unsafe std.js* aqi(std.jr* e) => (std.js*) e;
+
+  internal static unsafe void aqj(std.jr* e)
+  {
+  }
+
+  internal static unsafe std.jr* aqk(std.jr* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  internal static unsafe void aql(std.jm* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
+  {
+  }
+
+  /// <summary>
+  /// Releases the buffer using the capacity (offset 8), not the used end, and zeroes all three
+  /// pointers so that a second call finds null and returns without freeing again.
+  /// </summary>
+  internal static unsafe void aqm(std.jm* e)
+  {
+    uint num1 = (uint) *(int*) e;
+    if (num1 == 0U)
+      return;
+    uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - num1) >> 2));
+    Module1.afo((void*) num1, _Count, 4U);
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool aqo(std.jm* e, TClickNoiseChecker** _Ptr)
+  {
+    // Tests whether _Ptr lies in [begin, end) of the used range; a slot past the end but within
+    // capacity counts as outside.
+    return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
+  }
+
+  internal static unsafe void aqp(std.jm* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
+  {
+  }
+
+  internal static unsafe uint aqu(std.jn* e) => (uint) *(int*) ((nint) e + 16);
+
+  internal static unsafe TNoiseFramePos** aqx(std.jv* e) => (TNoiseFramePos**) ((nint) e + 4);
+
+  internal static unsafe TNoiseFramePos** aqy(std.jv* e) => (TNoiseFramePos**) e;
+
+  internal static unsafe TEncoderBase*** aqz(std.cu* e) => (TEncoderBase***) ((nint) e + 8);
+
+  internal static unsafe TEncoderBase*** cam(std.cu* e) => (TEncoderBase***) ((nint) e + 4);
+
+  internal static unsafe std.jw* ara(std.cu* e) => (std.jw*) e;
+
+  internal static unsafe std.cu* arb(std.cu* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  internal static unsafe void arc(std.cp* e, TEncoderBase** _First, TEncoderBase** _Last)
+  {
+  }
+
+  internal static unsafe void ard(std.cp* e)
+  {
+    uint num1 = (uint) *(int*) e;
+    if (num1 == 0U)
+      return;
+    uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - num1) >> 2));
+    Module1.afo((void*) num1, _Count, 4U);
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool arf(std.cp* e, TEncoderBase** _Ptr)
+  {
+    return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
+  }
+
+  internal static unsafe std.cr* apn(std.cr* e)
+  {
+    *(int*) ((nint) e + 8) = *(int*) ((nint) e + 8) + 1;
+    return e;
+  }
+
+  internal static unsafe TPhaseGap** arj(std.jy* e) => (TPhaseGap**) ((nint) e + 8);
+
+  internal static unsafe TPhaseGap** ark(std.jy* e) => (TPhaseGap**) ((nint) e + 4);
+
+  internal static unsafe TPhaseGap** cbh(std.jy* e) => (TPhaseGap**) ((nint) e + 4);
+
+  internal static unsafe TPhaseGap** arl(std.jy* e) => (TPhaseGap**) e;
+
+  internal static unsafe TPhaseGap** cbi(std.jy* e) => (TPhaseGap**) e;
+
+  internal static unsafe std.jz* arm(std.jy* e) => (std.jz*) e;
+
+  internal static unsafe void arn(std.jy* e)
+  {
+  }
+
+  internal static unsafe std.jy* aro(std.jy* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  internal static unsafe void arp(std.jo* e, TPhaseGap* _First, TPhaseGap* _Last)
+  {
+  }
+
+  internal static unsafe void arq(std.jo* e)
+  {
+    uint num1 = (uint) *(int*) e;
+    if (num1 == 0U)
+      return;
+    uint _Count = checked ((uint) unchecked ((*(int*) ((nint) e + 8) - (int) num1) / 12));
+    Module1.afo((void*) num1, _Count, 12U);
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool ars(std.jo* e, TPhaseGap* _Ptr)
+  {
+    return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
+  }
+
+  internal static unsafe void art(std.jo* e, TPhaseGap* _First, TPhaseGap* _Last)
+  {
+  }
+
+  internal static unsafe std.jq** aru(std.kb* e) => (std.jq**) ((nint) e + 4);
+
+  internal static unsafe std.jq** cbk(std.kb* e) => (std.jq**) ((nint) e + 4);
+
+  internal static unsafe std.jq** arv(std.kb* e) => (std.jq**) e;
+
+  internal static unsafe std.jq** cbl(std.kb* e) => (std.jq**) e;
+
+  internal static unsafe void arw(std.kb* e)
+  {
+  }
+
+  internal static unsafe std.kb* arx(std.kb* e)
+  {
+    *(int*) e = 0;
+    *(int*) ((nint) e + 4) = 0;
+    *(int*) ((nint) e + 8) = 0;
+    return e;
+  }
+
+  /// <summary>
+  /// Destroys each 12-byte element first and only then frees the storage, because each element
+  /// holds its own buffer that bcb releases.
+  /// </summary>
+  internal static unsafe void ary(std.jp* e)
+  {
+    uint val = (uint) *(int*) e;
+    if (val != 0U)
+    {
+      std.jq* ptr1 = (std.jq*) val;
+      std.jq* ptr2 = (std.jq*) *(int*) ((nint) e + 4);
+      std.jq* ptr3 = ptr1;
+      if ((IntPtr) ptr3 != (IntPtr) ptr2)
+      {
+        do
+        {
+          Module1.bcb(ptr3);
+          ptr3 = (std.jq*) ((nint) ptr3 + 12);
+        }
+        while ((IntPtr) ptr3 != (IntPtr) ptr2);
+      }
+      uint val2 = (uint) *(int*) e;
+      Module1.afo((void*) val2, (uint) ((*(int*) ((nint) e + 8) - (int) val2) / 12), 12U);
+      *(int*) e = 0;
+      *(int*) ((nint) e + 4) = 0;
+      *(int*) ((nint) e + 8) = 0;
+    }
+  }
+
+  internal static unsafe void arz(std.jp* e, std.jq* _First, std.jq* _Last)
+  {
+    std.jq* ptr1 = _First;
+    std.jq* ptr2 = _Last;
+    // Both branches give _Last, so the loop simply destroys every element in [_First, _Last) and
+    // does nothing on an empty range.
+    std.jq* ptr3 = (IntPtr) ptr1 == (IntPtr) ptr2 ? ptr1 : ptr2;
+    std.jq* ptr4 = ptr1;
+    if ((IntPtr) ptr4 == (IntPtr) ptr3)
+      return;
+    do
+    {
+      Module1.bcb(ptr4);
+      ptr4 = (std.jq*) ((nint) ptr4 + 12);
+    }
+    while ((IntPtr) ptr4 != (IntPtr) ptr3);
+  }
+
+  internal static unsafe void asa(std.bn* e, std.bs* _Al)
+  {
+  }
+
+  /// <summary>
+  /// Produces an end iterator, the address just past the last character, taken from the inline or
+  /// heap storage according to the capacity.
+  /// </summary>
+  internal static unsafe std.ji* asb(std.ar* e, std.ji* _Constructed)
+  {
+    char* charPtr;
+    if (7U >= (uint) *(int*) ((nint) e + 20))
+    {
+      charPtr = (char*) e;
+    }
+    else
+    {
+      char* val = (char*) *(int*) e;
+      charPtr = val;
+    }
+    *(int*) _Constructed = *(int*) ((nint) e + 16) * 2 + (int) (nint) charPtr;
+    return _Constructed;
+  }
+
+  internal static unsafe std.ji* asc(std.ar* e, std.ji* _Constructed)
+  {
+    char* charPtr;
+    if (7U >= (uint) *(int*) ((nint) e + 20))
+    {
+      charPtr = (char*) e;
+    }
+    else
+    {
+      char* val = (char*) *(int*) e;
+      charPtr = val;
+    }
+    *(int*) _Constructed = (int) (nint) charPtr;
+    return _Constructed;
+  }
+
+  internal static unsafe void asd(std.kc* e)
+  {
+  }
+
+  internal static unsafe void ase(std.kd* e)
+  {
+  }
+
+  internal static unsafe void asf(std.da* e)
+  {
+  }
+
+  internal static unsafe void asg(std.ke* e)
+  {
+  }
+
+  internal static unsafe void ash(std.kf* e)
+  {
+  }
+
+  internal static unsafe void asi(std.dc* e)
+  {
+  }
+
+  internal static unsafe std.js* asj(std.kg* e) => (std.js*) e;
+
+  internal static unsafe void ask(std.js* e, TClickNoiseChecker** _Ptr, uint _Count)
+  {
+    Module1.afo((void*) _Ptr, _Count, 4U);
+  }
+
+  internal static unsafe std.kh* asl(std.jr* e) => (std.kh*) e;
+
+  internal static unsafe std.kh* cbn(std.jr* e) => (std.kh*) e;
+}
