@@ -419,7 +419,7 @@ internal partial class Module1
   /// Frees every non-null file entry (376-byte objects) and then releases the list itself; null
   /// entries are skipped.
   /// </summary>
-  internal static unsafe void anz(TAudioFileProcess* e)
+  internal static unsafe void ClearFiles(TAudioFileProcess* e)
   {
     uint valPos = 0;
     if (valPos < (uint) *(int*) ((nint) e + 16))
@@ -499,7 +499,7 @@ internal partial class Module1
   /// Each start method only sets a mode and launches when no worker is running (offset 20 is zero);
   /// a call made while busy is silently ignored.
   /// </summary>
-  internal static unsafe void aoe(TAudioFileProcess* e)
+  internal static unsafe void StartEncode(TAudioFileProcess* e)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
@@ -507,12 +507,12 @@ internal partial class Module1
     Module1.aof(e);
   }
 
-  internal static unsafe void aog(TAudioFileProcess* e) => *(sbyte*) ((nint) e + 28) = (sbyte) 0;
+  internal static unsafe void StopEncode(TAudioFileProcess* e) => *(sbyte*) ((nint) e + 28) = (sbyte) 0;
 
-  internal static unsafe void aoh(TAudioFileProcess* e, [MarshalAs(UnmanagedType.U1)] bool pause) => *(sbyte*) ((nint) e + 29) = pause ? (sbyte) 1 : (sbyte) 0;
+  internal static unsafe void SetPause(TAudioFileProcess* e, [MarshalAs(UnmanagedType.U1)] bool pause) => *(sbyte*) ((nint) e + 29) = pause ? (sbyte) 1 : (sbyte) 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool aoi(TAudioFileProcess* e) => *(int*) ((nint) e + 20) != 0;
+  internal static unsafe bool IsWorking(TAudioFileProcess* e) => *(int*) ((nint) e + 20) != 0;
 
   internal static unsafe int aok(TAudioFileProcess* e) => *(int*) ((nint) e + 576);
 
@@ -520,13 +520,13 @@ internal partial class Module1
   /// The priority is stored even when idle so a later worker can pick it up; it is applied at once
   /// only when a thread already exists.
   /// </summary>
-  internal static unsafe void aol(TAudioFileProcess* e, int priority)
+  internal static unsafe void SetThreadPriority(TAudioFileProcess* e, int priority)
   {
     *(int*) ((nint) e + 548) = priority;
     uint num = (uint) *(int*) ((nint) e + 20);
     if (num == 0U)
       return;
-    Module1.SetThreadPriority(num, priority);
+    Module1.SetThreadPriority((void*) num, priority);
   }
 
   internal static unsafe void aos(TAudioFileProcess* e, std.ar* dirPath)
@@ -561,7 +561,7 @@ internal partial class Module1
     Module1.aof(e);
   }
 
-  internal static unsafe void aov(TAudioFileProcess* e)
+  internal static unsafe void CheckMaxDecibel(TAudioFileProcess* e)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
@@ -569,7 +569,7 @@ internal partial class Module1
     Module1.aof(e);
   }
 
-  internal static unsafe void aow(TAudioFileProcess* e)
+  internal static unsafe void CheckPhaseGap(TAudioFileProcess* e)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;

@@ -814,7 +814,7 @@ internal partial class Module1
 		*(int*)((sbyte*)_This + 68) = frameCount;
 		*(int*)((sbyte*)_This + 4) = 0;
 		*(int*)((sbyte*)_This + 8) = 0;
-		Module1.byu((TGainFilter*)((sbyte*)_This + 72), *(ushort*)((sbyte*)Module1.byn(wfr) + 14), 0.0);
+		Module1.byu((TGainFilter*)((sbyte*)_This + 72), *(ushort*)((sbyte*)Module1.WaveReaderGetFormat(wfr) + 14), 0.0);
 		*(double*)((sbyte*)_This + 120) = Prefs.data.clickNoiseThrFix;
 		*(int*)((sbyte*)_This + 128) = Prefs.data.clickNoiseThrAvrMag1;
 		*(int*)((sbyte*)_This + 132) = Prefs.data.clickNoiseThrAvrMag2;
@@ -831,7 +831,7 @@ internal partial class Module1
 
 	internal unsafe static void* bgi(TRepairNoise* _This, uint _Flags)
 	{
-		Module1.byq(_This);
+		Module1.RepairNoiseDestroy(_This);
 		if ((_Flags & 1U) != 0U)
 		{
 			Module1.delete((void*)_This, 16u);

@@ -83,6 +83,7 @@ internal partial class Module1
     /// linked into the same image. The uint argument is the size passed to the sized form of
     /// delete, which must match the size that was allocated.
     /// </summary>
+    [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_delete")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0, uint p1);
@@ -91,11 +92,6 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void PairAssign(sbyte* p0);
-
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "memmove", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
 
     [DllImport("mag4.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??1?$pair@PBDPBD@std@@QAE@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -111,6 +107,7 @@ internal partial class Module1
     /// The throwing form of new reports failure through a native exception rather than a null
     /// return.
     /// </summary>
+    [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_new")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* @new(uint p0);
@@ -171,6 +168,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _invalid_parameter_noinfo_noreturn();
 
+    [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_delete")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0);
@@ -264,6 +262,7 @@ internal partial class Module1
     /// DeleteArray pairs with NewArray only. Mixing it with the scalar new and delete is undefined
     /// in native code.
     /// </summary>
+    [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_delete")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DeleteArray(void* p0, uint p1);
@@ -310,6 +309,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint acmFormatChooseW(tACMFORMATCHOOSEW* p0);
 
+    [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_delete")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DeleteArray(void* p0);
@@ -318,6 +318,7 @@ internal partial class Module1
     /// NewArray returns raw native memory that the garbage collector does not track. The caller
     /// owns it until it passes the memory to DeleteArray.
     /// </summary>
+    [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_new")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* NewArray(uint p0);
@@ -360,26 +361,6 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool ProcessOpen(TAudioFileProcess* p0);
 
-    /// <summary>
-    /// Construct-style imports initialise memory the caller has already allocated and return the
-    /// same object. Each one must be paired with its Destroy call before that memory is freed.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe TAudioFilterReader* FilterReaderConstruct(TAudioFilterReader* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool FilterReaderPrepare(TAudioFilterReader* p0, TAudioFile* p1);
-
-    /// <summary>
-    /// FilterReaderDestroy runs cleanup only. It does not release the storage the object lives in.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void FilterReaderDestroy(TAudioFilterReader* p0);
-
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -398,44 +379,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int SetThreadPriority(void* p0, int p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void FileReaderDestroy(TFileReader* p0);
-
-    /// <summary>
-    /// The position is a signed 32-bit int, so offsets are limited to about 2 GB.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void FileWriterSetPosition(TFileWriter* p0, int p1);
-
-    /// <summary>
-    /// This returns a signed 32-bit position. Positions past about 2 GB cannot be represented.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int FileReaderGetPosition(TFileReader* p0);
-
     [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wremove", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wremove(char* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void FileWriterDestroy(TFileWriter* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void FileWriterRelease(TFileWriter* p0);
-
-    /// <summary>
-    /// InitWrite returns the writer pointer so calls can be chained. Release and Destroy are
-    /// separate calls, so both must be made when finished.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe TFileWriter* FileWriterInitWrite(TFileWriter* p0, std.ar* p1);
 
     /// <summary>
     /// _endthreadex ends the calling thread at once, without running managed cleanup that would
@@ -455,14 +402,6 @@ internal partial class Module1
     internal static extern unsafe int CloseHandle(void* p0);
 
     /// <summary>
-    /// The return value is the count actually written. A count smaller than the third argument
-    /// means a partial write.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe uint FileWriterWrite(TFileWriter* p0, void* p1, uint p2);
-
-    /// <summary>
     /// wcstok keeps its position in the third argument, so separate tokenising passes need separate
     /// context variables.
     /// </summary>
@@ -474,14 +413,6 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int NoiseFrameFindOffset(TNoiseFramePosMultiCh* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void FileReaderSetOffset(TFileReader* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe TFileReader* FileReaderInitRead(TFileReader* p0, std.ar* p1);
 
     [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "remove", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -571,49 +502,21 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe TAudioFileFormat* WaveReaderGetFormat(TWaveFileReader* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool NoiseFrameLess(TNoiseFramePosMultiCh.Less* p0, TNoiseFramePos p1, TNoiseFramePos p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe TRepairNoise* RepairNoiseConstruct(TRepairNoise* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void RepairNoiseDestroy(TRepairNoise* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void NoiseFrameSetChannel(TNoiseFramePosMultiCh* p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void NoiseFrameCopy(TNoiseFramePosMultiCh* p0, TNoiseFramePosMultiCh* p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool NoiseFrameProcess(TNoiseFramePosMultiCh* p0, std.ar* p1, int p2);
 
     /// <summary>
     /// This overload takes std.nothrow_t, so on failure it returns null instead of throwing.
     /// Callers must check the result for null.
     /// </summary>
+    [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_new")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* @new(uint p0, std.nothrow_t* p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe double GainFilterGetGain(TGainFilter* p0, int p1, double p2);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe TGainFilter* GainFilterConstruct(TGainFilter* p0);
 
     /// <summary>
     /// GetModuleHandleW does not add a reference to the module, so the handle it returns must not

@@ -1,0 +1,71 @@
+using System;
+
+namespace AudioFixLite
+{
+    /// <summary>
+    /// Audio > Setup > Lame: the bitrate, and VBR, written into the BE_CONFIG of the lame_enc
+    /// encoder (from +12 of TBladeEncoder: bitrate +36, max bitrate +40, VBR on +80, VBR method +92).
+    /// </summary>
+    public unsafe class FormLameSetupDlg : System.Windows.Forms.Form
+    {
+        private static readonly int[] s_bitrates = { 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 };
+        private System.Windows.Forms.ComboBox cbBitrate;
+        private System.Windows.Forms.CheckBox chkVBR;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+        private readonly TBladeEncoder* m_encoder;
+        internal FormLameSetupDlg(TBladeEncoder* encoder)
+        {
+            this.m_encoder = encoder;
+            this.InitializeComponent();
+            this.cbBitrate.SelectedIndex = Math.Max(0, Array.IndexOf(FormLameSetupDlg.s_bitrates, Module1.bdm(encoder)));
+            this.chkVBR.Checked = *(int*)((byte*)encoder + 92) != -1;
+        }
+        private void InitializeComponent()
+        {
+            this.cbBitrate = new System.Windows.Forms.ComboBox();
+            this.chkVBR = new System.Windows.Forms.CheckBox();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            System.Windows.Forms.Label label = new System.Windows.Forms.Label();
+            label.Text = "Bitrate (kbit/s; the least one with VBR)";
+            label.SetBounds(12, 15, 220, 20);
+            this.cbBitrate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            foreach (int bitrate in FormLameSetupDlg.s_bitrates) {
+                this.cbBitrate.Items.Add(bitrate.ToString());
+            }
+            this.cbBitrate.SetBounds(240, 12, 80, 20);
+            this.chkVBR.Text = "VBR";
+            this.chkVBR.SetBounds(12, 45, 200, 22);
+            this.btnOK.Text = "OK";
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.SetBounds(164, 80, 75, 25);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.SetBounds(245, 80, 75, 25);
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { label, this.cbBitrate, this.chkVBR, this.btnOK, this.btnCancel });
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(332, 117);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Lame";
+            if (AudioFixLite.Prefs.data.applyFontToDialog && AudioFixLite.Prefs.data.fontFamily != "") {
+                this.Font = new System.Drawing.Font(AudioFixLite.Prefs.data.fontFamily, (float)AudioFixLite.Prefs.data.fontSize);
+            }
+        }
+        private void btnOK_Click(System.Object sender, System.EventArgs e)
+        {
+            byte* enc = (byte*)this.m_encoder;
+            *(int*)(enc + 36) = FormLameSetupDlg.s_bitrates[this.cbBitrate.SelectedIndex];
+            *(int*)(enc + 40) = this.chkVBR.Checked ? 320 : *(int*)(enc + 36);
+            *(int*)(enc + 80) = this.chkVBR.Checked ? 1 : 0;
+            *(int*)(enc + 92) = this.chkVBR.Checked ? 0 : -1;
+            Module1.bdr(this.m_encoder);
+        }
+    }
+}

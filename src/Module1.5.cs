@@ -1,0 +1,442 @@
+using System;
+using System.Runtime.InteropServices;
+
+// The pieces of the C++ standard library that the engine calls: allocation, the wide (std.ar) and
+// narrow (std.ba) strings, the deques and the vectors. 32-bit layouts: a string holds its characters
+// inline at +0 while its capacity at +20 is below the inline size, else a pointer to them at +0, its
+// length at +16. A deque holds its proxy at +0, the map of blocks at +4, the map size at +8, the offset
+// of its first element at +12 and its count at +16. A vector holds begin, last and end at +0/+4/+8.
+internal partial class Module1
+{
+	internal unsafe static void* adt(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_empty_size)
+	{
+		if (_Count == 0u)
+		{
+			return null;
+		}
+		void* ptr = Module1.@new(_Count * _Sz);
+		if (ptr == null)
+		{
+			throw new OutOfMemoryException();
+		}
+		return ptr;
+	}
+
+	internal unsafe static void afo(void* _Ptr, uint _Count, uint _Sz)
+	{
+		Module1.delete(_Ptr, _Count * _Sz);
+	}
+
+	/// <summary>
+	/// The characters of a string of charSize-byte units: inline while the capacity is below the
+	/// 16 bytes of the inline buffer, else at the pointer at +0.
+	/// </summary>
+	internal unsafe static byte* StringData(void* _This, uint charSize)
+	{
+		if ((uint)(*(int*)((sbyte*)_This + 20)) < 16u / charSize)
+		{
+			return (byte*)_This;
+		}
+		return (byte*)(*(int*)_This);
+	}
+
+	internal unsafe static void StringConstruct(void* _This, uint charSize)
+	{
+		*(int*)((sbyte*)_This + 16) = 0;
+		*(int*)((sbyte*)_This + 20) = (int)(16u / charSize - 1u);
+		*(int*)_This = 0;
+	}
+
+	/// <summary>
+	/// Makes room for newCap characters and the terminating zero, keeping the characters there are.
+	/// </summary>
+	internal unsafe static void StringReserve(void* _This, uint newCap, uint charSize)
+	{
+		uint cap = (uint)(*(int*)((sbyte*)_This + 20));
+		if (newCap <= cap)
+		{
+			return;
+		}
+		byte* old = Module1.StringData(_This, charSize);
+		byte* data = (byte*)Module1.adt(newCap + 1u, charSize, true);
+		Module1.memmove(data, old, (uint)(*(int*)((sbyte*)_This + 16) + 1) * charSize);
+		if (old != (byte*)_This)
+		{
+			Module1.afo(old, cap + 1u, charSize);
+		}
+		*(int*)_This = (int)data;
+		*(int*)((sbyte*)_This + 20) = (int)newCap;
+	}
+
+	/// <summary>
+	/// Replaces the characters from offset off on with count characters of ptr. A source inside the
+	/// string itself is copied out first, because making room may move the characters.
+	/// </summary>
+	internal unsafe static void StringReplaceTail(void* _This, uint off, void* ptr, uint count, uint charSize)
+	{
+		byte* src = (byte*)ptr;
+		byte* copy = null;
+		byte* data = Module1.StringData(_This, charSize);
+		if (count != 0u && src >= data && src < data + (uint)(*(int*)((sbyte*)_This + 20) + 1) * charSize)
+		{
+			copy = (byte*)Module1.adt(count, charSize, true);
+			Module1.memmove(copy, src, count * charSize);
+			src = copy;
+		}
+		Module1.StringReserve(_This, off + count, charSize);
+		data = Module1.StringData(_This, charSize);
+		Module1.memmove(data + off * charSize, src, count * charSize);
+		*(int*)((sbyte*)_This + 16) = (int)(off + count);
+		for (uint i = 0u; i < charSize; i++)
+		{
+			data[(off + count) * charSize + i] = 0;
+		}
+		if (copy != null)
+		{
+			Module1.afo(copy, count, charSize);
+		}
+	}
+
+	/// <summary>
+	/// Frees the characters when they are not inline and leaves an empty inline string. The first
+	/// newSize characters are kept (newSize fits inline).
+	/// </summary>
+	internal unsafe static void afx(std.ar* _This, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
+	{
+		uint cap = (uint)(*(int*)((sbyte*)_This + 20));
+		if (_Built && 8u <= cap)
+		{
+			char* ptr = (char*)(*(int*)_This);
+			if (_Newsize > 0u)
+			{
+				Module1.memmove(_This, ptr, _Newsize * 2u);
+			}
+			Module1.afo(ptr, cap + 1u, 2u);
+		}
+		*(int*)((sbyte*)_This + 20) = 7;
+		*(int*)((sbyte*)_This + 16) = (int)_Newsize;
+		*(char*)((sbyte*)_This + (int)(_Newsize * 2u)) = '\0';
+	}
+
+	internal unsafe static void aco(std.ar* _This, std.ar* _Right)
+	{
+		Module1.aji(_This, _Right, 0u, uint.MaxValue);
+	}
+
+	internal unsafe static std.ar* aji(std.ar* _This, std.ar* _Right, uint _Roff, uint _Count)
+	{
+		uint count = Module1.ajl(_Right, _Roff, _Count);
+		Module1.StringReplaceTail(_This, 0u, Module1.bcq(_Right, _Roff), count, 2u);
+		return _This;
+	}
+
+	internal unsafe static std.ar* aji(std.ar* _This, char* _Ptr, uint _Count)
+	{
+		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 2u);
+		return _This;
+	}
+
+	internal unsafe static std.ar* aji(std.ar* _This, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	{
+		Module1.StringReserve(_This, _Count, 2u);
+		Module1.afu(Module1.bcq(_This, 0u), _Count, _Ch);
+		*(int*)((sbyte*)_This + 16) = (int)_Count;
+		*Module1.bcq(_This, _Count) = '\0';
+		return _This;
+	}
+
+	internal unsafe static std.ar* ajp(std.ar* _This, std.ar* _Right, uint _Roff, uint _Count)
+	{
+		uint count = Module1.ajl(_Right, _Roff, _Count);
+		Module1.StringReplaceTail(_This, Module1.bcr(_This), Module1.bcq(_Right, _Roff), count, 2u);
+		return _This;
+	}
+
+	internal unsafe static std.ar* ajp(std.ar* _This, char* _Ptr, uint _Count)
+	{
+		Module1.StringReplaceTail(_This, Module1.bcr(_This), _Ptr, _Count, 2u);
+		return _This;
+	}
+
+	internal unsafe static std.ba* aed(std.ba* _This, sbyte* _Ptr, uint _Count)
+	{
+		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 1u);
+		return _This;
+	}
+
+	/// <summary>Frees a string's characters, of either width.</summary>
+	internal unsafe static void StringDestroy(void* _This, uint charSize)
+	{
+		byte* data = Module1.StringData(_This, charSize);
+		if (data != (byte*)_This)
+		{
+			Module1.afo(data, (uint)(*(int*)((sbyte*)_This + 20) + 1), charSize);
+		}
+		Module1.StringConstruct(_This, charSize);
+	}
+
+	/// <summary>
+	/// An empty deque with its 8-byte container proxy, whose first word points back at the deque.
+	/// </summary>
+	internal unsafe static void DequeConstruct(void* _This)
+	{
+		std._Container_proxy* proxy = Module1.bcl((std._Container_proxy*)Module1.adt(1u, 8u, true));
+		*(int*)proxy = (int)_This;
+		*(int*)_This = (int)proxy;
+		*(int*)((sbyte*)_This + 4) = 0;
+		*(int*)((sbyte*)_This + 8) = 0;
+		*(int*)((sbyte*)_This + 12) = 0;
+		*(int*)((sbyte*)_This + 16) = 0;
+	}
+
+	/// <summary>
+	/// The place of the element at absolute offset off: blocks of perBlock elements, the block
+	/// found through the map masked by its size (a power of two).
+	/// </summary>
+	internal unsafe static byte* DequeSlotAt(void* _This, uint off, uint perBlock, uint elemSize)
+	{
+		uint block = (off / perBlock) & (uint)(*(int*)((sbyte*)_This + 8) - 1);
+		int* map = (int*)(*(int*)((sbyte*)_This + 4));
+		return (byte*)map[block] + off % perBlock * elemSize;
+	}
+
+	/// <summary>
+	/// Adds room for one element at the back and returns it; the map doubles when it is full,
+	/// the blocks before the first element's block moving past the old end.
+	/// </summary>
+	internal unsafe static byte* DequePushBack(void* _This, uint perBlock, uint elemSize)
+	{
+		uint mapSize = (uint)(*(int*)((sbyte*)_This + 8));
+		uint first = (uint)(*(int*)((sbyte*)_This + 12));
+		uint count = (uint)(*(int*)((sbyte*)_This + 16));
+		if ((first + count) % perBlock == 0u && mapSize <= (count + perBlock) / perBlock)
+		{
+			uint newSize = (mapSize < 4u) ? 8u : mapSize * 2u;
+			int* oldMap = (int*)(*(int*)((sbyte*)_This + 4));
+			int* newMap = (int*)Module1.adt(newSize, 4u, true);
+			uint firstBlock = (mapSize == 0u) ? 0u : (first / perBlock) & (mapSize - 1u);
+			for (uint i = 0u; i < newSize; i++)
+			{
+				newMap[i] = 0;
+			}
+			for (uint i = 0u; i < mapSize; i++)
+			{
+				newMap[(i < firstBlock) ? (mapSize + i) : i] = oldMap[i];
+			}
+			if (oldMap != null)
+			{
+				Module1.afo(oldMap, mapSize, 4u);
+			}
+			*(int*)((sbyte*)_This + 4) = (int)newMap;
+			*(int*)((sbyte*)_This + 8) = (int)newSize;
+			if (first + count >= newSize * perBlock)
+			{
+				first -= newSize * perBlock;
+				*(int*)((sbyte*)_This + 12) = (int)first;
+			}
+		}
+		uint off = first + count;
+		int* slotMap = (int*)(*(int*)((sbyte*)_This + 4));
+		uint block = (off / perBlock) & (uint)(*(int*)((sbyte*)_This + 8) - 1);
+		if (slotMap[block] == 0)
+		{
+			slotMap[block] = (int)Module1.adt(perBlock, elemSize, true);
+		}
+		*(int*)((sbyte*)_This + 16) = (int)(count + 1u);
+		return Module1.DequeSlotAt(_This, off, perBlock, elemSize);
+	}
+
+	/// <summary>Frees the blocks and the map and leaves the deque empty; the proxy stays.</summary>
+	internal unsafe static void DequeFree(void* _This, uint perBlock, uint elemSize)
+	{
+		int* map = (int*)(*(int*)((sbyte*)_This + 4));
+		uint mapSize = (uint)(*(int*)((sbyte*)_This + 8));
+		for (uint i = 0u; i < mapSize; i++)
+		{
+			if (map[i] != 0)
+			{
+				Module1.afo((void*)map[i], perBlock, elemSize);
+			}
+		}
+		if (map != null)
+		{
+			Module1.afo(map, mapSize, 4u);
+		}
+		*(int*)((sbyte*)_This + 4) = 0;
+		*(int*)((sbyte*)_This + 8) = 0;
+		*(int*)((sbyte*)_This + 12) = 0;
+		*(int*)((sbyte*)_This + 16) = 0;
+	}
+
+	/// <summary>The deque of files (4-byte elements, four to a block): element at pos.</summary>
+	internal unsafe static TAudioFile** agp(std.cq* _This, uint _Pos)
+	{
+		return (TAudioFile**)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + _Pos, 4u, 4u);
+	}
+
+	internal unsafe static void ari(std.cq* _This)
+	{
+		Module1.DequeFree(_This, 4u, 4u);
+	}
+
+	/// <summary>The deque of wide strings (24-byte elements, one to a block): clear.</summary>
+	internal unsafe static void aqs(std.jn* _This)
+	{
+		uint count = Module1.aqu(_This);
+		for (uint i = 0u; i < count; i++)
+		{
+			Module1.afx((std.ar*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + i, 1u, 24u), true, 0u);
+		}
+		Module1.DequeFree(_This, 1u, 24u);
+	}
+
+	internal unsafe static std.ar* aqt(std.jn* _This)
+	{
+		return (std.ar*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)), 1u, 24u);
+	}
+
+	internal unsafe static void aqv(std.jn* _This, std.ar* _Val)
+	{
+		std.ar* slot = (std.ar*)Module1.DequePushBack(_This, 1u, 24u);
+		Module1.StringConstruct(slot, 2u);
+		Module1.ajj(slot, _Val);
+	}
+
+	/// <summary>Dereferences a deque iterator: the proxy at +0 leads to the deque, +8 is the offset.</summary>
+	internal unsafe static std.ar* auy(std.kf* _This)
+	{
+		void* deque = (void*)(*(int*)(*(int*)_This));
+		return (std.ar*)Module1.DequeSlotAt(deque, (uint)(*(int*)((sbyte*)_This + 8)), 1u, 24u);
+	}
+
+	/// <summary>
+	/// Moves a vector of elemSize-byte elements into new storage for at least count more.
+	/// </summary>
+	internal unsafe static void VectorGrow(void* _This, uint _Count, uint elemSize)
+	{
+		uint first = (uint)(*(int*)_This);
+		uint size = (uint)((*(int*)((sbyte*)_This + 4) - (int)first) / (int)elemSize);
+		uint cap = (uint)((*(int*)((sbyte*)_This + 8) - (int)first) / (int)elemSize);
+		uint newCap = cap + (cap >> 1);
+		if (newCap < size + _Count)
+		{
+			newCap = size + _Count;
+		}
+		byte* data = (byte*)Module1.adt(newCap, elemSize, true);
+		if (first != 0u)
+		{
+			Module1.memmove(data, (void*)first, size * elemSize);
+			Module1.afo((void*)first, cap, elemSize);
+		}
+		*(int*)_This = (int)data;
+		*(int*)((sbyte*)_This + 4) = (int)(data + size * elemSize);
+		*(int*)((sbyte*)_This + 8) = (int)(data + newCap * elemSize);
+	}
+
+	/// <summary>Adds an element at the back of a vector of 4-, 8- or 12-byte elements and returns it.</summary>
+	internal unsafe static byte* VectorPushBack(void* _This, uint elemSize)
+	{
+		if (*(int*)((sbyte*)_This + 4) == *(int*)((sbyte*)_This + 8))
+		{
+			Module1.VectorGrow(_This, 1u, elemSize);
+		}
+		byte* slot = (byte*)(*(int*)((sbyte*)_This + 4));
+		*(int*)((sbyte*)_This + 4) = (int)(slot + elemSize);
+		return slot;
+	}
+
+	internal unsafe static void biq(std.jp* _This, uint _Count)
+	{
+		Module1.VectorGrow(_This, _Count, 12u);
+	}
+
+	/// <summary>Copy-constructs a vector of 8-byte TNoiseFramePos.</summary>
+	internal unsafe static std.jq* bhg(std.jq* _This, std.jq* _Right)
+	{
+		Module1.bhg(_This);
+		uint count = Module1.aqb(_Right);
+		if (count != 0u)
+		{
+			Module1.VectorGrow(_This, count, 8u);
+			Module1.memmove((void*)(*(int*)_This), (void*)(*(int*)_Right), count * 8u);
+			*(int*)((sbyte*)_This + 4) = *(int*)_This + (int)(count * 8u);
+		}
+		return _This;
+	}
+
+	/// <summary>Destroys a vector of narrow strings.</summary>
+	internal unsafe static void biv(std.mh* _This)
+	{
+		uint first = (uint)(*(int*)_This);
+		if (first == 0u)
+		{
+			return;
+		}
+		for (uint p = first; p != (uint)(*(int*)((sbyte*)_This + 4)); p += 24u)
+		{
+			Module1.StringDestroy((void*)p, 1u);
+		}
+		Module1.afo((void*)first, (uint)((*(int*)((sbyte*)_This + 8) - (int)first) / 24), 24u);
+		Module1.bhj(_This);
+	}
+
+	/// <summary>Inserts *_Val into a vector of int before _Where; the iterator to it goes to _It.</summary>
+	internal unsafe static std.md* blz(std.me* _This, std.md* _It, std.mb _Where, int* _Val)
+	{
+		int val = *_Val;
+		uint index = (uint)((*(int*)&_Where - *(int*)_This) >> 2);
+		if (*(int*)((sbyte*)_This + 4) == *(int*)((sbyte*)_This + 8))
+		{
+			Module1.VectorGrow(_This, 1u, 4u);
+		}
+		int* where = (int*)(*(int*)_This) + index;
+		int* last = (int*)(*(int*)((sbyte*)_This + 4));
+		Module1.memmove(where + 1, where, (uint)((byte*)last - (byte*)where));
+		*where = val;
+		*(int*)((sbyte*)_This + 4) = (int)(last + 1);
+		*(int*)_It = (int)where;
+		return _It;
+	}
+
+	/// <summary>Copy-constructs a TValueTable: its name (a narrow string at +0) and its value at +24.</summary>
+	internal unsafe static TValueTable* bdj(TValueTable* _This, TValueTable* _Right)
+	{
+		Module1.StringConstruct(_This, 1u);
+		Module1.aed((std.ba*)_This, (sbyte*)Module1.StringData(_Right, 1u), Module1.bhk((std.ba*)_Right));
+		*(int*)((sbyte*)_This + 24) = *(int*)((sbyte*)_Right + 24);
+		return _This;
+	}
+
+	/// <summary>Destroys a vector of TValueTable.</summary>
+	internal unsafe static void beh(std.ci* _This)
+	{
+		uint first = (uint)(*(int*)_This);
+		if (first == 0u)
+		{
+			return;
+		}
+		for (uint p = first; p != (uint)(*(int*)((sbyte*)_This + 4)); p += 28u)
+		{
+			Module1.StringDestroy((void*)p, 1u);
+		}
+		Module1.afo((void*)first, Module1.bev(_This), 28u);
+		Module1.bec(_This);
+	}
+
+	internal unsafe static TValueTable* bfl(TValueTable* _First, TValueTable* _Last, TValueTable* _Dest, std.lx* _Al)
+	{
+		for (; _First != _Last; _First = (TValueTable*)((sbyte*)_First + 28))
+		{
+			Module1.bdj(_Dest, _First);
+			_Dest = (TValueTable*)((sbyte*)_Dest + 28);
+		}
+		return _Dest;
+	}
+
+	internal unsafe static TPhaseGap* bbu(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std.jz* _Al, std._General_ptr_iterator_tag _Tag1, std._Any_tag _Tag2)
+	{
+		uint byteCount = (uint)((sbyte*)_Last - (sbyte*)_First);
+		Module1.memmove(_Dest, _First, byteCount);
+		return (TPhaseGap*)((sbyte*)_Dest + (int)byteCount);
+	}
+}

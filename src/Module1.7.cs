@@ -1,0 +1,535 @@
+using System;
+using System.Runtime.InteropServices;
+
+// Readers, the filter chain and writers.
+// TFileReader (24): +0 FILE* (8 bytes), +8 offset of the samples, +12 their size, +16 position.
+// TWaveFileReader (64): +0 TFileReader, +24 TAudioFileFormat, +52 frames, +56 TByteBuffer.
+// TAudioFilterReader (160): +0 TWaveFileReader, +64 TAudioFile*, +68 position in frames,
+// +72 TGainFilter, +120 TLongBuffer (the window read around each block), +128/+132 DC offset of
+// each channel, +136 phase gap, +140 TRepairNoise* of each channel (std.mg), +152..+155 gain, phase,
+// click noise and DC offset on.
+// TGainFilter (48): +0 bits, +4 largest and +8 smallest sample, +16 factor (double), +24 gain in dB.
+// TRepairNoise (16): +0 the channel's clicks (std.jq*, or 0), +4 channel.
+// TFileWriter (16): +0 FILE* (8 bytes), +8 bytes written.
+internal partial class Module1
+{
+	/// <summary>Frames read on each side of a block, so that clicks and the phase move see past it.</summary>
+	internal const int FilterMargin = 256;
+
+	internal unsafe static TFileReader* FileReaderInitRead(TFileReader* p0, std.ar* p1)
+	{
+		_iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "rb");
+		*(_iobuf**)p0 = f;
+		return (f == null) ? null : p0;
+	}
+
+	/// <summary>Moves the file to the position at +16 within the samples.</summary>
+	internal unsafe static void FileReaderSetOffset(TFileReader* p0)
+	{
+		Module1.fseek(*(_iobuf**)p0, *(int*)((nint)p0 + 8) + *(int*)((nint)p0 + 16), 0);
+	}
+
+	internal unsafe static int FileReaderGetPosition(TFileReader* p0)
+	{
+		return *(int*)((nint)p0 + 16);
+	}
+
+	internal unsafe static void FileReaderDestroy(TFileReader* p0)
+	{
+		if (*(_iobuf**)p0 != null)
+		{
+			Module1.fclose(*(_iobuf**)p0);
+			*(_iobuf**)p0 = null;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool WaveReaderOpen(TWaveFileReader* wr, TAudioFile* af)
+	{
+		Module1.memset(wr, 0, 64u);
+		Module1.memmove((void*)((nint)wr + 24), (void*)((nint)af + 24), 28u);
+		*(int*)((nint)wr + 8) = *(int*)((nint)af + 44);
+		*(int*)((nint)wr + 12) = *(int*)((nint)af + 48);
+		*(int*)((nint)wr + 52) = *(int*)((nint)af + 48) / *(ushort*)((nint)af + 36);
+		return Module1.FileReaderInitRead((TFileReader*)wr, (std.ar*)af) != null;
+	}
+
+	internal unsafe static TAudioFileFormat* WaveReaderGetFormat(TWaveFileReader* p0)
+	{
+		return (TAudioFileFormat*)((nint)p0 + 24);
+	}
+
+	internal unsafe static void WaveReaderClose(TWaveFileReader* wr)
+	{
+		Module1.FileReaderDestroy((TFileReader*)wr);
+		Module1.alc((TByteBuffer*)((nint)wr + 56));
+		*(int*)((nint)wr + 56) = 0;
+	}
+
+	/// <summary>Makes a TByteBuffer or TLongBuffer hold at least count units of size bytes.</summary>
+	internal unsafe static void* BufferReserve(void* buffer, uint count, uint size)
+	{
+		if ((uint)(*(int*)((nint)buffer + 4)) < count)
+		{
+			Module1.bxs((uint)(*(int*)buffer));
+			*(int*)buffer = (int)Module1.NewArray(count * size);
+			*(int*)((nint)buffer + 4) = (int)count;
+		}
+		return (void*)(*(int*)buffer);
+	}
+
+	/// <summary>
+	/// Reads frames from frame pos on as ints, channels interleaved; frames before the start or past
+	/// the end of the samples are silence.
+	/// </summary>
+	internal unsafe static void WaveReaderReadFrames(TWaveFileReader* wr, int* dst, int pos, int frames)
+	{
+		TAudioFileFormat* fmt = (TAudioFileFormat*)((nint)wr + 24);
+		int ch = *(ushort*)((nint)fmt + 2);
+		int align = *(ushort*)((nint)fmt + 12);
+		int total = *(int*)((nint)wr + 52);
+		Module1.memset(dst, 0, (uint)(frames * ch * 4));
+		int first = Math.Max(pos, 0);
+		int last = Math.Min(pos + frames, total);
+		if (first >= last)
+		{
+			return;
+		}
+		byte* buf = (byte*)Module1.BufferReserve((void*)((nint)wr + 56), (uint)((last - first) * align), 1u);
+		*(int*)((nint)wr + 16) = first * align;
+		Module1.FileReaderSetOffset((TFileReader*)wr);
+		uint got = Module1.fread(buf, (uint)align, (uint)(last - first), *(_iobuf**)wr);
+		Module1.DecodeSamples(buf, dst + (first - pos) * ch, (int)got * ch, align / ch, *(sbyte*)((nint)fmt + 18) != 0);
+	}
+
+	internal unsafe static void DecodeSamples(byte* src, int* dst, int count, int bytes, bool bigEndian)
+	{
+		for (int i = 0; i < count; i++, src += bytes)
+		{
+			int v = 0;
+			for (int b = 0; b < bytes; b++)
+			{
+				v = v << 8 | src[bigEndian ? b : bytes - 1 - b];
+			}
+			v <<= 32 - 8 * bytes;
+			v >>= 32 - 8 * bytes;
+			dst[i] = (bytes == 1 && !bigEndian) ? v + ((v < 0) ? 128 : -128) : v;
+		}
+	}
+
+	/// <summary>Little-endian PCM as a WAVE file holds it (8-bit unsigned).</summary>
+	internal unsafe static void EncodeSamples(int* src, byte* dst, int count, int bytes)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			int v = (bytes == 1) ? src[i] + 128 : src[i];
+			for (int b = 0; b < bytes; b++)
+			{
+				*dst++ = (byte)(v >> 8 * b);
+			}
+		}
+	}
+
+	/// <summary>The largest magnitude of a sample of this many bits, as 2^(bits of its bytes - 1).</summary>
+	internal static double FullScale(int bits)
+	{
+		return Math.Pow(2.0, 8 * Module1.BitsToBytes((short)bits) - 1);
+	}
+
+	internal unsafe static TGainFilter* GainFilterConstruct(TGainFilter* p0)
+	{
+		Module1.memset(p0, 0, 48u);
+		*(double*)((nint)p0 + 16) = 1.0;
+		return p0;
+	}
+
+	internal unsafe static void byu(TGainFilter* gf, ushort bits, double gainDb)
+	{
+		double full = Module1.FullScale(bits);
+		*(int*)gf = bits;
+		*(int*)((nint)gf + 4) = (int)(full - 1.0);
+		*(int*)((nint)gf + 8) = (int)(-full);
+		*(double*)((nint)gf + 16) = Math.Pow(10.0, gainDb / 20.0);
+		*(double*)((nint)gf + 24) = gainDb;
+	}
+
+	/// <summary>
+	/// The gain in dB that brings the peak sample to levelDb of full scale: a positive peak to the
+	/// largest sample, a negative one to the smallest.
+	/// </summary>
+	internal unsafe static double GainFilterGetGain(TGainFilter* p0, int p1, double p2)
+	{
+		if (p1 == 0)
+		{
+			return 0.0;
+		}
+		double target = (p1 > 0) ? *(int*)((nint)p0 + 4) : -(double)*(int*)((nint)p0 + 8);
+		return 20.0 * Math.Log10(target * Math.Pow(10.0, p2 / 20.0) / Math.Abs((double)p1));
+	}
+
+	/// <summary>Scales a sample, rounded and clipped at full scale.</summary>
+	internal unsafe static int GainFilterApply(TGainFilter* gf, int v)
+	{
+		double r = Math.Round(v * *(double*)((nint)gf + 16));
+		if (r > *(int*)((nint)gf + 4))
+		{
+			return *(int*)((nint)gf + 4);
+		}
+		if (r < *(int*)((nint)gf + 8))
+		{
+			return *(int*)((nint)gf + 8);
+		}
+		return (int)r;
+	}
+
+	internal unsafe static TRepairNoise* RepairNoiseConstruct(TRepairNoise* p0)
+	{
+		Module1.memset(p0, 0, 16u);
+		return p0;
+	}
+
+	internal unsafe static void RepairNoiseDestroy(TRepairNoise* p0)
+	{
+		*(int*)p0 = 0;
+	}
+
+	/// <summary>
+	/// Replaces the samples of each click of the channel that lies in the window by the straight
+	/// line between the samples on its two sides.
+	/// </summary>
+	internal unsafe static void RepairNoiseApply(TRepairNoise* rn, int* win, int ch, int winStart, int winFrames)
+	{
+		std.jq* clicks = (std.jq*)(*(int*)rn);
+		int c = *(int*)((nint)rn + 4);
+		uint count = (clicks == null) ? 0u : Module1.aqb(clicks);
+		for (uint k = 0u; k < count; k++)
+		{
+			TNoiseFramePos* click = Module1.bhd(clicks, k);
+			int a = *(int*)click - 1 - winStart;
+			int len = *(int*)((nint)click + 4);
+			int b = a + len + 1;
+			if (a < 0 || b >= winFrames)
+			{
+				continue;
+			}
+			int va = win[a * ch + c];
+			int vb = win[b * ch + c];
+			for (int i = 1; i <= len; i++)
+			{
+				win[(a + i) * ch + c] = va + (int)Math.Round((double)(vb - va) * i / (len + 1));
+			}
+		}
+	}
+
+	internal unsafe static TAudioFilterReader* FilterReaderConstruct(TAudioFilterReader* p0)
+	{
+		Module1.memset(p0, 0, 160u);
+		Module1.GainFilterConstruct((TGainFilter*)((nint)p0 + 72));
+		Module1.bgz((std.mg*)((nint)p0 + 140));
+		return p0;
+	}
+
+	/// <summary>Opens the file and sets up the fixes that are on for it.</summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool FilterReaderPrepare(TAudioFilterReader* p0, TAudioFile* p1)
+	{
+		*(int*)((nint)p0 + 64) = (int)p1;
+		*(int*)((nint)p0 + 68) = 0;
+		if (!Module1.WaveReaderOpen((TWaveFileReader*)p0, p1))
+		{
+			return false;
+		}
+		Module1.memmove((void*)((nint)p0 + 152), (void*)((nint)p1 + 160), 4u);
+		Module1.byu((TGainFilter*)((nint)p0 + 72), *(ushort*)((nint)p1 + 38), *(sbyte*)((nint)p1 + 160) != 0 ? *(double*)((nint)p1 + 164) : 0.0);
+		*(int*)((nint)p0 + 128) = *(int*)((nint)p1 + 132);
+		*(int*)((nint)p0 + 132) = *(int*)((nint)p1 + 136);
+		*(int*)((nint)p0 + 136) = Math.Max(-FilterMargin, Math.Min(FilterMargin, *(int*)((nint)p1 + 140)));
+		std.jp* clicks = (std.jp*)((nint)p1 + 148);
+		for (int c = 0; c < *(ushort*)((nint)p1 + 26); c++)
+		{
+			TRepairNoise* rn = Module1.RepairNoiseConstruct((TRepairNoise*)Module1.@new(16u));
+			*(int*)rn = ((uint)c < Module1.apy(clicks)) ? (int)Module1.apx(clicks, (uint)c) : 0;
+			*(int*)((nint)rn + 4) = c;
+			*(int*)Module1.VectorPushBack((std.mg*)((nint)p0 + 140), 4u) = (int)rn;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Reads the next frames with the fixes applied: DC offset removed, clicks repaired, the
+	/// lagging channel moved into line (silence where it moves past an end), then the gain.
+	/// Returns the frames read, 0 at the end.
+	/// </summary>
+	internal unsafe static int FilterReaderRead(TAudioFilterReader* fr, int* dst, int frames)
+	{
+		TAudioFileFormat* fmt = (TAudioFileFormat*)((nint)fr + 24);
+		int ch = *(ushort*)((nint)fmt + 2);
+		int total = *(int*)((nint)fr + 52);
+		int pos = *(int*)((nint)fr + 68);
+		int n = Math.Min(frames, total - pos);
+		if (n <= 0)
+		{
+			return 0;
+		}
+		int w = n + 2 * FilterMargin;
+		int* win = (int*)Module1.BufferReserve((void*)((nint)fr + 120), (uint)(w * ch), 4u);
+		Module1.WaveReaderReadFrames((TWaveFileReader*)fr, win, pos - FilterMargin, w);
+		for (int c = 0; c < ch; c++)
+		{
+			if (*(sbyte*)((nint)fr + 155) != 0)
+			{
+				int dc = *(int*)((nint)fr + 128 + 4 * c);
+				for (int i = Math.Max(0, FilterMargin - pos); i < w && pos - FilterMargin + i < total; i++)
+				{
+					win[i * ch + c] -= dc;
+				}
+			}
+			if (*(sbyte*)((nint)fr + 154) != 0)
+			{
+				Module1.RepairNoiseApply(*Module1.bgv((std.mg*)((nint)fr + 140), (uint)c), win, ch, pos - FilterMargin, w);
+			}
+		}
+		int gap = (*(sbyte*)((nint)fr + 153) != 0 && ch == 2) ? *(int*)((nint)fr + 136) : 0;
+		// A positive gap: the right channel lags, so it is read gap frames later; a negative
+		// gap moves the left channel the same way.
+		int moved = (gap > 0) ? 1 : 0;
+		int shift = Math.Abs(gap);
+		TGainFilter* gf = (TGainFilter*)((nint)fr + 72);
+		for (int i = 0; i < n; i++)
+		{
+			for (int c = 0; c < ch; c++)
+			{
+				int v = win[(FilterMargin + i + ((gap != 0 && c == moved) ? shift : 0)) * ch + c];
+				dst[i * ch + c] = Module1.GainFilterApply(gf, v);
+			}
+		}
+		*(int*)((nint)fr + 68) = pos + n;
+		return n;
+	}
+
+	internal unsafe static void FilterReaderDestroy(TAudioFilterReader* p0)
+	{
+		Module1.WaveReaderClose((TWaveFileReader*)p0);
+		Module1.alx((TLongBuffer*)((nint)p0 + 120));
+		*(int*)((nint)p0 + 120) = 0;
+		std.mg* noises = (std.mg*)((nint)p0 + 140);
+		for (uint i = 0u; i < Module1.bgw(noises); i++)
+		{
+			Module1.bgi(*Module1.bgv(noises, i), 1u);
+		}
+		Module1.bgx(noises);
+	}
+
+	internal unsafe static TFileWriter* FileWriterInitWrite(TFileWriter* p0, std.ar* p1)
+	{
+		_iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "w+b");
+		*(_iobuf**)p0 = f;
+		*(int*)((nint)p0 + 8) = 0;
+		return (f == null) ? null : p0;
+	}
+
+	internal unsafe static uint FileWriterWrite(TFileWriter* p0, void* p1, uint p2)
+	{
+		uint n = Module1.fwrite(p1, 1u, p2, *(_iobuf**)p0);
+		*(int*)((nint)p0 + 8) += (int)n;
+		return n;
+	}
+
+	internal unsafe static void FileWriterSetPosition(TFileWriter* p0, int p1)
+	{
+		Module1.fseek(*(_iobuf**)p0, p1, 0);
+	}
+
+	internal unsafe static void FileWriterRelease(TFileWriter* p0)
+	{
+		if (*(_iobuf**)p0 != null)
+		{
+			Module1.fclose(*(_iobuf**)p0);
+			*(_iobuf**)p0 = null;
+		}
+	}
+
+	internal unsafe static void FileWriterDestroy(TFileWriter* p0)
+	{
+		Module1.FileWriterRelease(p0);
+	}
+
+	/// <summary>The 44-byte header of a PCM WAVE file with dataSize bytes of samples.</summary>
+	internal unsafe static void WriteWaveHeader(TFileWriter* fw, TAudioFileFormat* fmt, int dataSize)
+	{
+		int* h = stackalloc int[11];
+		h[0] = (int)Module1.FourCC("RIFF");
+		h[1] = 36 + dataSize;
+		h[2] = (int)Module1.FourCC("WAVE");
+		h[3] = (int)Module1.FourCC("fmt ");
+		h[4] = 16;
+		*(ushort*)(h + 5) = 1;
+		*((ushort*)(h + 5) + 1) = *(ushort*)((nint)fmt + 2);
+		h[6] = *(int*)((nint)fmt + 4);
+		h[7] = *(int*)((nint)fmt + 4) * *(ushort*)((nint)fmt + 12);
+		*(ushort*)(h + 8) = *(ushort*)((nint)fmt + 12);
+		*((ushort*)(h + 8) + 1) = *(ushort*)((nint)fmt + 14);
+		h[9] = (int)Module1.FourCC("data");
+		h[10] = dataSize;
+		Module1.FileWriterWrite(fw, h, 44u);
+	}
+
+	/// <summary>
+	/// Writes a file's samples, fixes applied, at the writer's position. False when it can't be
+	/// read or the run was stopped.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool WriteFixedSamples(TAudioFileProcess* e, TAudioFile* af, TFileWriter* fw)
+	{
+		TAudioFilterReader* fr = Module1.FilterReaderConstruct((TAudioFilterReader*)Module1.@new(160u));
+		bool ok = Module1.FilterReaderPrepare(fr, af);
+		int ch = *(ushort*)((nint)af + 26);
+		int bytes = *(ushort*)((nint)af + 36) / ch;
+		int total = *(int*)((nint)fr + 52);
+		int* samples = (int*)Module1.adt((uint)(4096 * ch), 4u, true);
+		byte* buf = (byte*)Module1.adt((uint)(4096 * ch * bytes), 1u, true);
+		int n;
+		while (ok && (n = Module1.FilterReaderRead(fr, samples, 4096)) > 0)
+		{
+			Module1.EncodeSamples(samples, buf, n * ch, bytes);
+			ok = Module1.FileWriterWrite(fw, buf, (uint)(n * ch * bytes)) == (uint)(n * ch * bytes) && Module1.IsRunning(e);
+			Module1.ReportProgress(e, 40, *(int*)((nint)fr + 68), total, af);
+		}
+		Module1.afo(samples, (uint)(4096 * ch), 4u);
+		Module1.afo(buf, (uint)(4096 * ch * bytes), 1u);
+		Module1.FilterReaderDestroy(fr);
+		Module1.delete(fr, 160u);
+		return ok;
+	}
+
+	/// <summary>Writes one file as a WAVE file with its fixes; a failed file is removed.</summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SaveWaveFile(TAudioFileProcess* e, TAudioFile* af, std.ar* path)
+	{
+		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
+		bool ok = Module1.FileWriterInitWrite(fw, path) != null;
+		if (ok)
+		{
+			Module1.WriteWaveHeader(fw, (TAudioFileFormat*)((nint)af + 24), 0);
+			ok = Module1.WriteFixedSamples(e, af, fw);
+			Module1.FileWriterSetPosition(fw, 0);
+			Module1.WriteWaveHeader(fw, (TAudioFileFormat*)((nint)af + 24), *(int*)((nint)fw + 8) - 44);
+		}
+		Module1.FileWriterDestroy(fw);
+		Module1.delete(fw, 16u);
+		if (!ok)
+		{
+			Module1._wremove(Module1.bcq(path, 0u));
+		}
+		return ok;
+	}
+
+	/// <summary>Mode 6: the file at +652 saved as the path at +628.</summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bxw(TAudioFileProcess* e, int af, std.ar* path)
+	{
+		*(int*)((nint)af + 108) = 1;
+		Module1.CallGlue(e, 44, 0, (TAudioFile*)af);
+		bool ok = Module1.SaveWaveFile(e, (TAudioFile*)af, path);
+		*(int*)((nint)af + 108) = ok ? 2 : (Module1.IsRunning(e) ? 4 : 3);
+		Module1.CallGlue(e, 48, 100, (TAudioFile*)af);
+		return ok;
+	}
+
+	/// <summary>Mode 1: every file written into the folder at +580 under its own name, as .wav.</summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bxu(TAudioFileProcess* e, std.ar* dirPath)
+	{
+		return Module1.ProcessEachFile(e, &Module1.SaveToFolderOne, 48);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SaveToFolderOne(TAudioFileProcess* e, TAudioFile* af)
+	{
+		std.ar* path = (std.ar*)Module1.@new(24u);
+		Module1.StringConstruct(path, 2u);
+		Module1.ajj(path, (std.ar*)((nint)e + 580));
+		Module1.aqd(path, "/");
+		Module1.ReplaceExtension(path, Module1.FileNameOf((std.ar*)af), ".wav");
+		bool ok = Module1.SaveWaveFile(e, af, path);
+		Module1.StringDestroy(path, 2u);
+		Module1.delete(path, 24u);
+		return ok;
+	}
+
+	/// <summary>The name of a path after its last folder separator.</summary>
+	internal unsafe static char* FileNameOf(std.ar* path)
+	{
+		char* name = Module1.bcq(path, 0u);
+		for (char* p = name; *p != '\0'; p++)
+		{
+			if (*p == '/' || *p == '\\')
+			{
+				name = p + 1;
+			}
+		}
+		return name;
+	}
+
+	/// <summary>Appends name to dst with its extension (after its last dot) replaced by ext.</summary>
+	internal unsafe static void ReplaceExtension(std.ar* dst, char* name, string ext)
+	{
+		uint len = Module1.ajq(name);
+		for (uint i = len; i > 0u; i--)
+		{
+			if (name[i - 1u] == '.')
+			{
+				len = i - 1u;
+				break;
+			}
+		}
+		Module1.ajp(dst, name, len);
+		Module1.aqd(dst, ext);
+	}
+
+	internal unsafe static std.ar* aqd(std.ar* e, string text)
+	{
+		fixed (char* p = text)
+		{
+			return Module1.ajp(e, p, (uint)text.Length);
+		}
+	}
+
+	/// <summary>
+	/// Mode 2: all the files, in list order, into one WAVE file at +604 (writer at +552). The
+	/// window has checked that their formats are the same.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bxv(TAudioFileProcess* e, std.ar* savePath)
+	{
+		if (Module1.GetFileCount(e) == 0u)
+		{
+			return false;
+		}
+		TAudioFileFormat* fmt = (TAudioFileFormat*)((nint)Module1.GetFile(e, 0u) + 24);
+		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
+		bool ok = Module1.FileWriterInitWrite(fw, savePath) != null;
+		if (ok)
+		{
+			*(int*)((nint)e + 552) = (int)fw;
+			Module1.WriteWaveHeader(fw, fmt, 0);
+			ok = Module1.ProcessEachFile(e, &Module1.MergeOne, 48);
+			Module1.FileWriterSetPosition(fw, 0);
+			Module1.WriteWaveHeader(fw, fmt, *(int*)((nint)fw + 8) - 44);
+			*(int*)((nint)e + 552) = 0;
+		}
+		Module1.FileWriterDestroy(fw);
+		Module1.delete(fw, 16u);
+		if (!ok)
+		{
+			Module1._wremove(Module1.bcq(savePath, 0u));
+		}
+		return ok;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool MergeOne(TAudioFileProcess* e, TAudioFile* af)
+	{
+		return Module1.WriteFixedSamples(e, af, (TFileWriter*)(*(int*)((nint)e + 552)));
+	}
+}
