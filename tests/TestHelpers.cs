@@ -1,0 +1,187 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AudioFixLite;
+
+// Makes audio files, and runs the main window as the program builds it, on an STA thread.
+internal static unsafe class Helpers
+{
+    internal static readonly System.Collections.Generic.List<string> Closed = new System.Collections.Generic.List<string>();
+
+    internal static string Dir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "afl-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    /// <summary>A PCM WAVE file; sample(frame, channel) gives each sample; an optional LIST/INFO.</summary>
+    internal static string Wave(string path, int rate, int bits, int ch, int frames, Func<int, int, int> sample, string artist = null, string album = null)
+    {
+        using (BinaryWriter w = new BinaryWriter(File.Create(path))) {
+            int bytes = bits / 8, data = frames * ch * bytes;
+            byte[] info = null;
+            if (artist != null) {
+                MemoryStream ms = new MemoryStream();
+                BinaryWriter iw = new BinaryWriter(ms);
+                iw.Write("INFO".ToCharArray());
+                foreach (var t in new[] { ("IART", artist), ("IPRD", album) }) {
+                    byte[] s = System.Text.Encoding.ASCII.GetBytes(t.Item2 + "\0");
+                    iw.Write(t.Item1.ToCharArray()); iw.Write(s.Length); iw.Write(s);
+                    if (s.Length % 2 == 1) iw.Write((byte)0);
+                }
+                info = ms.ToArray();
+            }
+            w.Write("RIFF".ToCharArray()); w.Write(36 + data + (info == null ? 0 : 8 + info.Length)); w.Write("WAVE".ToCharArray());
+            w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)ch); w.Write(rate);
+            w.Write(rate * ch * bytes); w.Write((short)(ch * bytes)); w.Write((short)bits);
+            if (info != null) { w.Write("LIST".ToCharArray()); w.Write(info.Length); w.Write(info); }
+            w.Write("data".ToCharArray()); w.Write(data);
+            for (int i = 0; i < frames; i++)
+                for (int c = 0; c < ch; c++) {
+                    int v = sample(i, c);
+                    if (bytes == 1) w.Write((byte)(v + 128)); else w.Write((short)v);
+                }
+        }
+        return path;
+    }
+
+    /// <summary>The samples of a 16-bit (or 8-bit) WAVE file written by the program: [channel][frame].</summary>
+    internal static int[][] ReadWave(string path)
+    {
+        byte[] b = File.ReadAllBytes(path);
+        int ch = BitConverter.ToInt16(b, 22), bits = BitConverter.ToInt16(b, 34), size = BitConverter.ToInt32(b, 40);
+        int bytes = bits / 8, frames = size / (ch * bytes);
+        int[][] s = new int[ch][];
+        for (int c = 0; c < ch; c++) {
+            s[c] = new int[frames];
+            for (int i = 0; i < frames; i++) {
+                int o = 44 + (i * ch + c) * bytes;
+                s[c][i] = bytes == 1 ? b[o] - 128 : BitConverter.ToInt16(b, o);
+            }
+        }
+        return s;
+    }
+
+    internal static int Noise(int i, int seed)
+    {
+        uint x = (uint)(i * 2654435761u) ^ (uint)(seed * 40503);
+        x ^= x >> 13; x *= 0x5bd1e995; x ^= x >> 15;
+        return (int)(x % 20001) - 10000;
+    }
+
+    /// <summary>Runs body on an STA thread with a new main window and the settings in a file of its own.</summary>
+    internal static void WithForm(Action<FormMain> body, string prefsFile = null)
+    {
+        Exception failure = null;
+        Thread t = new Thread(() => {
+            Prefs.filePath = prefsFile ?? Path.Combine(Dir(), "prefs.xml");
+            Prefs.data = new Prefs();
+            FormMain form = new FormMain();
+            Closed.Clear();
+            // Message boxes and dialogs are answered with their default button and their captions kept.
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (s, e) => {
+                foreach (Form f in Application.OpenForms)
+                    if (f != form && f.Visible) { Closed.Add(f.Text); f.Close(); break; }
+            };
+            answer.Start();
+            try {
+                form.Show();
+                Pump(form, 200);
+                body(form);
+            }
+            catch (Exception ex) {
+                failure = ex;
+            }
+            finally {
+                answer.Stop();
+                form.Close();
+            }
+        });
+        t.SetApartmentState(ApartmentState.STA);
+        t.Start();
+        t.Join();
+        if (failure != null)
+            throw new Exception(failure.ToString());
+    }
+
+    internal static void Pump(FormMain form, int ms)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
+    }
+
+    internal static object Get(FormMain form, string name)
+    {
+        return typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
+    internal static void Call(FormMain form, string name, params object[] args)
+    {
+        typeof(FormMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+    }
+
+    internal static TAudioFileProcess* Files(FormMain form)
+    {
+        // Reflection reads pointer fields wrongly under Mono, so the field is loaded by IL.
+        var m = new System.Reflection.Emit.DynamicMethod("files", typeof(IntPtr), new[] { typeof(FormMain) }, typeof(FormMain), true);
+        var il = m.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+        il.Emit(System.Reflection.Emit.OpCodes.Ldfld, typeof(FormMain).GetField("m_files", BindingFlags.NonPublic | BindingFlags.Instance));
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        return (TAudioFileProcess*)(IntPtr)m.Invoke(null, new object[] { form });
+    }
+
+    /// <summary>Drops files on the window, as a file manager does.</summary>
+    internal static void Drop(FormMain form, params string[] paths)
+    {
+        DataObject data = new DataObject(DataFormats.FileDrop, paths);
+        Call(form, "FormMain_DragDrop", form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+    }
+
+    /// <summary>Clicks a menu item and waits until the work it starts has ended.</summary>
+    internal static void Click(FormMain form, string item)
+    {
+        ((ToolStripItem)Get(form, item)).PerformClick();
+        Wait(form);
+    }
+
+    internal static void Wait(FormMain form)
+    {
+        DateTime end = DateTime.Now.AddSeconds(60);
+        while (Module1.IsWorking(Files(form)) && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
+        Pump(form, 100);
+    }
+
+    internal static ListView List(FormMain form)
+    {
+        return (ListView)Get(form, "lvFileList");
+    }
+
+    internal static string Cell(FormMain form, int row, string column)
+    {
+        ListView lv = List(form);
+        for (int c = 0; c < lv.Columns.Count; c++)
+            if (lv.Columns[c].Text == column)
+                return lv.Items[row].SubItems[c].Text;
+        throw new ArgumentException(column);
+    }
+
+    internal static void Select(FormMain form, params int[] rows)
+    {
+        ListView lv = List(form);
+        foreach (ListViewItem it in lv.Items) it.Selected = Array.IndexOf(rows, it.Index) >= 0;
+        Pump(form, 20);
+    }
+
+    internal static std.ar* NativeString(string s)
+    {
+        std.ar* p = (std.ar*)Module1.@new(24u);
+        Module1.StringConstruct(p, 2u);
+        Module1.aqd(p, s);
+        return p;
+    }
+}
