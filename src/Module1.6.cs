@@ -65,7 +65,7 @@ internal partial class Module1
 
 	internal unsafe static TAudioFile* GetFile(TAudioFileProcess* e, uint pos)
 	{
-		return *Module1.agp((std.cq*)e, pos);
+		return (TAudioFile*)(*(int*)Module1.agp((std.cq*)e, pos));
 	}
 
 	/// <summary>

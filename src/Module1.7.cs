@@ -286,7 +286,7 @@ internal partial class Module1
 			}
 			if (*(sbyte*)((nint)fr + 154) != 0)
 			{
-				Module1.RepairNoiseApply(*Module1.bgv((std.mg*)((nint)fr + 140), (uint)c), win, ch, pos - FilterMargin, w);
+				Module1.RepairNoiseApply((TRepairNoise*)(*(int*)Module1.bgv((std.mg*)((nint)fr + 140), (uint)c)), win, ch, pos - FilterMargin, w);
 			}
 		}
 		int gap = (*(sbyte*)((nint)fr + 153) != 0 && ch == 2) ? *(int*)((nint)fr + 136) : 0;
@@ -315,7 +315,7 @@ internal partial class Module1
 		std.mg* noises = (std.mg*)((nint)p0 + 140);
 		for (uint i = 0u; i < Module1.bgw(noises); i++)
 		{
-			Module1.bgi(*Module1.bgv(noises, i), 1u);
+			Module1.bgi((TRepairNoise*)(*(int*)Module1.bgv(noises, i)), 1u);
 		}
 		Module1.bgx(noises);
 	}

@@ -258,7 +258,7 @@ internal partial class Module1
 		int total = 0;
 		for (uint c = 0u; c < Module1.apa(checkers); c++)
 		{
-			TClickNoiseChecker* checker = *Module1.aoz(checkers, c);
+			TClickNoiseChecker* checker = (TClickNoiseChecker*)(*(int*)Module1.aoz(checkers, c));
 			Module1.ClickNoiseEnd(checker, (std.jq*)Module1.apx((std.jp*)clicks, c));
 			total += (int)Module1.aqb((std.jq*)Module1.apx((std.jp*)clicks, c));
 			Module1.amc((TAverageOfLong*)((nint)checker + 16));
@@ -296,7 +296,7 @@ internal partial class Module1
 		std.jm* checkers = (std.jm*)state;
 		for (uint c = 0u; c < Module1.apa(checkers); c++)
 		{
-			Module1.ClickNoiseCheck(*Module1.aoz(checkers, c), buf, pos, frames, (std.jq*)Module1.apx((std.jp*)((nint)af + 148), c));
+			Module1.ClickNoiseCheck((TClickNoiseChecker*)(*(int*)Module1.aoz(checkers, c)), buf, pos, frames, (std.jq*)Module1.apx((std.jp*)((nint)af + 148), c));
 		}
 	}
 
@@ -332,7 +332,7 @@ internal partial class Module1
 			bool inClick = *(int*)((nint)k + 8) != 0;
 			if (step > fix && step > mag * average)
 			{
-				if (inClick && frame - *(int*)((nint)k + 8) > *(int*)((nint)k + 144))
+				if (inClick && frame - *(int*)((nint)k + 8) >= *(int*)((nint)k + 144))
 				{
 					Module1.ClickNoiseEnd(k, clicks);
 				}

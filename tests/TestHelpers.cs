@@ -97,6 +97,9 @@ internal static unsafe class Helpers
                 failure = ex;
             }
             finally {
+                Module1.StopEncode(Files(form));
+                Module1.SetPause(Files(form), false);
+                Wait(form);
                 answer.Stop();
                 form.Close();
             }
