@@ -120,41 +120,44 @@ internal partial class Module1
 
 	internal unsafe static void aco(std.ar* _This, std.ar* _Right)
 	{
-		Module1.aji(_This, _Right, 0u, uint.MaxValue);
+		Module1.ajp(_This, _Right, 0u, uint.MaxValue);
 	}
 
+	/// <summary>append: the characters of _Right from _Roff on, _Count at the most.</summary>
 	internal unsafe static std.ar* aji(std.ar* _This, std.ar* _Right, uint _Roff, uint _Count)
-	{
-		uint count = Module1.ajl(_Right, _Roff, _Count);
-		Module1.StringReplaceTail(_This, 0u, Module1.bcq(_Right, _Roff), count, 2u);
-		return _This;
-	}
-
-	internal unsafe static std.ar* aji(std.ar* _This, char* _Ptr, uint _Count)
-	{
-		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 2u);
-		return _This;
-	}
-
-	internal unsafe static std.ar* aji(std.ar* _This, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
-	{
-		Module1.StringReserve(_This, _Count, 2u);
-		Module1.afu(Module1.bcq(_This, 0u), _Count, _Ch);
-		*(int*)((sbyte*)_This + 16) = (int)_Count;
-		*Module1.bcq(_This, _Count) = '\0';
-		return _This;
-	}
-
-	internal unsafe static std.ar* ajp(std.ar* _This, std.ar* _Right, uint _Roff, uint _Count)
 	{
 		uint count = Module1.ajl(_Right, _Roff, _Count);
 		Module1.StringReplaceTail(_This, Module1.bcr(_This), Module1.bcq(_Right, _Roff), count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.ar* ajp(std.ar* _This, char* _Ptr, uint _Count)
+	internal unsafe static std.ar* aji(std.ar* _This, char* _Ptr, uint _Count)
 	{
 		Module1.StringReplaceTail(_This, Module1.bcr(_This), _Ptr, _Count, 2u);
+		return _This;
+	}
+
+	internal unsafe static std.ar* aji(std.ar* _This, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	{
+		uint size = Module1.bcr(_This);
+		Module1.StringReserve(_This, size + _Count, 2u);
+		Module1.afu(Module1.bcq(_This, size), _Count, _Ch);
+		*(int*)((sbyte*)_This + 16) = (int)(size + _Count);
+		*Module1.bcq(_This, size + _Count) = '\0';
+		return _This;
+	}
+
+	/// <summary>assign: the characters of _Right from _Roff on, _Count at the most.</summary>
+	internal unsafe static std.ar* ajp(std.ar* _This, std.ar* _Right, uint _Roff, uint _Count)
+	{
+		uint count = Module1.ajl(_Right, _Roff, _Count);
+		Module1.StringReplaceTail(_This, 0u, Module1.bcq(_Right, _Roff), count, 2u);
+		return _This;
+	}
+
+	internal unsafe static std.ar* ajp(std.ar* _This, char* _Ptr, uint _Count)
+	{
+		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 2u);
 		return _This;
 	}
 

@@ -415,11 +415,11 @@ internal partial class Module1
 	/// <summary>Assigns narrow (Latin-1) text to a wide string, up to its first zero.</summary>
 	internal unsafe static void NarrowToWide(std.ar* dst, sbyte* src, uint len)
 	{
-		Module1.aji(dst, 0u, '\0');
+		Module1.afx(dst, true, 0u);
 		for (uint i = 0u; i < len && src[i] != 0; i++)
 		{
 			char ch = (char)(byte)src[i];
-			Module1.ajp(dst, &ch, 1u);
+			Module1.aji(dst, &ch, 1u);
 		}
 	}
 }

@@ -194,8 +194,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Replaces the samples of each click of the channel that lies in the window by the straight
-	/// line between the samples on its two sides.
+	/// Replaces the samples of each click of the channel that lies in the window by the curve
+	/// through the two samples on each of its sides.
 	/// </summary>
 	internal unsafe static void RepairNoiseApply(TRepairNoise* rn, int* win, int ch, int winStart, int winFrames)
 	{
@@ -208,15 +208,26 @@ internal partial class Module1
 			int a = *(int*)click - 1 - winStart;
 			int len = *(int*)((nint)click + 4);
 			int b = a + len + 1;
-			if (a < 0 || b >= winFrames)
+			if (a < 1 || b + 1 >= winFrames)
 			{
 				continue;
 			}
-			int va = win[a * ch + c];
-			int vb = win[b * ch + c];
+			// The cubic through two samples on each side, at a-1, a, b and b+1.
+			double* t = stackalloc double[4] { -1.0, 0.0, len + 1, len + 2 };
+			double* y = stackalloc double[4] { win[(a - 1) * ch + c], win[a * ch + c], win[b * ch + c], win[(b + 1) * ch + c] };
 			for (int i = 1; i <= len; i++)
 			{
-				win[(a + i) * ch + c] = va + (int)Math.Round((double)(vb - va) * i / (len + 1));
+				double v = 0.0;
+				for (int j = 0; j < 4; j++)
+				{
+					double w = y[j];
+					for (int m = 0; m < 4; m++)
+					{
+						w *= (m == j) ? 1.0 : (i - t[m]) / (t[j] - t[m]);
+					}
+					v += w;
+				}
+				win[(a + i) * ch + c] = (int)Math.Round(v);
 			}
 		}
 	}
@@ -449,7 +460,7 @@ internal partial class Module1
 		std.ar* path = (std.ar*)Module1.@new(24u);
 		Module1.StringConstruct(path, 2u);
 		Module1.ajj(path, (std.ar*)((nint)e + 580));
-		Module1.aqd(path, "/");
+		Module1.StringAppend(path, "/");
 		Module1.ReplaceExtension(path, Module1.FileNameOf((std.ar*)af), ".wav");
 		bool ok = Module1.SaveWaveFile(e, af, path);
 		Module1.StringDestroy(path, 2u);
@@ -483,15 +494,15 @@ internal partial class Module1
 				break;
 			}
 		}
-		Module1.ajp(dst, name, len);
-		Module1.aqd(dst, ext);
+		Module1.aji(dst, name, len);
+		Module1.StringAppend(dst, ext);
 	}
 
-	internal unsafe static std.ar* aqd(std.ar* e, string text)
+	internal unsafe static std.ar* StringAppend(std.ar* e, string text)
 	{
 		fixed (char* p = text)
 		{
-			return Module1.ajp(e, p, (uint)text.Length);
+			return Module1.aji(e, p, (uint)text.Length);
 		}
 	}
 

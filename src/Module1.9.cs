@@ -165,8 +165,8 @@ internal partial class Module1
 			Module1._wremove(Module1.bcq(path, 0u));
 		}
 		string result = ok ? (acm ? Module1.alo((TACMEncoder*)enc) : Module1.bdm((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.bdk((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(e) ? "Failed" : "Stopped");
-		Module1.aji((std.ar*)((nint)af + 172), 0u, '\0');
-		Module1.aqd((std.ar*)((nint)af + 172), result);
+		Module1.afx((std.ar*)((nint)af + 172), true, 0u);
+		Module1.StringAppend((std.ar*)((nint)af + 172), result);
 		Module1.FilterReaderDestroy(fr);
 		Module1.delete(fr, 160u);
 		Module1.delete(fw, 16u);

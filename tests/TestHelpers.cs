@@ -184,7 +184,7 @@ internal static unsafe class Helpers
     {
         std.ar* p = (std.ar*)Module1.@new(24u);
         Module1.StringConstruct(p, 2u);
-        Module1.aqd(p, s);
+        Module1.StringAppend(p, s);
         return p;
     }
 }

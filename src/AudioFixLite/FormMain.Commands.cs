@@ -233,7 +233,7 @@ namespace AudioFixLite
         {
             std.ar* s = (std.ar*)Module1.@new(24u);
             Module1.StringConstruct(s, 2u);
-            Module1.aqd(s, text);
+            Module1.StringAppend(s, text);
             return s;
         }
 
