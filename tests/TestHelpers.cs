@@ -10,6 +10,9 @@ internal static unsafe class Helpers
 {
     internal static readonly System.Collections.Generic.List<string> Closed = new System.Collections.Generic.List<string>();
 
+    /// <summary>When set, answers the next dialogs instead of closing them.</summary>
+    internal static Action<Form> Answer;
+
     internal static string Dir()
     {
         string dir = Path.Combine(Path.GetTempPath(), "afl-tests", Guid.NewGuid().ToString("N"));
@@ -81,11 +84,16 @@ internal static unsafe class Helpers
             Prefs.data = new Prefs();
             FormMain form = new FormMain();
             Closed.Clear();
+            Answer = null;
             // Message boxes and dialogs are answered with their default button and their captions kept.
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
             answer.Tick += (s, e) => {
                 foreach (Form f in Application.OpenForms)
-                    if (f != form && f.Visible) { Closed.Add(f.Text); f.Close(); break; }
+                    if (f != form && f.Visible) {
+                        Closed.Add(f.Text);
+                        if (Answer != null) Answer(f); else f.Close();
+                        break;
+                    }
             };
             answer.Start();
             try {
@@ -97,9 +105,11 @@ internal static unsafe class Helpers
                 failure = ex;
             }
             finally {
-                Module1.StopEncode(Files(form));
-                Module1.SetPause(Files(form), false);
-                Wait(form);
+                if (!form.IsDisposed) {
+                    Module1.StopEncode(Files(form));
+                    Module1.SetPause(Files(form), false);
+                    Wait(form);
+                }
                 answer.Stop();
                 form.Close();
             }
