@@ -164,7 +164,7 @@ internal partial class Module1
 		{
 			Module1._wremove(Module1.bcq(path, 0u));
 		}
-		string result = ok ? (acm ? Module1.alo((TACMEncoder*)enc) : Module1.bdm((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.bdk((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(e) ? "Failed" : "Stopped");
+		string result = (!acm && Module1.bdn((TBladeEncoder*)enc)) ? "lame_enc can't be loaded" : ok ? (acm ? Module1.alo((TACMEncoder*)enc) : Module1.bdm((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.bdk((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(e) ? "Failed" : "Stopped");
 		Module1.afx((std.ar*)((nint)af + 172), true, 0u);
 		Module1.StringAppend((std.ar*)((nint)af + 172), result);
 		Module1.FilterReaderDestroy(fr);

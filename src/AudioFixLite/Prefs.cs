@@ -25,10 +25,10 @@ namespace AudioFixLite
         public int gapHint = 32;
         public bool enableOne = false;
         // Check click noise: a sample is a click when its step is above clickNoiseThrFix of full
-        // scale and above clickNoiseThrAvrMag1 times the local average step; the click ends where
-        // the step falls under clickNoiseThrAvrMag2 (clickNoiseCvgThrAvrMag while it converges)
-        // times that average. The average runs over clickNoiseAvrCount samples; clicks closer than
-        // clickNoiseMaxDistance samples are one click.
+        // scale and above clickNoiseThrAvrMag1 times the average step (clickNoiseCvgThrAvrMag times
+        // until the average holds clickNoiseAvrCount steps); the click goes on while the step stays
+        // above clickNoiseThrAvrMag2 times that average. Clicks less than clickNoiseMaxDistance
+        // samples apart are one click.
         public double clickNoiseThrFix = 0.1;
         public int clickNoiseThrAvrMag1 = 8;
         public int clickNoiseThrAvrMag2 = 3;
