@@ -330,7 +330,7 @@ internal partial class Module1
 				continue;
 			}
 			bool inClick = *(int*)((nint)k + 8) != 0;
-			if (step > fix && step > mag * average)
+			if (held > 0 && step > fix && step > mag * average)
 			{
 				if (inClick && frame - *(int*)((nint)k + 8) >= *(int*)((nint)k + 144))
 				{

@@ -32,7 +32,7 @@ namespace AudioFixLite
         public double clickNoiseThrFix = 0.1;
         public int clickNoiseThrAvrMag1 = 8;
         public int clickNoiseThrAvrMag2 = 3;
-        public int clickNoiseCvgThrAvrMag = 2;
+        public int clickNoiseCvgThrAvrMag = 16;
         public int clickNoiseAvrCount = 64;
         public int clickNoiseMaxDistance = 8;
         public bool clickNoiseLeft = true;
