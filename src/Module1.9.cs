@@ -125,6 +125,22 @@ internal partial class Module1
 		}
 	}
 
+	/// <summary>The bitrates that lame_enc offers, as the name and value list of its setup dialog.</summary>
+	internal unsafe static void BladeEncoderBitrates(std.ci* table)
+	{
+		foreach (int bitrate in new[] { 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 })
+		{
+			TValueTable* item = (TValueTable*)Module1.VectorPushBack(table, 28u);
+			Module1.StringConstruct(item, 1u);
+			byte[] name = System.Text.Encoding.ASCII.GetBytes(bitrate + " kbit/s");
+			fixed (byte* p = name)
+			{
+				Module1.aed((std.ba*)item, (sbyte*)p, (uint)name.Length);
+			}
+			*(int*)((nint)item + 24) = bitrate;
+		}
+	}
+
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool aod(TAudioFileProcess* e)
 	{

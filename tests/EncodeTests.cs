@@ -64,7 +64,7 @@ public unsafe class EncodeTests
             sizes[0] = new FileInfo(Path.Combine(dir, "stereo.mp3")).Length;
             TBladeEncoder* enc = (TBladeEncoder*)((byte*)Helpers.Files(form) + 100);
             FormLameSetupDlg dlg = new FormLameSetupDlg(enc);
-            ((ComboBox)typeof(FormLameSetupDlg).GetField("cbBitrate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).SelectedItem = "192";
+            ((ComboBox)typeof(FormLameSetupDlg).GetField("cbBitrate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).SelectedItem = "192 kbit/s";
             typeof(FormLameSetupDlg).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
             Assert.Equal(192, Module1.bdm(enc));
             Assert.Equal(192000, *(int*)((byte*)enc + 88));

@@ -21,7 +21,7 @@ internal static unsafe class Helpers
     }
 
     /// <summary>A PCM WAVE file; sample(frame, channel) gives each sample; an optional LIST/INFO.</summary>
-    internal static string Wave(string path, int rate, int bits, int ch, int frames, Func<int, int, int> sample, string artist = null, string album = null)
+    internal static string Wave(string path, int rate, int bits, int ch, int frames, Func<int, int, int> sample, string artist = null, string album = null, bool oddChunk = false)
     {
         using (BinaryWriter w = new BinaryWriter(File.Create(path))) {
             int bytes = bits / 8, data = frames * ch * bytes;
@@ -41,12 +41,31 @@ internal static unsafe class Helpers
             w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)ch); w.Write(rate);
             w.Write(rate * ch * bytes); w.Write((short)(ch * bytes)); w.Write((short)bits);
             if (info != null) { w.Write("LIST".ToCharArray()); w.Write(info.Length); w.Write(info); }
+            if (oddChunk) { w.Write("odd ".ToCharArray()); w.Write(3); w.Write(new byte[] { 1, 2, 3, 0 }); }
             w.Write("data".ToCharArray()); w.Write(data);
             for (int i = 0; i < frames; i++)
                 for (int c = 0; c < ch; c++) {
                     int v = sample(i, c);
                     if (bytes == 1) w.Write((byte)(v + 128)); else w.Write((short)v);
                 }
+        }
+        return path;
+    }
+
+    /// <summary>An AIFF file of 16-bit samples: FORM/AIFF, COMM with its 80-bit rate, SSND.</summary>
+    internal static string Aiff(string path, int rate, int ch, int frames, Func<int, int, int> sample)
+    {
+        using (BinaryWriter w = new BinaryWriter(File.Create(path))) {
+            Action<int> be32 = v => w.Write(new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v });
+            Action<int> be16 = v => w.Write(new[] { (byte)(v >> 8), (byte)v });
+            int data = frames * ch * 2;
+            w.Write("FORM".ToCharArray()); be32(4 + 26 + 16 + data); w.Write("AIFF".ToCharArray());
+            w.Write("COMM".ToCharArray()); be32(18); be16(ch); be32(frames); be16(16);
+            int exp = (int)Math.Floor(Math.Log(rate, 2));
+            be16(16383 + exp); be32((int)((uint)rate << (31 - exp))); be32(0);
+            w.Write("SSND".ToCharArray()); be32(8 + data); be32(0); be32(0);
+            for (int i = 0; i < frames; i++)
+                for (int c = 0; c < ch; c++) be16(sample(i, c));
         }
         return path;
     }

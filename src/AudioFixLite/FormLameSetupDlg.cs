@@ -8,7 +8,7 @@ namespace AudioFixLite
     /// </summary>
     public unsafe class FormLameSetupDlg : System.Windows.Forms.Form
     {
-        private static readonly int[] s_bitrates = { 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 };
+        private readonly System.Collections.Generic.List<int> m_bitrates = new System.Collections.Generic.List<int>();
         private System.Windows.Forms.ComboBox cbBitrate;
         private System.Windows.Forms.CheckBox chkVBR;
         private System.Windows.Forms.Button btnOK;
@@ -18,7 +18,7 @@ namespace AudioFixLite
         {
             this.m_encoder = encoder;
             this.InitializeComponent();
-            this.cbBitrate.SelectedIndex = Math.Max(0, Array.IndexOf(FormLameSetupDlg.s_bitrates, Module1.bdm(encoder)));
+            this.cbBitrate.SelectedIndex = Math.Max(0, this.m_bitrates.IndexOf(Module1.bdm(encoder)));
             this.chkVBR.Checked = *(int*)((byte*)encoder + 92) != -1;
         }
         private void InitializeComponent()
@@ -31,9 +31,14 @@ namespace AudioFixLite
             label.Text = "Bitrate (kbit/s; the least one with VBR)";
             label.SetBounds(12, 15, 220, 20);
             this.cbBitrate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            foreach (int bitrate in FormLameSetupDlg.s_bitrates) {
-                this.cbBitrate.Items.Add(bitrate.ToString());
+            std.ci* table = Module1.bec((std.ci*)Module1.@new(12u));
+            Module1.BladeEncoderBitrates(table);
+            for (byte* item = (byte*)*(int*)table; item != (byte*)*(int*)((byte*)table + 4); item += 28) {
+                this.cbBitrate.Items.Add(new string((sbyte*)Module1.StringData(item, 1u), 0, (int)Module1.bhk((std.ba*)item)));
+                this.m_bitrates.Add(*(int*)(item + 24));
             }
+            Module1.bea(table);
+            Module1.delete(table, 12u);
             this.cbBitrate.SetBounds(240, 12, 80, 20);
             this.chkVBR.Text = "VBR";
             this.chkVBR.SetBounds(12, 45, 200, 22);
@@ -61,7 +66,7 @@ namespace AudioFixLite
         private void btnOK_Click(System.Object sender, System.EventArgs e)
         {
             byte* enc = (byte*)this.m_encoder;
-            *(int*)(enc + 36) = FormLameSetupDlg.s_bitrates[this.cbBitrate.SelectedIndex];
+            *(int*)(enc + 36) = this.m_bitrates[this.cbBitrate.SelectedIndex];
             *(int*)(enc + 40) = this.chkVBR.Checked ? 320 : *(int*)(enc + 36);
             *(int*)(enc + 80) = this.chkVBR.Checked ? 1 : 0;
             *(int*)(enc + 92) = this.chkVBR.Checked ? 0 : -1;
