@@ -16,33 +16,6 @@ internal partial class Module1
 	/// <summary>Frames read on each side of a block, so that clicks and the phase move see past it.</summary>
 	internal const int FilterMargin = 256;
 
-	internal unsafe static TFileReader* FileReaderInitRead(TFileReader* p0, std.ar* p1)
-	{
-		_iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "rb");
-		*(_iobuf**)p0 = f;
-		return (f == null) ? null : p0;
-	}
-
-	/// <summary>Moves the file to the position at +16 within the samples.</summary>
-	internal unsafe static void FileReaderSetOffset(TFileReader* p0)
-	{
-		Module1.fseek(*(_iobuf**)p0, *(int*)((nint)p0 + 8) + *(int*)((nint)p0 + 16), 0);
-	}
-
-	internal unsafe static int FileReaderGetPosition(TFileReader* p0)
-	{
-		return *(int*)((nint)p0 + 16);
-	}
-
-	internal unsafe static void FileReaderDestroy(TFileReader* p0)
-	{
-		if (*(_iobuf**)p0 != null)
-		{
-			Module1.fclose(*(_iobuf**)p0);
-			*(_iobuf**)p0 = null;
-		}
-	}
-
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WaveReaderOpen(TWaveFileReader* wr, TAudioFile* af)
 	{
@@ -52,11 +25,6 @@ internal partial class Module1
 		*(int*)((nint)wr + 12) = *(int*)((nint)af + 48);
 		*(int*)((nint)wr + 52) = *(int*)((nint)af + 48) / *(ushort*)((nint)af + 36);
 		return Module1.FileReaderInitRead((TFileReader*)wr, (std.ar*)af) != null;
-	}
-
-	internal unsafe static TAudioFileFormat* WaveReaderGetFormat(TWaveFileReader* p0)
-	{
-		return (TAudioFileFormat*)((nint)p0 + 24);
 	}
 
 	internal unsafe static void WaveReaderClose(TWaveFileReader* wr)
@@ -136,13 +104,6 @@ internal partial class Module1
 		return Math.Pow(2.0, 8 * Module1.BitsToBytes((short)bits) - 1);
 	}
 
-	internal unsafe static TGainFilter* GainFilterConstruct(TGainFilter* p0)
-	{
-		Module1.memset(p0, 0, 48u);
-		*(double*)((nint)p0 + 16) = 1.0;
-		return p0;
-	}
-
 	internal unsafe static void byu(TGainFilter* gf, ushort bits, double gainDb)
 	{
 		double full = Module1.FullScale(bits);
@@ -151,20 +112,6 @@ internal partial class Module1
 		*(int*)((nint)gf + 8) = (int)(-full);
 		*(double*)((nint)gf + 16) = Math.Pow(10.0, gainDb / 20.0);
 		*(double*)((nint)gf + 24) = gainDb;
-	}
-
-	/// <summary>
-	/// The gain in dB that brings the peak sample to levelDb of full scale: a positive peak to the
-	/// largest sample, a negative one to the smallest.
-	/// </summary>
-	internal unsafe static double GainFilterGetGain(TGainFilter* p0, int p1, double p2)
-	{
-		if (p1 == 0)
-		{
-			return 0.0;
-		}
-		double target = (p1 > 0) ? *(int*)((nint)p0 + 4) : -(double)*(int*)((nint)p0 + 8);
-		return 20.0 * Math.Log10(target * Math.Pow(10.0, p2 / 20.0) / Math.Abs((double)p1));
 	}
 
 	/// <summary>Scales a sample, rounded and clipped at full scale.</summary>
@@ -180,17 +127,6 @@ internal partial class Module1
 			return *(int*)((nint)gf + 8);
 		}
 		return (int)r;
-	}
-
-	internal unsafe static TRepairNoise* RepairNoiseConstruct(TRepairNoise* p0)
-	{
-		Module1.memset(p0, 0, 16u);
-		return p0;
-	}
-
-	internal unsafe static void RepairNoiseDestroy(TRepairNoise* p0)
-	{
-		*(int*)p0 = 0;
 	}
 
 	/// <summary>
@@ -230,40 +166,6 @@ internal partial class Module1
 				win[(a + i) * ch + c] = (int)Math.Round(v);
 			}
 		}
-	}
-
-	internal unsafe static TAudioFilterReader* FilterReaderConstruct(TAudioFilterReader* p0)
-	{
-		Module1.memset(p0, 0, 160u);
-		Module1.GainFilterConstruct((TGainFilter*)((nint)p0 + 72));
-		Module1.bgz((std.mg*)((nint)p0 + 140));
-		return p0;
-	}
-
-	/// <summary>Opens the file and sets up the fixes that are on for it.</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool FilterReaderPrepare(TAudioFilterReader* p0, TAudioFile* p1)
-	{
-		*(int*)((nint)p0 + 64) = (int)p1;
-		*(int*)((nint)p0 + 68) = 0;
-		if (!Module1.WaveReaderOpen((TWaveFileReader*)p0, p1))
-		{
-			return false;
-		}
-		Module1.memmove((void*)((nint)p0 + 152), (void*)((nint)p1 + 160), 4u);
-		Module1.byu((TGainFilter*)((nint)p0 + 72), *(ushort*)((nint)p1 + 38), *(sbyte*)((nint)p1 + 160) != 0 ? *(double*)((nint)p1 + 164) : 0.0);
-		*(int*)((nint)p0 + 128) = *(int*)((nint)p1 + 132);
-		*(int*)((nint)p0 + 132) = *(int*)((nint)p1 + 136);
-		*(int*)((nint)p0 + 136) = Math.Max(-FilterMargin, Math.Min(FilterMargin, *(int*)((nint)p1 + 140)));
-		std.jp* clicks = (std.jp*)((nint)p1 + 148);
-		for (int c = 0; c < *(ushort*)((nint)p1 + 26); c++)
-		{
-			TRepairNoise* rn = Module1.RepairNoiseConstruct((TRepairNoise*)Module1.@new(16u));
-			*(int*)rn = ((uint)c < Module1.apy(clicks)) ? (int)Module1.apx(clicks, (uint)c) : 0;
-			*(int*)((nint)rn + 4) = c;
-			*(int*)Module1.VectorPushBack((std.mg*)((nint)p0 + 140), 4u) = (int)rn;
-		}
-		return true;
 	}
 
 	/// <summary>
@@ -316,53 +218,6 @@ internal partial class Module1
 		}
 		*(int*)((nint)fr + 68) = pos + n;
 		return n;
-	}
-
-	internal unsafe static void FilterReaderDestroy(TAudioFilterReader* p0)
-	{
-		Module1.WaveReaderClose((TWaveFileReader*)p0);
-		Module1.alx((TLongBuffer*)((nint)p0 + 120));
-		*(int*)((nint)p0 + 120) = 0;
-		std.mg* noises = (std.mg*)((nint)p0 + 140);
-		for (uint i = 0u; i < Module1.bgw(noises); i++)
-		{
-			Module1.bgi((TRepairNoise*)(*(int*)Module1.bgv(noises, i)), 1u);
-		}
-		Module1.bgx(noises);
-	}
-
-	internal unsafe static TFileWriter* FileWriterInitWrite(TFileWriter* p0, std.ar* p1)
-	{
-		_iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "w+b");
-		*(_iobuf**)p0 = f;
-		*(int*)((nint)p0 + 8) = 0;
-		return (f == null) ? null : p0;
-	}
-
-	internal unsafe static uint FileWriterWrite(TFileWriter* p0, void* p1, uint p2)
-	{
-		uint n = Module1.fwrite(p1, 1u, p2, *(_iobuf**)p0);
-		*(int*)((nint)p0 + 8) += (int)n;
-		return n;
-	}
-
-	internal unsafe static void FileWriterSetPosition(TFileWriter* p0, int p1)
-	{
-		Module1.fseek(*(_iobuf**)p0, p1, 0);
-	}
-
-	internal unsafe static void FileWriterRelease(TFileWriter* p0)
-	{
-		if (*(_iobuf**)p0 != null)
-		{
-			Module1.fclose(*(_iobuf**)p0);
-			*(_iobuf**)p0 = null;
-		}
-	}
-
-	internal unsafe static void FileWriterDestroy(TFileWriter* p0)
-	{
-		Module1.FileWriterRelease(p0);
 	}
 
 	/// <summary>The 44-byte header of a PCM WAVE file with dataSize bytes of samples.</summary>

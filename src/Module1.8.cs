@@ -372,41 +372,4 @@ internal partial class Module1
 		*(int*)((nint)k + 8) = 0;
 	}
 
-	/// <summary>One empty vector of clicks for each channel.</summary>
-	internal unsafe static void NoiseFrameSetChannel(TNoiseFramePosMultiCh* p0, int p1)
-	{
-		Module1.ary((std.jp*)p0);
-		for (int c = 0; c < p1; c++)
-		{
-			Module1.bhg((std.jq*)Module1.VectorPushBack(p0, 12u));
-		}
-	}
-
-	/// <summary>Writes the log of the clicks: one line each, channel, frame and time.</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool NoiseFrameProcess(TNoiseFramePosMultiCh* p0, std.ar* p1, int p2)
-	{
-		_iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "wb");
-		if (f == null)
-		{
-			return false;
-		}
-		System.Text.StringBuilder text = new System.Text.StringBuilder("channel\tframe\ttime\n");
-		for (uint c = 0u; c < Module1.apy((std.jp*)p0); c++)
-		{
-			std.jq* clicks = Module1.apx((std.jp*)p0, c);
-			for (uint i = 0u; i < Module1.aqb(clicks); i++)
-			{
-				int frame = *(int*)Module1.bhd(clicks, i);
-				text.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0}\t{1}\t{2:0.000}\n", c, frame, (double)frame / p2);
-			}
-		}
-		byte[] bytes = System.Text.Encoding.ASCII.GetBytes(text.ToString());
-		fixed (byte* p = bytes)
-		{
-			Module1.fwrite(p, 1u, (uint)bytes.Length, f);
-		}
-		Module1.fclose(f);
-		return true;
-	}
 }

@@ -79,9 +79,8 @@ internal partial class Module1
     public static extern unsafe void* EncodePointer(void* _Ptr);
 
     /// <summary>
-    /// This is an unmanaged import without DllImport, so the runtime binds it to a native function
-    /// linked into the same image. The uint argument is the size passed to the sized form of
-    /// delete, which must match the size that was allocated.
+    /// The C++ runtime's sized delete, imported from cxxrt (stubs/). The uint argument is the size
+    /// passed to the sized form of delete, which must match the size that was allocated.
     /// </summary>
     [DllImport("cxxrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cxx_delete")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -361,6 +360,60 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool ProcessOpen(TAudioFileProcess* p0);
 
+    /// <summary>
+    /// Construct-style imports initialise memory the caller has already allocated and return the
+    /// same object. Each one must be paired with its Destroy call before that memory is freed.
+    /// </summary>
+    internal unsafe static TAudioFilterReader* FilterReaderConstruct(TAudioFilterReader* p0)
+    {
+        Module1.memset(p0, 0, 160u);
+        Module1.GainFilterConstruct((TGainFilter*)((nint)p0 + 72));
+        Module1.bgz((std.mg*)((nint)p0 + 140));
+        return p0;
+    }
+
+    /// <summary>Opens the file and sets up the fixes that are on for it.</summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool FilterReaderPrepare(TAudioFilterReader* p0, TAudioFile* p1)
+    {
+        *(int*)((nint)p0 + 64) = (int)p1;
+        *(int*)((nint)p0 + 68) = 0;
+        if (!Module1.WaveReaderOpen((TWaveFileReader*)p0, p1))
+        {
+            return false;
+        }
+        Module1.memmove((void*)((nint)p0 + 152), (void*)((nint)p1 + 160), 4u);
+        Module1.byu((TGainFilter*)((nint)p0 + 72), *(ushort*)((nint)p1 + 38), *(sbyte*)((nint)p1 + 160) != 0 ? *(double*)((nint)p1 + 164) : 0.0);
+        *(int*)((nint)p0 + 128) = *(int*)((nint)p1 + 132);
+        *(int*)((nint)p0 + 132) = *(int*)((nint)p1 + 136);
+        *(int*)((nint)p0 + 136) = Math.Max(-FilterMargin, Math.Min(FilterMargin, *(int*)((nint)p1 + 140)));
+        std.jp* clicks = (std.jp*)((nint)p1 + 148);
+        for (int c = 0; c < *(ushort*)((nint)p1 + 26); c++)
+        {
+            TRepairNoise* rn = Module1.RepairNoiseConstruct((TRepairNoise*)Module1.@new(16u));
+            *(int*)rn = ((uint)c < Module1.apy(clicks)) ? (int)Module1.apx(clicks, (uint)c) : 0;
+            *(int*)((nint)rn + 4) = c;
+            *(int*)Module1.VectorPushBack((std.mg*)((nint)p0 + 140), 4u) = (int)rn;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// FilterReaderDestroy runs cleanup only. It does not release the storage the object lives in.
+    /// </summary>
+    internal unsafe static void FilterReaderDestroy(TAudioFilterReader* p0)
+    {
+        Module1.WaveReaderClose((TWaveFileReader*)p0);
+        Module1.alx((TLongBuffer*)((nint)p0 + 120));
+        *(int*)((nint)p0 + 120) = 0;
+        std.mg* noises = (std.mg*)((nint)p0 + 140);
+        for (uint i = 0u; i < Module1.bgw(noises); i++)
+        {
+            Module1.bgi((TRepairNoise*)(*(int*)Module1.bgv(noises, i)), 1u);
+        }
+        Module1.bgx(noises);
+    }
+
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -379,10 +432,61 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int SetThreadPriority(void* p0, int p1);
 
+    internal unsafe static void FileReaderDestroy(TFileReader* p0)
+    {
+        if (*(_iobuf**)p0 != null)
+        {
+            Module1.fclose(*(_iobuf**)p0);
+            *(_iobuf**)p0 = null;
+        }
+    }
+
+    /// <summary>
+    /// The position is a signed 32-bit int, so offsets are limited to about 2 GB.
+    /// </summary>
+    internal unsafe static void FileWriterSetPosition(TFileWriter* p0, int p1)
+    {
+        Module1.fseek(*(_iobuf**)p0, p1, 0);
+    }
+
+    /// <summary>
+    /// This returns a signed 32-bit position. Positions past about 2 GB cannot be represented.
+    /// </summary>
+    internal unsafe static int FileReaderGetPosition(TFileReader* p0)
+    {
+        return *(int*)((nint)p0 + 16);
+    }
+
     [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wremove", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wremove(char* p0);
+
+    internal unsafe static void FileWriterDestroy(TFileWriter* p0)
+    {
+        Module1.FileWriterRelease(p0);
+    }
+
+    internal unsafe static void FileWriterRelease(TFileWriter* p0)
+    {
+        if (*(_iobuf**)p0 != null)
+        {
+            Module1.fclose(*(_iobuf**)p0);
+            *(_iobuf**)p0 = null;
+        }
+    }
+
+    /// <summary>
+    /// InitWrite returns the writer pointer so calls can be chained. Release and Destroy are
+    /// separate calls, so both must be made when finished.
+    /// </summary>
+    internal unsafe static TFileWriter* FileWriterInitWrite(TFileWriter* p0, std.ar* p1)
+    {
+        _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "w+b");
+        *(_iobuf**)p0 = f;
+        *(int*)((nint)p0 + 8) = 0;
+        return (f == null) ? null : p0;
+    }
 
     /// <summary>
     /// _endthreadex ends the calling thread at once, without running managed cleanup that would
@@ -402,6 +506,17 @@ internal partial class Module1
     internal static extern unsafe int CloseHandle(void* p0);
 
     /// <summary>
+    /// The return value is the count actually written. A count smaller than the third argument
+    /// means a partial write.
+    /// </summary>
+    internal unsafe static uint FileWriterWrite(TFileWriter* p0, void* p1, uint p2)
+    {
+        uint n = Module1.fwrite(p1, 1u, p2, *(_iobuf**)p0);
+        *(int*)((nint)p0 + 8) += (int)n;
+        return n;
+    }
+
+    /// <summary>
     /// wcstok keeps its position in the third argument, so separate tokenising passes need separate
     /// context variables.
     /// </summary>
@@ -413,6 +528,19 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int NoiseFrameFindOffset(TNoiseFramePosMultiCh* p0);
+
+    /// <summary>Moves the file to the position at +16 within the samples.</summary>
+    internal unsafe static void FileReaderSetOffset(TFileReader* p0)
+    {
+        Module1.fseek(*(_iobuf**)p0, *(int*)((nint)p0 + 8) + *(int*)((nint)p0 + 16), 0);
+    }
+
+    internal unsafe static TFileReader* FileReaderInitRead(TFileReader* p0, std.ar* p1)
+    {
+        _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "rb");
+        *(_iobuf**)p0 = f;
+        return (f == null) ? null : p0;
+    }
 
     [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "remove", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -500,14 +628,68 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe HINSTANCE__* LoadLibraryW(char* p0);
 
+    internal unsafe static TAudioFileFormat* WaveReaderGetFormat(TWaveFileReader* p0)
+    {
+        return (TAudioFileFormat*)((nint)p0 + 24);
+    }
+
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool NoiseFrameLess(TNoiseFramePosMultiCh.Less* p0, TNoiseFramePos p1, TNoiseFramePos p2);
 
+    internal unsafe static TRepairNoise* RepairNoiseConstruct(TRepairNoise* p0)
+    {
+        Module1.memset(p0, 0, 16u);
+        return p0;
+    }
+
+    internal unsafe static void RepairNoiseDestroy(TRepairNoise* p0)
+    {
+        *(int*)p0 = 0;
+    }
+
+    /// <summary>One empty vector of clicks for each channel.</summary>
+    internal unsafe static void NoiseFrameSetChannel(TNoiseFramePosMultiCh* p0, int p1)
+    {
+        Module1.ary((std.jp*)p0);
+        for (int c = 0; c < p1; c++)
+        {
+            Module1.bhg((std.jq*)Module1.VectorPushBack(p0, 12u));
+        }
+    }
+
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void NoiseFrameCopy(TNoiseFramePosMultiCh* p0, TNoiseFramePosMultiCh* p1);
+
+    /// <summary>Writes the log of the clicks: one line each, channel, frame and time.</summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool NoiseFrameProcess(TNoiseFramePosMultiCh* p0, std.ar* p1, int p2)
+    {
+        _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "wb");
+        if (f == null)
+        {
+            return false;
+        }
+        System.Text.StringBuilder text = new System.Text.StringBuilder("channel\tframe\ttime\n");
+        for (uint c = 0u; c < Module1.apy((std.jp*)p0); c++)
+        {
+            std.jq* clicks = Module1.apx((std.jp*)p0, c);
+            for (uint i = 0u; i < Module1.aqb(clicks); i++)
+            {
+                int frame = *(int*)Module1.bhd(clicks, i);
+                text.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0}\t{1}\t{2:0.000}\n", c, frame, (double)frame / p2);
+            }
+        }
+        byte[] bytes = System.Text.Encoding.ASCII.GetBytes(text.ToString());
+        fixed (byte* p = bytes)
+        {
+            Module1.fwrite(p, 1u, (uint)bytes.Length, f);
+        }
+        Module1.fclose(f);
+        return true;
+    }
 
     /// <summary>
     /// This overload takes std.nothrow_t, so on failure it returns null instead of throwing.
@@ -517,6 +699,27 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* @new(uint p0, std.nothrow_t* p1);
+
+    /// <summary>
+    /// The gain in dB that brings the peak sample to levelDb of full scale: a positive peak to the
+    /// largest sample, a negative one to the smallest.
+    /// </summary>
+    internal unsafe static double GainFilterGetGain(TGainFilter* p0, int p1, double p2)
+    {
+        if (p1 == 0)
+        {
+            return 0.0;
+        }
+        double target = (p1 > 0) ? *(int*)((nint)p0 + 4) : -(double)*(int*)((nint)p0 + 8);
+        return 20.0 * Math.Log10(target * Math.Pow(10.0, p2 / 20.0) / Math.Abs((double)p1));
+    }
+
+    internal unsafe static TGainFilter* GainFilterConstruct(TGainFilter* p0)
+    {
+        Module1.memset(p0, 0, 48u);
+        *(double*)((nint)p0 + 16) = 1.0;
+        return p0;
+    }
 
     /// <summary>
     /// GetModuleHandleW does not add a reference to the module, so the handle it returns must not
