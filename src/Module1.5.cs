@@ -232,11 +232,6 @@ internal partial class Module1
 			}
 			*(int*)((sbyte*)_This + 4) = (int)newMap;
 			*(int*)((sbyte*)_This + 8) = (int)newSize;
-			if (first + count >= newSize * perBlock)
-			{
-				first -= newSize * perBlock;
-				*(int*)((sbyte*)_This + 12) = (int)first;
-			}
 		}
 		uint off = first + count;
 		int* slotMap = (int*)(*(int*)((sbyte*)_This + 4));
@@ -367,20 +362,31 @@ internal partial class Module1
 		return _This;
 	}
 
-	/// <summary>Destroys a vector of narrow strings.</summary>
-	internal unsafe static void biv(std.mh* _This)
+	/// <summary>
+	/// Destroys a vector of elemSize-byte elements that each begin with a narrow string, and
+	/// leaves it empty.
+	/// </summary>
+	internal unsafe static void VectorDestroyNamed(void* _This, uint elemSize)
 	{
 		uint first = (uint)(*(int*)_This);
 		if (first == 0u)
 		{
 			return;
 		}
-		for (uint p = first; p != (uint)(*(int*)((sbyte*)_This + 4)); p += 24u)
+		for (uint p = first; p != (uint)(*(int*)((sbyte*)_This + 4)); p += elemSize)
 		{
 			Module1.StringDestroy((void*)p, 1u);
 		}
-		Module1.afo((void*)first, (uint)((*(int*)((sbyte*)_This + 8) - (int)first) / 24), 24u);
-		Module1.bhj(_This);
+		Module1.afo((void*)first, (uint)(*(int*)((sbyte*)_This + 8) - (int)first) / elemSize, elemSize);
+		*(int*)_This = 0;
+		*(int*)((sbyte*)_This + 4) = 0;
+		*(int*)((sbyte*)_This + 8) = 0;
+	}
+
+	/// <summary>Destroys a vector of narrow strings.</summary>
+	internal unsafe static void biv(std.mh* _This)
+	{
+		Module1.VectorDestroyNamed(_This, 24u);
 	}
 
 	/// <summary>Inserts *_Val into a vector of int before _Where; the iterator to it goes to _It.</summary>
@@ -413,17 +419,7 @@ internal partial class Module1
 	/// <summary>Destroys a vector of TValueTable.</summary>
 	internal unsafe static void beh(std.ci* _This)
 	{
-		uint first = (uint)(*(int*)_This);
-		if (first == 0u)
-		{
-			return;
-		}
-		for (uint p = first; p != (uint)(*(int*)((sbyte*)_This + 4)); p += 28u)
-		{
-			Module1.StringDestroy((void*)p, 1u);
-		}
-		Module1.afo((void*)first, Module1.bev(_This), 28u);
-		Module1.bec(_This);
+		Module1.VectorDestroyNamed(_This, 28u);
 	}
 
 	internal unsafe static TValueTable* bfl(TValueTable* _First, TValueTable* _Last, TValueTable* _Dest, std.lx* _Al)

@@ -275,6 +275,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool bde(TAudioFileFormat* _This, char* filePath)
 	{
+		return Module1.ReadFormatChunks(_This, filePath, false, &Module1.WaveFormatChunk) && *(ushort*)_This == 1 && Module1.IsFormatUsable(_This);
+	}
+
+	/// <summary>
+	/// Walks a file's chunks into a cleared format; true when the file opens and the offset of
+	/// its samples was found.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool ReadFormatChunks(TAudioFileFormat* _This, char* filePath, bool bigEndian, delegate*<_iobuf*, uint, uint, void*, bool> found)
+	{
 		_iobuf* f = Module1.OpenFile(filePath, "rb");
 		if (f == null)
 		{
@@ -282,9 +292,9 @@ internal partial class Module1
 		}
 		Module1.memset(_This, 0, 28u);
 		*(int*)((nint)_This + 20) = -1;
-		Module1.WalkChunks(f, false, &Module1.WaveFormatChunk, _This);
+		Module1.WalkChunks(f, bigEndian, found, _This);
 		Module1.fclose(f);
-		return *(ushort*)_This == 1 && *(int*)((nint)_This + 20) > 0 && Module1.IsFormatUsable(_This);
+		return *(int*)((nint)_This + 20) > 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -319,18 +329,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool bdg(TAudioFileFormat* _This, char* filePath)
 	{
-		_iobuf* f = Module1.OpenFile(filePath, "rb");
-		if (f == null)
+		if (!Module1.ReadFormatChunks(_This, filePath, true, &Module1.AiffChunk))
 		{
 			return false;
 		}
-		Module1.memset(_This, 0, 28u);
-		*(int*)((nint)_This + 20) = -1;
-		Module1.WalkChunks(f, true, &Module1.AiffChunk, _This);
-		Module1.fclose(f);
 		*(ushort*)_This = 1;
 		*(sbyte*)((nint)_This + 18) = (sbyte)1;
-		bool ok = *(int*)((nint)_This + 20) > 0 && Module1.IsFormatUsable(_This);
+		bool ok = Module1.IsFormatUsable(_This);
 		*(int*)((nint)_This + 8) = *(int*)((nint)_This + 4) * *(ushort*)((nint)_This + 12);
 		return ok;
 	}

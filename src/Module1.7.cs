@@ -268,18 +268,24 @@ internal partial class Module1
 		return ok;
 	}
 
-	/// <summary>Writes one file as a WAVE file with its fixes; a failed file is removed.</summary>
+	/// <summary>
+	/// Writes a WAVE file of the format fmt with the fixes: the samples of af, or when af is null
+	/// those of every file of the list in turn (the writer at +552 while it runs). A file not
+	/// finished is removed.
+	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool SaveWaveFile(TAudioFileProcess* e, TAudioFile* af, std.ar* path)
+	internal unsafe static bool WriteWaveFile(TAudioFileProcess* e, TAudioFileFormat* fmt, TAudioFile* af, std.ar* path)
 	{
 		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
 		bool ok = Module1.FileWriterInitWrite(fw, path) != null;
 		if (ok)
 		{
-			Module1.WriteWaveHeader(fw, (TAudioFileFormat*)((nint)af + 24), 0);
-			ok = Module1.WriteFixedSamples(e, af, fw);
+			*(int*)((nint)e + 552) = (int)fw;
+			Module1.WriteWaveHeader(fw, fmt, 0);
+			ok = (af != null) ? Module1.WriteFixedSamples(e, af, fw) : Module1.ProcessEachFile(e, &Module1.MergeOne, 48);
 			Module1.FileWriterSetPosition(fw, 0);
-			Module1.WriteWaveHeader(fw, (TAudioFileFormat*)((nint)af + 24), *(int*)((nint)fw + 8) - 44);
+			Module1.WriteWaveHeader(fw, fmt, *(int*)((nint)fw + 8) - 44);
+			*(int*)((nint)e + 552) = 0;
 		}
 		Module1.FileWriterDestroy(fw);
 		Module1.delete(fw, 16u);
@@ -288,6 +294,12 @@ internal partial class Module1
 			Module1._wremove(Module1.bcq(path, 0u));
 		}
 		return ok;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SaveWaveFile(TAudioFileProcess* e, TAudioFile* af, std.ar* path)
+	{
+		return Module1.WriteWaveFile(e, (TAudioFileFormat*)((nint)af + 24), af, path);
 	}
 
 	/// <summary>Mode 6: the file at +652 saved as the path at +628.</summary>
@@ -362,35 +374,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Mode 2: all the files, in list order, into one WAVE file at +604 (writer at +552). The
-	/// window has checked that their formats are the same.
+	/// Mode 2: all the files, in list order, into one WAVE file at +604 of the first one's format.
+	/// The window has checked that their formats are the same.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool bxv(TAudioFileProcess* e, std.ar* savePath)
 	{
-		if (Module1.GetFileCount(e) == 0u)
-		{
-			return false;
-		}
-		TAudioFileFormat* fmt = (TAudioFileFormat*)((nint)Module1.GetFile(e, 0u) + 24);
-		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
-		bool ok = Module1.FileWriterInitWrite(fw, savePath) != null;
-		if (ok)
-		{
-			*(int*)((nint)e + 552) = (int)fw;
-			Module1.WriteWaveHeader(fw, fmt, 0);
-			ok = Module1.ProcessEachFile(e, &Module1.MergeOne, 48);
-			Module1.FileWriterSetPosition(fw, 0);
-			Module1.WriteWaveHeader(fw, fmt, *(int*)((nint)fw + 8) - 44);
-			*(int*)((nint)e + 552) = 0;
-		}
-		Module1.FileWriterDestroy(fw);
-		Module1.delete(fw, 16u);
-		if (!ok)
-		{
-			Module1._wremove(Module1.bcq(savePath, 0u));
-		}
-		return ok;
+		return Module1.GetFileCount(e) != 0u && Module1.WriteWaveFile(e, (TAudioFileFormat*)((nint)Module1.GetFile(e, 0u) + 24), null, savePath);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
