@@ -15,11 +15,7 @@ namespace AudioFixLite
         public FormAboutDlg()
         {
             this.InitializeComponent();
-            if (AudioFixLite.Prefs.data.applyFontToDialog && !string.IsNullOrEmpty(AudioFixLite.Prefs.data.fontFamily) && AudioFixLite.Prefs.data.fontSize > 0.0) {
-                this.Font = new System.Drawing.Font(AudioFixLite.Prefs.data.fontFamily, (float)AudioFixLite.Prefs.data.fontSize);
-            } else {
-                this.Font = System.Drawing.SystemFonts.MessageBoxFont;
-            }
+            this.Font = AudioFixLite.Prefs.DialogFont();
             // The name is shown half as large again as the dialog's font, in bold.
             this.lblName.Font = new System.Drawing.Font(this.Font.FontFamily, this.Font.Size * 1.5f, System.Drawing.FontStyle.Bold, this.Font.Unit);
             System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;

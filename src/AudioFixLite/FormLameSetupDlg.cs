@@ -59,9 +59,7 @@ namespace AudioFixLite
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Lame";
-            if (AudioFixLite.Prefs.data.applyFontToDialog && AudioFixLite.Prefs.data.fontFamily != "") {
-                this.Font = new System.Drawing.Font(AudioFixLite.Prefs.data.fontFamily, (float)AudioFixLite.Prefs.data.fontSize);
-            }
+            this.Font = AudioFixLite.Prefs.DialogFont();
         }
         private void btnOK_Click(System.Object sender, System.EventArgs e)
         {

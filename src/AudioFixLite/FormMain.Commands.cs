@@ -182,11 +182,11 @@ namespace AudioFixLite
         /// </summary>
         private void ToggleFix(int flagOffset, int checkOffset, string checkName)
         {
-            System.Text.StringBuilder unchecked_ = new System.Text.StringBuilder();
+            System.Text.StringBuilder notChecked = new System.Text.StringBuilder();
             foreach (System.Windows.Forms.ListViewItem item in this.lvFileList.SelectedItems) {
                 byte* af = (byte*)((AudioFixLite.TagOfAudioFile)item.Tag).m_af;
                 if (*(af + checkOffset) != 1) {
-                    unchecked_.AppendLine(item.SubItems[3].Text);
+                    notChecked.AppendLine(item.SubItems[3].Text);
                     continue;
                 }
                 *(af + flagOffset) = (byte)(*(af + flagOffset) != 0 ? 0 : 1);
@@ -198,8 +198,8 @@ namespace AudioFixLite
                 }
                 this.UpdateListViewItem(item);
             }
-            if (unchecked_.Length > 0) {
-                System.Windows.Forms.MessageBox.Show(this, "Run " + checkName + " on these files first:\n" + unchecked_.ToString(), checkName);
+            if (notChecked.Length > 0) {
+                System.Windows.Forms.MessageBox.Show(this, "Run " + checkName + " on these files first:\n" + notChecked.ToString(), checkName);
             }
         }
 

@@ -16,11 +16,7 @@ namespace AudioFixLite
         public FormPreferencesDlg()
         {
             this.InitializeComponent();
-            if (AudioFixLite.Prefs.data.applyFontToDialog && !string.IsNullOrEmpty(AudioFixLite.Prefs.data.fontFamily) && AudioFixLite.Prefs.data.fontSize > 0.0) {
-                this.Font = new System.Drawing.Font(AudioFixLite.Prefs.data.fontFamily, (float)AudioFixLite.Prefs.data.fontSize);
-            } else {
-                this.Font = System.Drawing.SystemFonts.MessageBoxFont;
-            }
+            this.Font = AudioFixLite.Prefs.DialogFont();
         }
 
         public void SetSaveID3(bool v)

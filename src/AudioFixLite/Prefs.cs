@@ -40,6 +40,15 @@ namespace AudioFixLite
         public bool saveLogOnCheckClickNoise = false;
         public bool repairOnCheckClickNoise = false;
 
+        /// <summary>The font of the dialogs: the list's one when applyFontToDialog is on.</summary>
+        public static System.Drawing.Font DialogFont()
+        {
+            if (Prefs.data.applyFontToDialog && !string.IsNullOrEmpty(Prefs.data.fontFamily) && Prefs.data.fontSize > 0.0) {
+                return new System.Drawing.Font(Prefs.data.fontFamily, (float)Prefs.data.fontSize);
+            }
+            return System.Drawing.SystemFonts.MessageBoxFont;
+        }
+
         /// <summary>Reads the settings file; without one, or with one that can't be read, the defaults stay.</summary>
         public static void Load()
         {
