@@ -76,6 +76,32 @@ public unsafe class EncodeTests
         Assert.Equal(0xFF, File.ReadAllBytes(Path.Combine(dir, "stereo.mp3"))[0]);
     }
 
+    /// <summary>Each control of the dialog is as wide as its text needs and lies inside the dialog.</summary>
+    private static bool ShowsWholeText(Form f)
+    {
+        foreach (Control c in f.Controls) {
+            int need = c is ComboBox ? TextRenderer.MeasureText(c.Text, c.Font).Width + SystemInformation.VerticalScrollBarWidth : c.PreferredSize.Width;
+            if (c.Width < need || c.Right > f.ClientSize.Width)
+                return false;
+        }
+        return true;
+    }
+
+    [Fact]
+    public void SetupLameShowsItsWholeTextAtTheDefaultFontAndAtTheListsFont()
+    {
+        var shown = new System.Collections.Generic.List<bool>();
+        Helpers.WithForm(form => {
+            Helpers.Answer = f => { shown.Add(ShowsWholeText(f)); f.Close(); };
+            Helpers.Click(form, "setupLameToolStripMenuItem");
+            Prefs.data.applyFontToDialog = true;
+            Prefs.data.fontFamily = "DejaVu Sans";
+            Prefs.data.fontSize = 16.0;
+            Helpers.Click(form, "setupLameToolStripMenuItem");
+        });
+        Assert.Equal(new[] { true, true }, shown);
+    }
+
     [Fact]
     public void ACMCodecEncodesAtTheChosenFormat()
     {

@@ -28,8 +28,10 @@ namespace AudioFixLite
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             System.Windows.Forms.Label label = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            label.AutoSize = true;
+            label.Location = new System.Drawing.Point(12, 15);
             label.Text = "Bitrate (kbit/s; the least one with VBR)";
-            label.SetBounds(12, 15, 220, 20);
             this.cbBitrate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             std.ci* table = Module1.bec((std.ci*)Module1.@new(12u));
             Module1.BladeEncoderBitrates(table);
@@ -39,20 +41,23 @@ namespace AudioFixLite
             }
             Module1.bea(table);
             Module1.delete(table, 12u);
-            this.cbBitrate.SetBounds(240, 12, 80, 20);
+            this.cbBitrate.SetBounds(12, 38, 100, 21);
+            this.chkVBR.AutoSize = true;
+            this.chkVBR.Location = new System.Drawing.Point(130, 40);
             this.chkVBR.Text = "VBR";
-            this.chkVBR.SetBounds(12, 45, 200, 22);
             this.btnOK.Text = "OK";
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOK.SetBounds(164, 80, 75, 25);
+            this.btnOK.SetBounds(104, 76, 75, 23);
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             this.btnCancel.Text = "Cancel";
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.SetBounds(245, 80, 75, 25);
+            this.btnCancel.SetBounds(185, 76, 75, 23);
             this.Controls.AddRange(new System.Windows.Forms.Control[] { label, this.cbBitrate, this.chkVBR, this.btnOK, this.btnCancel });
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(332, 117);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(272, 111);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -60,6 +65,8 @@ namespace AudioFixLite
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Lame";
             this.Font = AudioFixLite.Prefs.DialogFont();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         private void btnOK_Click(System.Object sender, System.EventArgs e)
         {
