@@ -35,27 +35,6 @@ public unsafe class CheckTests
     }
 
     [Fact]
-    public void StopEndsTheWorkAndMarksTheFilesNotDone()
-    {
-        string dir = Helpers.Dir();
-        string[] files = new string[5];
-        for (int k = 0; k < 5; k++)
-            files[k] = Helpers.Wave(Path.Combine(dir, k + ".wav"), 44100, 16, 2, 60 * 44100, (i, c) => Helpers.Noise(i, c));
-        Helpers.WithForm(form => {
-            Helpers.Drop(form, files);
-            ((System.Windows.Forms.ToolStripItem)Helpers.Get(form, "checkMaxToolStripMenuItem")).PerformClick();
-            Module1.SetPause(Helpers.Files(form), true);
-            Helpers.Pump(form, 500);
-            Assert.True(Module1.IsWorking(Helpers.Files(form)));
-            Assert.Equal("", Helpers.Cell(form, 4, "Status"));
-            Helpers.Click(form, "stopEncodeToolStripButton");
-            Assert.False(Module1.IsWorking(Helpers.Files(form)));
-            Assert.Equal("Stopped", Helpers.Cell(form, 4, "Status"));
-            Assert.Equal("", Helpers.Cell(form, 4, "Max"));
-        });
-    }
-
-    [Fact]
     public void CheckPhaseGapFindsTheLagOfTheRightChannel()
     {
         string dir = Helpers.Dir();

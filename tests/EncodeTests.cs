@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using AudioFixLite;
 using Xunit;
@@ -17,6 +17,16 @@ public unsafe class EncodeTests
         byte[] b = File.ReadAllBytes(wav);
         return (b.Length - 44) / (double)BitConverter.ToInt32(b, 28);
     }
+
+    /// <summary>The bitrate in kbit/s of the first MPEG-1 frame, past the ID3v2 tag.</summary>
+    private static int Bitrate(string mp3)
+    {
+        byte[] b = File.ReadAllBytes(mp3);
+        int at = b[0] == 'I' ? 10 + (b[6] << 21 | b[7] << 14 | b[8] << 7 | b[9]) : 0;
+        return new[] { 0, 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 }[b[at + 2] >> 4];
+    }
+
+    private static readonly Action<Form> Choose192 = Helpers.Fill("Bitrate (kbit/s; the least one with VBR)", "192 kbit/s");
 
     private static string[] TwoFiles(string dir)
     {
@@ -55,24 +65,16 @@ public unsafe class EncodeTests
     {
         string dir = Helpers.Dir();
         string file = TwoFiles(dir)[0];
-        long[] sizes = new long[2];
         Helpers.WithForm(form => {
             Helpers.Click(form, "saveID3ToolStripMenuItem");
             Assert.False(Prefs.data.saveID3);
             Helpers.Drop(form, file);
+            Helpers.Answer = Choose192;
+            Helpers.Click(form, "setupLameToolStripMenuItem");
             Helpers.Click(form, "startEncodeToolStripMenuItem");
-            sizes[0] = new FileInfo(Path.Combine(dir, "stereo.mp3")).Length;
-            TBladeEncoder* enc = (TBladeEncoder*)((byte*)Helpers.Files(form) + 100);
-            FormLameSetupDlg dlg = new FormLameSetupDlg(enc);
-            ((ComboBox)typeof(FormLameSetupDlg).GetField("cbBitrate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).SelectedItem = "192 kbit/s";
-            typeof(FormLameSetupDlg).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
-            Assert.Equal(192, Module1.bdm(enc));
-            Assert.Equal(192000, *(int*)((byte*)enc + 88));
-            Helpers.Click(form, "startEncodeToolStripMenuItem");
-            sizes[1] = new FileInfo(Path.Combine(dir, "stereo.mp3")).Length;
             Assert.Equal("192 kbit/s", Helpers.Cell(form, 0, "Mp3"));
         });
-        Assert.InRange(sizes[1] / (double)sizes[0], 1.45, 1.55);
+        Assert.Equal(192, Bitrate(Path.Combine(dir, "stereo.mp3")));
         Assert.Equal(0xFF, File.ReadAllBytes(Path.Combine(dir, "stereo.mp3"))[0]);
     }
 
@@ -108,6 +110,10 @@ public unsafe class EncodeTests
         string dir = Helpers.Dir();
         string[] files = TwoFiles(dir);
         Helpers.WithForm(form => {
+            Helpers.Answer = Choose192;
+            Helpers.Click(form, "setupLameToolStripMenuItem");
+            Helpers.Answer = null;
+            Helpers.Closed.Clear();
             Helpers.Click(form, "selectACMCodecToolStripMenuItem");
             Assert.True(((ToolStripMenuItem)Helpers.Get(form, "selectACMCodecToolStripMenuItem")).Checked);
             Helpers.Click(form, "setupACMCodecToolStripMenuItem");
@@ -119,5 +125,31 @@ public unsafe class EncodeTests
         Assert.InRange(DecodedSeconds(Path.Combine(dir, "stereo.mp3")), 2.95, 3.1);
         Assert.InRange(DecodedSeconds(Path.Combine(dir, "mono.mp3")), 1.95, 2.1);
         Assert.Equal("ID3", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(dir, "mono.mp3")), 0, 3));
+        Assert.Equal(128, Bitrate(Path.Combine(dir, "stereo.mp3")));
+    }
+
+    [Fact]
+    public void StopEncodeEndsTheWorkAndLeavesNoUnfinishedMp3()
+    {
+        string dir = Helpers.Dir();
+        string[] files = new string[5];
+        for (int k = 0; k < 5; k++)
+            files[k] = Helpers.Wave(Path.Combine(dir, k + ".wav"), 44100, 16, 2, 60 * 44100, (i, c) => Helpers.Noise(i, c));
+        Helpers.WithForm(form => {
+            Helpers.Drop(form, files);
+            ((ToolStripItem)Helpers.Get(form, "startEncodeToolStripMenuItem")).PerformClick();
+            for (int wait = 0; wait < 1000 && !File.Exists(Path.Combine(dir, "0.mp3")); wait++)
+                Helpers.Pump(form, 5);
+            Module1.SetPause(Helpers.Files(form), true);
+            Helpers.Pump(form, 300);
+            Assert.True(Module1.IsWorking(Helpers.Files(form)));
+            Helpers.Click(form, "stopEncodeToolStripMenuItem");
+            Assert.False(Module1.IsWorking(Helpers.Files(form)));
+            // The file being encoded when Stop came says so and loses its MP3; only files done keep one.
+            Assert.Single(Enumerable.Range(0, 5), k => Helpers.Cell(form, k, "Mp3") == "Stopped");
+            Assert.Equal("Stopped", Helpers.Cell(form, 4, "Status"));
+            for (int k = 0; k < 5; k++)
+                Assert.Equal(Helpers.Cell(form, k, "Status") == "Done", File.Exists(Path.Combine(dir, k + ".mp3")));
+        });
     }
 }

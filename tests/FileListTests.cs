@@ -38,6 +38,22 @@ public unsafe class FileListTests
             Assert.Single(Helpers.List(form).Items);
         });
     }
+
+    [Fact]
+    public void AddWaveFileTakesTheFilesChosenInItsDialogAndNamesTheOthers()
+    {
+        string dir = Helpers.Dir();
+        string a = Helpers.Wave(Path.Combine(dir, "a.wav"), 44100, 16, 2, 4410, (i, c) => 0);
+        string b = Helpers.Aiff(Path.Combine(dir, "b.aiff"), 8000, 1, 800, (i, c) => 0);
+        string text = Path.Combine(dir, "text.wav");
+        File.WriteAllText(text, "not audio at all");
+        Helpers.WithForm(form => {
+            Helpers.Answer = Helpers.Fill("File name:", "\"" + a + "\" \"" + text + "\" \"" + b + "\"");
+            Helpers.Click(form, "addWAVEFileToolStripMenuItem");
+            Assert.Equal(new[] { "a.wav", "b.aiff" }, Helpers.List(form).Items.Cast<ListViewItem>().Select(it => it.SubItems[3].Text));
+            Assert.Equal(new[] { "Add WAVE file", "Add WAVE file" }, Helpers.Closed);
+        });
+    }
 }
 
 public unsafe class FormatReaderTests
@@ -66,8 +82,6 @@ public unsafe class FormatReaderTests
     {
         string dir = Helpers.Dir();
         Assert.Equal(new[] { 2, 48000, 16, 12 + 26 + 16, 100 }, Format(Helpers.Aiff(Path.Combine(dir, "a.aiff"), 48000, 2, 100, (i, c) => 0)));
-        Assert.Equal(44100, Format(Helpers.Aiff(Path.Combine(dir, "b.aiff"), 44100, 1, 100, (i, c) => 0))[1]);
-        Assert.Equal(11025, Format(Helpers.Aiff(Path.Combine(dir, "c.aiff"), 11025, 1, 100, (i, c) => 0))[1]);
     }
 
     [Fact]

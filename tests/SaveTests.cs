@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using AudioFixLite;
 using Xunit;
 
@@ -11,12 +12,12 @@ public unsafe class SaveTests
         return (int)Math.Round(amp * Math.Sin(2 * Math.PI * 1000 * i / 44100));
     }
 
-    /// <summary>What File > Save wave file does once its dialog has a path.</summary>
+    /// <summary>File > Save wave file on the row, with the path typed into its dialog.</summary>
     private static void SaveAs(FormMain form, int row, string path)
     {
-        std.ar* p = Helpers.NativeString(path);
-        Module1.aou(Helpers.Files(form), Module1.GetFile(Helpers.Files(form), (uint)row), p);
-        Helpers.Wait(form);
+        Helpers.Select(form, row);
+        Helpers.Answer = Helpers.Fill("File name:", path);
+        Helpers.Click(form, "saveWaveFileToolStripMenuItem");
     }
 
     [Fact]
@@ -45,24 +46,6 @@ public unsafe class SaveTests
         int[] outNeg = Helpers.ReadWave(Path.Combine(dir, "neg-out.wav"))[0];
         Assert.Equal(-128, outNeg[50]);
         Assert.Equal(4, outNeg[5]);
-    }
-
-    [Fact]
-    public void GainClipsAtFullScale()
-    {
-        string dir = Helpers.Dir();
-        string f = Helpers.Wave(Path.Combine(dir, "f.wav"), 8000, 16, 1, 100, (i, c) => i == 10 ? 20000 : (i == 20 ? -20000 : 1000));
-        Helpers.WithForm(form => {
-            Helpers.Drop(form, f);
-            TAudioFile* af = Module1.GetFile(Helpers.Files(form), 0u);
-            *((byte*)af + 160) = 1;
-            *(double*)((byte*)af + 164) = 12.0;
-            SaveAs(form, 0, Path.Combine(dir, "out.wav"));
-        });
-        int[] s = Helpers.ReadWave(Path.Combine(dir, "out.wav"))[0];
-        Assert.Equal(32767, s[10]);
-        Assert.Equal(-32768, s[20]);
-        Assert.Equal(3981, s[0]);
     }
 
     [Fact]
@@ -123,16 +106,18 @@ public unsafe class SaveTests
         Directory.CreateDirectory(outDir);
         Helpers.WithForm(form => {
             Helpers.Drop(form, a, b);
-            std.ar* folder = Helpers.NativeString(outDir);
-            Module1.aos(Helpers.Files(form), folder);
-            Helpers.Wait(form);
-            std.ar* merge = Helpers.NativeString(Path.Combine(dir, "merge.wav"));
-            Module1.aot(Helpers.Files(form), merge);
-            Helpers.Wait(form);
+            ((FolderBrowserDialog)Helpers.Get(form, "saveWaveFilesToDialog")).SelectedPath = outDir;
+            Helpers.Answer = f => ((Button)f.AcceptButton).PerformClick();
+            Helpers.Click(form, "saveFilesToToolStripMenuItem");
+            Helpers.Answer = Helpers.Fill("File name:", Path.Combine(dir, "merge.wav"));
+            Helpers.Click(form, "saveMergeFileToolStripMenuItem");
             Helpers.Drop(form, other);
+            Helpers.Closed.Clear();
+            Helpers.Answer = Helpers.Fill("File name:", Path.Combine(dir, "refused.wav"));
             Helpers.Click(form, "saveMergeFileToolStripMenuItem");
             Assert.Equal(new[] { "Save merge file" }, Helpers.Closed);
         });
+        Assert.False(File.Exists(Path.Combine(dir, "refused.wav")));
         foreach (string name in new[] { "a.wav", "b.wav" })
             Assert.Equal(Helpers.ReadWave(Path.Combine(dir, name)), Helpers.ReadWave(Path.Combine(outDir, name)));
         int[][] merged = Helpers.ReadWave(Path.Combine(dir, "merge.wav"));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -10,7 +11,7 @@ internal static unsafe class Helpers
 {
     internal static readonly System.Collections.Generic.List<string> Closed = new System.Collections.Generic.List<string>();
 
-    /// <summary>When set, answers the next dialogs instead of closing them.</summary>
+    /// <summary>When set, answers the next dialogs (the topmost first) instead of closing them.</summary>
     internal static Action<Form> Answer;
 
     internal static string Dir()
@@ -107,12 +108,13 @@ internal static unsafe class Helpers
             // Message boxes and dialogs are answered with their default button and their captions kept.
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
             answer.Tick += (s, e) => {
+                Form top = null;
                 foreach (Form f in Application.OpenForms)
-                    if (f != form && f.Visible) {
-                        Closed.Add(f.Text);
-                        if (Answer != null) Answer(f); else f.Close();
-                        break;
-                    }
+                    if (f != form && f.Visible) top = f;
+                if (top != null) {
+                    Closed.Add(top.Text);
+                    if (Answer != null) Answer(top); else top.Close();
+                }
             };
             answer.Start();
             try {
@@ -209,11 +211,23 @@ internal static unsafe class Helpers
         Pump(form, 20);
     }
 
-    internal static std.ar* NativeString(string s)
+    /// <summary>
+    /// Answers a dialog as a user does: puts the text in the box under or beside the label (a
+    /// list's item is chosen), then presses the dialog's accept button. A dialog without that
+    /// label, such as a message, is closed.
+    /// </summary>
+    internal static Action<Form> Fill(string label, string text)
     {
-        std.ar* p = (std.ar*)Module1.@new(24u);
-        Module1.StringConstruct(p, 2u);
-        Module1.StringAppend(p, s);
-        return p;
+        return f => {
+            Label l = f.Controls.OfType<Label>().FirstOrDefault(c => c.Text == label);
+            Control[] boxes = l == null ? new Control[0] : f.Controls.Cast<Control>().Where(c => (c is ComboBox || c is TextBox || c is ListBox) && (c.Top == l.Top || c.Left == l.Left)).ToArray();
+            if (boxes.Length == 0) {
+                f.Close();
+                return;
+            }
+            foreach (Control c in boxes)
+                if (c is ListBox list) list.SelectedItem = text; else c.Text = text;
+            ((Button)f.AcceptButton).PerformClick();
+        };
     }
 }

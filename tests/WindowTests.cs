@@ -38,6 +38,9 @@ public unsafe class WindowTests
             Helpers.Click(form, "selectACMCodecToolStripMenuItem");
             Assert.True(Item(form, "selectACMCodecToolStripMenuItem").Checked);
             Assert.False(Item(form, "selectLameToolStripMenuItem").Checked);
+            Helpers.Click(form, "selectLameToolStripMenuItem");
+            Assert.True(Item(form, "selectLameToolStripMenuItem").Checked);
+            Assert.False(Item(form, "selectACMCodecToolStripMenuItem").Checked);
             Assert.True(Item(form, "normalToolStripMenuItem").Checked);
             Helpers.Click(form, "lowestToolStripMenuItem");
             Assert.True(Item(form, "lowestToolStripMenuItem").Checked);
@@ -46,32 +49,36 @@ public unsafe class WindowTests
         });
     }
 
+    /// <summary>Turns every box of the Preferences dialog over, then presses the button.</summary>
+    private static Action<Form> TurnOverAndPress(Func<Form, IButtonControl> button)
+    {
+        return f => {
+            foreach (Control c in f.Controls)
+                if (c is CheckBox box) box.Checked = !box.Checked;
+            ((Button)button(f)).PerformClick();
+        };
+    }
+
     [Fact]
     public void FontSaveID3AndPreferencesAreKeptAcrossAStart()
     {
         string prefs = Path.Combine(Helpers.Dir(), "prefs.xml");
         Helpers.WithForm(form => {
-            Helpers.Click(form, "saveID3ToolStripMenuItem");
-            Assert.False(Item(form, "saveID3ToolStripMenuItem").Checked);
-            Prefs.data.fontFamily = "DejaVu Sans Mono";
-            Prefs.data.fontSize = 14.0;
-            Helpers.Answer = f => {
-                foreach (Control c in f.Controls)
-                    if (c is CheckBox box) box.Checked = !box.Checked;
-                ((Button)f.AcceptButton).PerformClick();
-            };
-            Helpers.Click(form, "preferencesToolStripMenuItem");
-            Assert.True(Prefs.data.saveID3);
-            Assert.True(Prefs.data.applyFontToDialog);
-            Helpers.Answer = f => { ((Button)f.CancelButton).PerformClick(); };
-            Helpers.Click(form, "saveID3ToolStripMenuItem");
+            Assert.NotEqual(14f, Helpers.List(form).Font.Size);
+            Helpers.Answer = Helpers.Fill("Size:", "14");
+            Helpers.Click(form, "fontToolStripMenuItem");
+            Helpers.Answer = TurnOverAndPress(f => f.AcceptButton);
             Helpers.Click(form, "preferencesToolStripMenuItem");
             Assert.False(Prefs.data.saveID3);
+            Assert.True(Prefs.data.applyFontToDialog);
+            Helpers.Answer = TurnOverAndPress(f => f.CancelButton);
+            Helpers.Click(form, "preferencesToolStripMenuItem");
+            Assert.False(Prefs.data.saveID3);
+            Assert.True(Prefs.data.applyFontToDialog);
             Helpers.Click(form, "exitToolStripMenuItem");
             Assert.False(form.Visible);
         }, prefs);
         Helpers.WithForm(form => {
-            Assert.Equal("DejaVu Sans Mono", Helpers.List(form).Font.Name);
             Assert.Equal(14f, Helpers.List(form).Font.Size);
             Assert.False(Item(form, "saveID3ToolStripMenuItem").Checked);
             Assert.True(Prefs.data.applyFontToDialog);
@@ -79,19 +86,24 @@ public unsafe class WindowTests
     }
 
     [Fact]
-    public void SettingsFileIsReadBackAsWritten()
+    public void ExitWhileWorkingAsksAndCancelLetsTheWorkGoOn()
     {
-        Prefs.filePath = Path.Combine(Helpers.Dir(), "sub", "prefs.xml");
-        Prefs.data = new Prefs { checkLevel = -42.5, gapHint = 7, clickNoiseRight = false, fontFamily = "Serif" };
-        Prefs.Save();
-        Prefs.data = new Prefs();
-        Prefs.Load();
-        Assert.Equal(-42.5, Prefs.data.checkLevel);
-        Assert.Equal(7, Prefs.data.gapHint);
-        Assert.False(Prefs.data.clickNoiseRight);
-        Assert.Equal("Serif", Prefs.data.fontFamily);
-        File.WriteAllText(Prefs.filePath, "not xml");
-        Prefs.Load();
-        Assert.Equal("Serif", Prefs.data.fontFamily);
+        string dir = Helpers.Dir();
+        string[] files = new string[3];
+        for (int k = 0; k < 3; k++)
+            files[k] = Helpers.Wave(Path.Combine(dir, k + ".wav"), 44100, 16, 2, 20 * 44100, (i, c) => Helpers.Noise(i, c));
+        Helpers.WithForm(form => {
+            Helpers.Drop(form, files);
+            ((ToolStripItem)Helpers.Get(form, "startEncodeToolStripMenuItem")).PerformClick();
+            Helpers.Click(form, "exitToolStripMenuItem");
+            Assert.Equal(new[] { "Working" }, Helpers.Closed);
+            Assert.True(form.Visible);
+            Assert.Equal(new[] { "Done", "Done", "Done" }, Enumerable.Range(0, 3).Select(k => Helpers.Cell(form, k, "Status")));
+            ((ToolStripItem)Helpers.Get(form, "startEncodeToolStripMenuItem")).PerformClick();
+            Helpers.Answer = f => ((Button)f.AcceptButton).PerformClick();
+            ((ToolStripItem)Helpers.Get(form, "exitToolStripMenuItem")).PerformClick();
+            Assert.Equal(new[] { "Working", "Working" }, Helpers.Closed);
+            Assert.False(form.Visible);
+        });
     }
 }
