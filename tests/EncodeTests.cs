@@ -132,9 +132,7 @@ public unsafe class EncodeTests
     public void StopEncodeEndsTheWorkAndLeavesNoUnfinishedMp3()
     {
         string dir = Helpers.Dir();
-        string[] files = new string[5];
-        for (int k = 0; k < 5; k++)
-            files[k] = Helpers.Wave(Path.Combine(dir, k + ".wav"), 44100, 16, 2, 60 * 44100, (i, c) => Helpers.Noise(i, c));
+        string[] files = Helpers.NoiseFiles(dir, 5, 60);
         Helpers.WithForm(form => {
             Helpers.Drop(form, files);
             ((ToolStripItem)Helpers.Get(form, "startEncodeToolStripMenuItem")).PerformClick();

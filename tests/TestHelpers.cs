@@ -88,6 +88,15 @@ internal static unsafe class Helpers
         return s;
     }
 
+    /// <summary>count stereo files 0.wav, 1.wav, ... of seconds of noise at 44100 Hz, long enough to stop.</summary>
+    internal static string[] NoiseFiles(string dir, int count, int seconds)
+    {
+        string[] files = new string[count];
+        for (int k = 0; k < count; k++)
+            files[k] = Wave(Path.Combine(dir, k + ".wav"), 44100, 16, 2, seconds * 44100, (i, c) => Noise(i, c));
+        return files;
+    }
+
     internal static int Noise(int i, int seed)
     {
         uint x = (uint)(i * 2654435761u) ^ (uint)(seed * 40503);

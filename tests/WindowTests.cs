@@ -89,9 +89,7 @@ public unsafe class WindowTests
     public void ExitWhileWorkingAsksAndCancelLetsTheWorkGoOn()
     {
         string dir = Helpers.Dir();
-        string[] files = new string[3];
-        for (int k = 0; k < 3; k++)
-            files[k] = Helpers.Wave(Path.Combine(dir, k + ".wav"), 44100, 16, 2, 20 * 44100, (i, c) => Helpers.Noise(i, c));
+        string[] files = Helpers.NoiseFiles(dir, 3, 20);
         Helpers.WithForm(form => {
             Helpers.Drop(form, files);
             ((ToolStripItem)Helpers.Get(form, "startEncodeToolStripMenuItem")).PerformClick();
