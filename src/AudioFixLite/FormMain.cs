@@ -176,10 +176,10 @@ namespace AudioFixLite
             }
             catch
             {
-                // When anything in the constructor throws, the form is disposed before the
-                // exception is rethrown, so DestroyNative frees whatever native memory was already
-                // assigned to the fields.
-                base.Dispose(true);
+                // When anything in the constructor throws, the form is disposed through its own
+                // Dispose before the exception is rethrown, so DestroyNative frees whatever native
+                // memory was already assigned to the fields.
+                this.Dispose(true);
                 throw;
             }
         }
