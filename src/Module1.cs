@@ -97,7 +97,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void PairDestroy(sbyte* p0);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "MFC42DM_700", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "MFC42DM_700", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void LibraryOrdinal700();
@@ -111,27 +111,27 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* @new(uint p0);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxUnregisterExceptionObject", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxUnregisterExceptionObject", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxQueryExceptionSize", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxQueryExceptionSize", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxQueryExceptionSize();
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxDetectRethrow", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxDetectRethrow", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxRegisterExceptionObject", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxRegisterExceptionObject", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxExceptionFilter", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxExceptionFilter", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
@@ -140,7 +140,7 @@ internal partial class Module1
     /// _CxxThrowException raises a native exception described by the throw info. It does not return
     /// normally to the caller.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "_CxxThrowException", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "_CxxThrowException", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -162,7 +162,7 @@ internal partial class Module1
     /// <summary>
     /// This routine is declared noreturn, so code placed after a call to it never runs.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_invalid_parameter_noinfo_noreturn", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_invalid_parameter_noinfo_noreturn", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _invalid_parameter_noinfo_noreturn();
@@ -172,22 +172,22 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wstat64i32", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wstat64i32", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wstat64i32(char* p0, _stat64i32* p1);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wmakepath_s", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wmakepath_s", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wmakepath_s(char* p0, uint p1, char* p2, char* p3, char* p4, char* p5);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wsplitpath", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wsplitpath", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void _wsplitpath(char* p0, char* p1, char* p2, char* p3, char* p4);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wcsicmp", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wcsicmp", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wcsicmp(char* p0, char* p1);
@@ -228,7 +228,7 @@ internal partial class Module1
     /// <summary>
     /// ldexp multiplies by a power of two. For example, ldexp(0.75, 3) gives 6.0.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ldexp", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ldexp", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern double ldexp(double p0, int p1);
@@ -237,22 +237,22 @@ internal partial class Module1
     /// frexp splits a value into a mantissa in [0.5, 1) and an exponent. For example, 6.0 gives
     /// 0.75 and 3, the inverse of ldexp.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "frexp", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "frexp", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double frexp(double p0, int* p1);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__ExceptionPtrDestroy", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__ExceptionPtrDestroy", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __ExceptionPtrDestroy(void* p0);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__std_exception_copy", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__std_exception_copy", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__ExceptionPtrCopy", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__ExceptionPtrCopy", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
@@ -266,7 +266,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DeleteArray(void* p0, uint p1);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__std_exception_destroy", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__std_exception_destroy", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
@@ -275,12 +275,12 @@ internal partial class Module1
     /// fwrite returns the number of whole items written, not bytes. For example, writing 10 items
     /// of 4 bytes fully returns 10.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fwrite", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fwrite", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fclose", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fclose", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int fclose(_iobuf* p0);
@@ -289,7 +289,7 @@ internal partial class Module1
     /// fread returns the number of whole items read. A short count means end of file or an error,
     /// and the two must be told apart separately.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fread", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fread", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
@@ -298,7 +298,7 @@ internal partial class Module1
     /// The handle from _wfopen must be closed with fclose, which is imported from the same library,
     /// so the native runtime that opened the file also closes it.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wfopen", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wfopen", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe _iobuf* _wfopen(char* p0, char* p1);
@@ -457,7 +457,7 @@ internal partial class Module1
         return *(int*)((nint)p0 + 16);
     }
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wremove", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wremove", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wremove(char* p0);
@@ -492,7 +492,7 @@ internal partial class Module1
     /// _endthreadex ends the calling thread at once, without running managed cleanup that would
     /// follow the call.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_endthreadex", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_endthreadex", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _endthreadex(uint p0);
@@ -520,7 +520,7 @@ internal partial class Module1
     /// wcstok keeps its position in the third argument, so separate tokenising passes need separate
     /// context variables.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcstok", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcstok", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe char* wcstok(char* p0, char* p1, char** p2);
@@ -542,7 +542,7 @@ internal partial class Module1
         return (f == null) ? null : p0;
     }
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "remove", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "remove", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int @remove(sbyte* p0);
@@ -551,7 +551,7 @@ internal partial class Module1
     /// _tempnam allocates the returned name with the native runtime heap. That memory must be freed
     /// by the same runtime, not by managed code.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_tempnam", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_tempnam", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe sbyte* _tempnam(sbyte* p0, sbyte* p1);
@@ -568,12 +568,12 @@ internal partial class Module1
     /// <summary>
     /// fseek and ftell use 32-bit offsets, so files of 2 GB or more cannot be addressed exactly.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fseek", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fseek", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int fseek(_iobuf* p0, int p1, int p2);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ftell", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ftell", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int ftell(_iobuf* p0);
@@ -757,7 +757,7 @@ internal partial class Module1
     /// atoi returns 0 both for the text "0" and for text that is not a number, so the two cases
     /// cannot be told apart from the result.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "atoi", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "atoi", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int atoi(sbyte* p0);
@@ -766,7 +766,7 @@ internal partial class Module1
     /// isdigit expects a value in the unsigned char range or EOF. A negative signed byte passed
     /// straight through is outside that range.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "isdigit", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "isdigit", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int isdigit(int p0);
@@ -775,7 +775,7 @@ internal partial class Module1
     /// strtok keeps hidden state between calls. Interleaving two tokenising loops, or tokenising
     /// from two threads at once, mixes up their positions.
     /// </summary>
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strtok", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strtok", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe sbyte* strtok(sbyte* p0, sbyte* p1);
@@ -784,12 +784,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* _getFiberPtrId();
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _cexit();
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "abort", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "abort", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void abort();
@@ -803,7 +803,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-    [DllImport("magiclibDM.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "terminate", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "terminate", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void terminate();
