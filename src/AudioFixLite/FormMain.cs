@@ -66,8 +66,8 @@ namespace AudioFixLite
         private System.Windows.Forms.ColumnHeader clmMovePhase;
         private System.Windows.Forms.ToolStripMenuItem movePhaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem3;
-        private System.Windows.Forms.ToolStripMenuItem expToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem yToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem experimentalToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem differentiateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem checkClickNoiseToolStripMenuItem;
         private System.Windows.Forms.ColumnHeader clmClickNoiseCount;
         private System.Windows.Forms.ColumnHeader clmDeClickNoise;
@@ -103,7 +103,7 @@ namespace AudioFixLite
                 this.fileToolStripMenuItem.Font = System.Drawing.SystemFonts.MenuFont;
                 this.audioToolStripMenuItem.Font = System.Drawing.SystemFonts.MenuFont;
                 this.helpToolStripMenuItem.Font = System.Drawing.SystemFonts.MenuFont;
-                this.expToolStripMenuItem.Font = System.Drawing.SystemFonts.MenuFont;
+                this.experimentalToolStripMenuItem.Font = System.Drawing.SystemFonts.MenuFont;
                 {
                     System.Drawing.Size imgSz = this.mainToolStrip.ImageScalingSize;
                     System.Drawing.PointF dpi = Module1.GetDpiScale();
@@ -253,8 +253,8 @@ namespace AudioFixLite
             this.lowestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.expToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.yToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.experimentalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.differentiateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lvFileList = new System.Windows.Forms.ListView();
             this.clmStatus = new System.Windows.Forms.ColumnHeader();
             this.clmArtist = new System.Windows.Forms.ColumnHeader();
@@ -297,7 +297,7 @@ namespace AudioFixLite
             this.viewToolStripMenuItem,
             this.audioToolStripMenuItem,
             this.helpToolStripMenuItem,
-            this.expToolStripMenuItem});
+            this.experimentalToolStripMenuItem});
             this.mainMenuStrip.Name = "mainMenuStrip";
             this.mainMenuStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
             resources.ApplyResources(this.fileToolStripMenuItem, "fileToolStripMenuItem");
@@ -467,13 +467,13 @@ namespace AudioFixLite
             resources.ApplyResources(this.aboutToolStripMenuItem, "aboutToolStripMenuItem");
             this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
             this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
-            resources.ApplyResources(this.expToolStripMenuItem, "expToolStripMenuItem");
-            this.expToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.yToolStripMenuItem});
-            this.expToolStripMenuItem.Name = "expToolStripMenuItem";
-            resources.ApplyResources(this.yToolStripMenuItem, "yToolStripMenuItem");
-            this.yToolStripMenuItem.Name = "yToolStripMenuItem";
-            this.yToolStripMenuItem.Click += new System.EventHandler(this.yToolStripMenuItem_Click);
+            resources.ApplyResources(this.experimentalToolStripMenuItem, "experimentalToolStripMenuItem");
+            this.experimentalToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.differentiateToolStripMenuItem});
+            this.experimentalToolStripMenuItem.Name = "experimentalToolStripMenuItem";
+            resources.ApplyResources(this.differentiateToolStripMenuItem, "differentiateToolStripMenuItem");
+            this.differentiateToolStripMenuItem.Name = "differentiateToolStripMenuItem";
+            this.differentiateToolStripMenuItem.Click += new System.EventHandler(this.differentiateToolStripMenuItem_Click);
             resources.ApplyResources(this.lvFileList, "lvFileList");
             this.lvFileList.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.lvFileList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
@@ -806,7 +806,7 @@ namespace AudioFixLite
             this.MovePhase();
             this.FixMenu();
         }
-        private void yToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
+        private void differentiateToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
             this.Differentiate();
             this.FixMenu();
