@@ -129,7 +129,7 @@ namespace AudioFixLite
                         constructed = true;
                     } finally {
                         if (!constructed)
-                            Module1.delete(mem, (uint)(656));
+                            Module1.delete(mem, 656);
                     }
                     this.m_files = files;
                 }
@@ -150,29 +150,23 @@ namespace AudioFixLite
                         initialized = true;
                     } finally {
                         if (!initialized)
-                            Module1.delete(mem, (uint)(24));
+                            Module1.delete(mem, 24);
                     }
                     this.m_csFileList = cs;
                 }
                 this.m_priorities = new System.Collections.ArrayList();
-                TGenericCallbackGlue encodeProgress = new TGenericCallbackGlue(this, this.CallbackEncodeProgress);
-                this.m_encodeProgress = encodeProgress;
-                *(int*)((byte*)this.m_files + 32) = encodeProgress.GetGlue();
-                TGenericCallbackGlue encodeFinishOne = new TGenericCallbackGlue(this, this.CallbackEncodeFinishOne);
-                this.m_encodeFinishOne = encodeFinishOne;
-                *(int*)((byte*)this.m_files + 36) = encodeFinishOne.GetGlue();
-                TGenericCallbackGlue commonProgress = new TGenericCallbackGlue(this, this.CallbackCommonProgress);
-                this.m_commonProgress = commonProgress;
-                *(int*)((byte*)this.m_files + 40) = commonProgress.GetGlue();
-                TGenericCallbackGlue commonStartOne = new TGenericCallbackGlue(this, this.CallbackCommonStartOne);
-                this.m_commonStartOne = commonStartOne;
-                *(int*)((byte*)this.m_files + 44) = commonStartOne.GetGlue();
-                TGenericCallbackGlue commonFinishOne = new TGenericCallbackGlue(this, this.CallbackCommonFinishOne);
-                this.m_commonFinishOne = commonFinishOne;
-                *(int*)((byte*)this.m_files + 48) = commonFinishOne.GetGlue();
-                TGenericCallbackGlue commonFinish = new TGenericCallbackGlue(this, this.CallbackCommonFinish);
-                this.m_commonFinish = commonFinish;
-                *(int*)((byte*)this.m_files + 52) = commonFinish.GetGlue();
+                this.m_encodeProgress = new TGenericCallbackGlue(this, this.CallbackEncodeProgress);
+                *(int*)((byte*)this.m_files + 32) = this.m_encodeProgress.GetGlue();
+                this.m_encodeFinishOne = new TGenericCallbackGlue(this, this.CallbackEncodeFinishOne);
+                *(int*)((byte*)this.m_files + 36) = this.m_encodeFinishOne.GetGlue();
+                this.m_commonProgress = new TGenericCallbackGlue(this, this.CallbackCommonProgress);
+                *(int*)((byte*)this.m_files + 40) = this.m_commonProgress.GetGlue();
+                this.m_commonStartOne = new TGenericCallbackGlue(this, this.CallbackCommonStartOne);
+                *(int*)((byte*)this.m_files + 44) = this.m_commonStartOne.GetGlue();
+                this.m_commonFinishOne = new TGenericCallbackGlue(this, this.CallbackCommonFinishOne);
+                *(int*)((byte*)this.m_files + 48) = this.m_commonFinishOne.GetGlue();
+                this.m_commonFinish = new TGenericCallbackGlue(this, this.CallbackCommonFinish);
+                *(int*)((byte*)this.m_files + 52) = this.m_commonFinish.GetGlue();
             }
             catch
             {
@@ -194,14 +188,14 @@ namespace AudioFixLite
                 TAudioFileProcess* files = this.m_files;
                 if (files != null) {
                     Module1.DestructAudioFileProcess(files);
-                    Module1.delete(files, (uint)(656));
+                    Module1.delete(files, 656);
                 }
             }
             {
                 TCriticalSection* cs = this.m_csFileList;
                 if (cs != null) {
                     Module1.DeleteCriticalSection((_RTL_CRITICAL_SECTION*)cs);
-                    Module1.delete(cs, (uint)(24));
+                    Module1.delete(cs, 24);
                 }
             }
             System.ComponentModel.Container container = this.components;
@@ -588,7 +582,7 @@ namespace AudioFixLite
             int count = this.lvFileList.Items.Count;
             for (int i = 0; i < count; ++i) {
                 System.Windows.Forms.ListViewItem item = this.lvFileList.Items[i];
-                if ((((AudioFixLite.TagOfAudioFile)item.Tag).m_af) == (af)) {
+                if (((AudioFixLite.TagOfAudioFile)item.Tag).m_af == af) {
                     return item;
                 }
             }
@@ -627,7 +621,7 @@ namespace AudioFixLite
             int count = this.m_priorities.Count;
             for (int i = 0; i < count; ++i) {
                 AudioFixLite.MenuItemValue it = (AudioFixLite.MenuItemValue)this.m_priorities[i];
-                if ((it.m_item) == (item)) {
+                if (it.m_item == item) {
                     Module1.SetThreadPriority(this.m_files, it.m_value);
                     return;
                 }
@@ -648,7 +642,7 @@ namespace AudioFixLite
         {
             // Only file drops are accepted. Any other data gets None, so the drop is refused.
             System.Windows.Forms.DragDropEffects effect = e.Data.GetDataPresent(System.Windows.Forms.DataFormats.FileDrop) ? System.Windows.Forms.DragDropEffects.Copy|System.Windows.Forms.DragDropEffects.Move|System.Windows.Forms.DragDropEffects.Scroll : System.Windows.Forms.DragDropEffects.None;
-            e.Effect = (effect);
+            e.Effect = effect;
         }
         private void startEncodeToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
@@ -686,7 +680,7 @@ namespace AudioFixLite
             // while it closes.
             if (Module1.IsWorking(this.m_files)) {
                 Module1.SetPause(this.m_files, true);
-                if ((System.Windows.Forms.MessageBox.Show("Exit ?", "Working", System.Windows.Forms.MessageBoxButtons.OKCancel)) != (System.Windows.Forms.DialogResult.OK)) {
+                if (System.Windows.Forms.MessageBox.Show("Exit ?", "Working", System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK) {
                     e.Cancel = true;
                     Module1.SetPause(this.m_files, false);
                     return;
@@ -830,7 +824,7 @@ namespace AudioFixLite
         {
             // Cancelling FileOk keeps the dialog open when the chosen path equals the path of the
             // file being saved, so a file cannot be written over itself through Save As.
-            if ((this.m_saveFileAsOrgFilePath) == (this.saveWaveFileDialog.FileName)) {
+            if (this.m_saveFileAsOrgFilePath == this.saveWaveFileDialog.FileName) {
                 e.Cancel = true;
             }
         }
@@ -841,16 +835,16 @@ namespace AudioFixLite
         }
         private void fontToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
-            this.fontDialog.Font = (this.lvFileList.Font);
-            this.fontDialog.ShowEffects = (false);
-            this.fontDialog.ShowColor = (false);
-            if ((this.fontDialog.ShowDialog(this)) == (System.Windows.Forms.DialogResult.OK)) {
+            this.fontDialog.Font = this.lvFileList.Font;
+            this.fontDialog.ShowEffects = false;
+            this.fontDialog.ShowColor = false;
+            if (this.fontDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 AudioFixLite.Prefs.data.fontFamily = this.fontDialog.Font.FontFamily.Name;
                 double size = this.fontDialog.Font.Size;
                 AudioFixLite.Prefs.data.fontSize = size;
                 // The list font is rebuilt from the stored family name and size, so it matches
                 // what will be written to the preferences.
-                this.lvFileList.Font = new System.Drawing.Font(AudioFixLite.Prefs.data.fontFamily, (float)((size)));
+                this.lvFileList.Font = new System.Drawing.Font(AudioFixLite.Prefs.data.fontFamily, (float)size);
                 this.FixMenu();
             }
         }
@@ -859,7 +853,7 @@ namespace AudioFixLite
             AudioFixLite.FormPreferencesDlg dlg = new AudioFixLite.FormPreferencesDlg();
             dlg.SetSaveID3(AudioFixLite.Prefs.data.saveID3);
             dlg.SetApplyFontToDialog(AudioFixLite.Prefs.data.applyFontToDialog);
-            if ((dlg.ShowDialog(this)) == (System.Windows.Forms.DialogResult.OK)) {
+            if (dlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 AudioFixLite.Prefs.data.saveID3 = dlg.GetSaveID3();
                 AudioFixLite.Prefs.data.applyFontToDialog = dlg.GetApplyFontToDialog();
                 this.FixMenu();
