@@ -5,16 +5,16 @@ using System.Runtime.InteropServices;
 #nullable disable
 internal partial class Module1
 {
-  internal static unsafe void aio(std.de* _Al, TAudioFile** _Ptr, TAudioFile** e)
+  internal static unsafe void aio(std.allocator_TAudioFilePtr* _Al, TAudioFile** _Ptr, TAudioFile** e)
   {
     if (_Ptr == null)
       return;
     *_Ptr = *e;
   }
 
-  internal static unsafe std.cv* aip(std.cv* _Arg) => _Arg;
+  internal static unsafe std._Wrap_alloc_TAudioFilePtr* aip(std._Wrap_alloc_TAudioFilePtr* _Arg) => _Arg;
 
-  internal static unsafe std.dg* aiq(std.dg* e, std.de* A_0) => e;
+  internal static unsafe std.allocator_TAudioFilePtrPtr* aiq(std.allocator_TAudioFilePtrPtr* e, std.allocator_TAudioFilePtr* A_0) => e;
 
   internal static unsafe TAudioFile*** air(TAudioFile*** _Src) => _Src;
 
@@ -22,7 +22,7 @@ internal partial class Module1
     TAudioFile*** _First,
     TAudioFile*** _Last,
     TAudioFile*** _Dest,
-    std.dd* _Al)
+    std._Wrap_alloc_TAudioFilePtrPtr* _Al)
   {
     // The byte distance between the two pointers is the copy size; checked throws if it does not
     // fit an int. memmove tolerates overlapping ranges, and the returned pointer is just past the
@@ -41,14 +41,14 @@ internal partial class Module1
   internal static unsafe void aiv(
     TAudioFile*** A_0,
     TAudioFile*** A_1,
-    std.dd* A_2,
-    std.co A_3)
+    std._Wrap_alloc_TAudioFilePtrPtr* A_2,
+    std.true_type A_3)
   {
   }
 
-  internal static unsafe std.br* aiw(std.br* _Arg) => _Arg;
+  internal static unsafe std.allocator_wchar* aiw(std.allocator_wchar* _Arg) => _Arg;
 
-  internal static unsafe void aix(std.de* e, TAudioFile** _Ptr, TAudioFile** s)
+  internal static unsafe void aix(std.allocator_TAudioFilePtr* e, TAudioFile** _Ptr, TAudioFile** s)
   {
     if (_Ptr == null)
       return;
@@ -67,9 +67,9 @@ internal partial class Module1
     TAudioFile*** _First,
     TAudioFile*** _Last,
     TAudioFile*** _Dest,
-    std.dd* __unnamed003,
+    std._Wrap_alloc_TAudioFilePtrPtr* __unnamed003,
     std._Really_trivial_ptr_iterator_tag __unnamed004,
-    std.co __unnamed005)
+    std.true_type __unnamed005)
   {
     uint count = (uint) checked ((int) unchecked ((nint) _Last - (nint) _First));
     Module1.memmove((void*) _Dest, (void*) _First, count);
@@ -118,18 +118,18 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe std.ar* aji(std.ar* e, std.ar* _Right)
+  internal static unsafe std.wstring* aji(std.wstring* e, std.wstring* _Right)
   {
     return Module1.aji(e, _Right, 0U, uint.MaxValue);
   }
 
-  internal static unsafe std.ar* ajj(std.ar* e, std.ar* _Right)
+  internal static unsafe std.wstring* ajj(std.wstring* e, std.wstring* _Right)
   {
     return Module1.aji(e, _Right, 0U, uint.MaxValue);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool ajk(std.ar* e, char* _Ptr)
+  internal static unsafe bool ajk(std.wstring* e, char* _Ptr)
   {
     if (_Ptr == null)
       return false;
@@ -166,7 +166,7 @@ internal partial class Module1
   /// Clamps _Size to the characters left after _Off. It assumes _Off is no greater than the length,
   /// otherwise the unsigned subtraction wraps.
   /// </summary>
-  internal static unsafe uint ajl(std.ar* e, uint _Off, uint _Size)
+  internal static unsafe uint ajl(std.wstring* e, uint _Off, uint _Size)
   {
     uint length = (uint) *(int*) ((nint) e + 16) - _Off;
     return _Size <= length ? _Size : length;
@@ -189,7 +189,7 @@ internal partial class Module1
     return (uint) (int) unchecked (((nint) charPtr - (nint) _First) >> 1);
   }
 
-  internal static unsafe std.ar* ajp(std.ar* e, char* _Ptr)
+  internal static unsafe std.wstring* ajp(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
       return Module1.ajp(e, _Ptr, 0U);
@@ -203,28 +203,28 @@ internal partial class Module1
     return Module1.ajp(e, _Ptr, count);
   }
 
-  internal static unsafe uint ajs(std.br* e) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint ajs(std.allocator_wchar* e) => 2147483647 /*0x7FFFFFFF*/;
 
-  internal static unsafe uint ajt(std.br* _Al) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint ajt(std.allocator_wchar* _Al) => 2147483647 /*0x7FFFFFFF*/;
 
-  internal static unsafe uint aju(std.bs* e, std._Nil _Param1) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint aju(std._Wrap_alloc_wchar* e, std._Nil _Param1) => 2147483647 /*0x7FFFFFFF*/;
 
-  internal static unsafe std.bs* cag(std.bp* e) => (std.bs*) e;
+  internal static unsafe std._Wrap_alloc_wchar* cag(std._Compressed_pair_String_val_wchar* e) => (std._Wrap_alloc_wchar*) e;
 
-  internal static unsafe std.bs* cah(std.bn* e) => (std.bs*) e;
+  internal static unsafe std._Wrap_alloc_wchar* cah(std._String_alloc_wchar* e) => (std._Wrap_alloc_wchar*) e;
 
   /// <summary>
   /// One less than the allocator limit below, which leaves room for the terminating zero.
   /// </summary>
-  internal static unsafe uint ajv(std.ar* e) => 2147483646 /*0x7FFFFFFE*/;
+  internal static unsafe uint ajv(std.wstring* e) => 2147483646 /*0x7FFFFFFE*/;
 
-  internal static unsafe char* ajw(std.br* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
+  internal static unsafe char* ajw(std.allocator_wchar* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
 
-  internal static unsafe char* ajx(std.bs* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
+  internal static unsafe char* ajx(std._Wrap_alloc_wchar* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
 
-  internal static unsafe std.br* ach(std.br* e) => e;
+  internal static unsafe std.allocator_wchar* ach(std.allocator_wchar* e) => e;
 
-  internal static unsafe std.bs* aci(std.bs* e) => e;
+  internal static unsafe std._Wrap_alloc_wchar* aci(std._Wrap_alloc_wchar* e) => e;
 
   /// <summary>
   /// Converts a 10-byte big-endian 80-bit extended float to double. Bytes 0..1 hold sign and 15-bit
@@ -321,7 +321,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe int alo(TACMEncoder* e) => *(int*) ((nint) e + 20) / 125;
 
-  internal static unsafe std.ar* ajj(std.ar* e, char* _Ptr)
+  internal static unsafe std.wstring* ajj(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
       return Module1.aji(e, _Ptr, 0U);
@@ -335,7 +335,7 @@ internal partial class Module1
     return Module1.aji(e, _Ptr, count);
   }
 
-  internal static unsafe std.ar* aji(std.ar* e, char* _Ptr)
+  internal static unsafe std.wstring* aji(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
       return Module1.aji(e, _Ptr, 0U);
@@ -381,7 +381,7 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void amh(TNoiseFramePosMultiCh* e) => Module1.ary((std.jp*) e);
+  internal static unsafe void amh(TNoiseFramePosMultiCh* e) => Module1.ary((std.vector_vector_TNoiseFramePos*) e);
 
   /// <summary>
   /// Writes sz into bytes 6..9 of the header as a 7-bit-per-byte big-endian size, high bit of each
@@ -426,7 +426,7 @@ internal partial class Module1
     {
       do
       {
-        TAudioFile* ptr = (TAudioFile*) *(int*) Module1.agp((std.cq*) e, valPos);
+        TAudioFile* ptr = (TAudioFile*) *(int*) Module1.agp((std.deque_TAudioFilePtr*) e, valPos);
         if ((IntPtr) ptr != IntPtr.Zero)
         {
           Module1.ami(ptr);
@@ -436,7 +436,7 @@ internal partial class Module1
       }
       while (valPos < (uint) *(int*) ((nint) e + 16));
     }
-    Module1.ari((std.cq*) e);
+    Module1.ari((std.deque_TAudioFilePtr*) e);
   }
 
   /// <summary>
@@ -464,10 +464,10 @@ internal partial class Module1
         flag = Module1.aod((TAudioFileProcess*) param);
         break;
       case 1:
-        flag = Module1.bxu((TAudioFileProcess*) param, (std.ar*) ((nint) param + 580));
+        flag = Module1.bxu((TAudioFileProcess*) param, (std.wstring*) ((nint) param + 580));
         break;
       case 2:
-        flag = Module1.bxv((TAudioFileProcess*) param, (std.ar*) ((nint) param + 604));
+        flag = Module1.bxv((TAudioFileProcess*) param, (std.wstring*) ((nint) param + 604));
         break;
       case 3:
         flag = Module1.bxx((TAudioFileProcess*) param);
@@ -479,7 +479,7 @@ internal partial class Module1
         flag = Module1.bxz((TAudioFileProcess*) param);
         break;
       case 6:
-        flag = Module1.bxw((TAudioFileProcess*) param, *(int*) ((nint) param + 652), (std.ar*) ((nint) param + 628));
+        flag = Module1.bxw((TAudioFileProcess*) param, *(int*) ((nint) param + 652), (std.wstring*) ((nint) param + 628));
         break;
     }
     *(int*) ((nint) param + 24) = *(int*) ((nint) param + 20);
@@ -529,21 +529,21 @@ internal partial class Module1
     Module1.SetThreadPriority((void*) num, priority);
   }
 
-  internal static unsafe void aos(TAudioFileProcess* e, std.ar* dirPath)
+  internal static unsafe void aos(TAudioFileProcess* e, std.wstring* dirPath)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 1;
-    Module1.cax((std.ar*) ((nint) e + 580), dirPath);
+    Module1.cax((std.wstring*) ((nint) e + 580), dirPath);
     Module1.aof(e);
   }
 
-  internal static unsafe void aot(TAudioFileProcess* e, std.ar* savePath)
+  internal static unsafe void aot(TAudioFileProcess* e, std.wstring* savePath)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 2;
-    Module1.cax((std.ar*) ((nint) e + 604), savePath);
+    Module1.cax((std.wstring*) ((nint) e + 604), savePath);
     Module1.aof(e);
   }
 
@@ -551,12 +551,12 @@ internal partial class Module1
   /// Stores the file pointer at offset 652 and the path at offset 628 before the launch, because
   /// the worker reads both from those fields in mode 6.
   /// </summary>
-  internal static unsafe void aou(TAudioFileProcess* e, TAudioFile* af, std.ar* savePath)
+  internal static unsafe void aou(TAudioFileProcess* e, TAudioFile* af, std.wstring* savePath)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 6;
-    Module1.cax((std.ar*) ((nint) e + 628), savePath);
+    Module1.cax((std.wstring*) ((nint) e + 628), savePath);
     *(int*) ((nint) e + 652) = (int) (IntPtr) af;
     Module1.aof(e);
   }
@@ -585,18 +585,18 @@ internal partial class Module1
     Module1.aof(e);
   }
 
-  internal static unsafe void aoy(std.jm* e) => *(int*) ((nint) e + 4) = *(int*) e;
+  internal static unsafe void aoy(std.vector_TClickNoiseCheckerPtr* e) => *(int*) ((nint) e + 4) = *(int*) e;
 
-  internal static unsafe TClickNoiseChecker** aoz(std.jm* e, uint _Pos) => (TClickNoiseChecker**) ((int) _Pos * 4 + *(int*) e);
+  internal static unsafe TClickNoiseChecker** aoz(std.vector_TClickNoiseCheckerPtr* e, uint _Pos) => (TClickNoiseChecker**) ((int) _Pos * 4 + *(int*) e);
 
   /// <summary>
   /// Element count is the byte span divided by the 4-byte pointer size.
   /// </summary>
-  internal static unsafe uint apa(std.jm* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 2));
+  internal static unsafe uint apa(std.vector_TClickNoiseCheckerPtr* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 2));
 
-  internal static unsafe void apb(std.jm* e) => Module1.aqm(e);
+  internal static unsafe void apb(std.vector_TClickNoiseCheckerPtr* e) => Module1.aqm(e);
 
-  internal static unsafe std.jm* apd(std.jm* e)
+  internal static unsafe std.vector_TClickNoiseCheckerPtr* apd(std.vector_TClickNoiseCheckerPtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -604,17 +604,17 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void ape(std.jl* e) => Module1.aqs((std.jn*) e);
+  internal static unsafe void ape(std.queue_wstring* e) => Module1.aqs((std.deque_wstring*) e);
 
-  internal static unsafe std.ar* apf(std.jl* e) => Module1.aqt((std.jn*) e);
+  internal static unsafe std.wstring* apf(std.queue_wstring* e) => Module1.aqt((std.deque_wstring*) e);
 
-  internal static unsafe uint apg(std.jl* e) => (uint) *(int*) ((nint) e + 16);
+  internal static unsafe uint apg(std.queue_wstring* e) => (uint) *(int*) ((nint) e + 16);
 
-  internal static unsafe void aph(std.jl* e, std.ar* _Val) => Module1.aqv((std.jn*) e, _Val);
+  internal static unsafe void aph(std.queue_wstring* e, std.wstring* _Val) => Module1.aqv((std.deque_wstring*) e, _Val);
 
-  internal static unsafe void apk(std.cp* e) => Module1.ard(e);
+  internal static unsafe void apk(std.vector_TEncoderBasePtr* e) => Module1.ard(e);
 
-  internal static unsafe std.cp* apm(std.cp* e)
+  internal static unsafe std.vector_TEncoderBasePtr* apm(std.vector_TEncoderBasePtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -622,19 +622,19 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void apo(std.cq* e) => Module1.ari(e);
+  internal static unsafe void apo(std.deque_TAudioFilePtr* e) => Module1.ari(e);
 
-  internal static unsafe void apr(std.jo* e) => *(int*) ((nint) e + 4) = *(int*) e;
+  internal static unsafe void apr(std.vector_TPhaseGap* e) => *(int*) ((nint) e + 4) = *(int*) e;
 
   /// <summary>
   /// Elements here are 12 bytes each, so the span is divided by 12. Example: a 36-byte span holds
   /// 3.
   /// </summary>
-  internal static unsafe uint aps(std.jo* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
+  internal static unsafe uint aps(std.vector_TPhaseGap* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
 
-  internal static unsafe void apt(std.jo* e) => Module1.arq(e);
+  internal static unsafe void apt(std.vector_TPhaseGap* e) => Module1.arq(e);
 
-  internal static unsafe std.jo* apv(std.jo* e)
+  internal static unsafe std.vector_TPhaseGap* apv(std.vector_TPhaseGap* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -642,30 +642,30 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void apw(std.jp* e)
+  internal static unsafe void apw(std.vector_vector_TNoiseFramePos* e)
   {
-    std.jq* ptr1 = (std.jq*) *(int*) ((nint) e + 4);
-    std.jq* ptr2 = (std.jq*) *(int*) e;
-    std.jq* ptr3 = ptr2;
+    std.vector_TNoiseFramePos* ptr1 = (std.vector_TNoiseFramePos*) *(int*) ((nint) e + 4);
+    std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*) *(int*) e;
+    std.vector_TNoiseFramePos* ptr3 = ptr2;
     if ((IntPtr) ptr3 != (IntPtr) ptr1)
     {
       do
       {
         Module1.bcb(ptr3);
-        ptr3 = (std.jq*) ((nint) ptr3 + 12);
+        ptr3 = (std.vector_TNoiseFramePos*) ((nint) ptr3 + 12);
       }
       while ((IntPtr) ptr3 != (IntPtr) ptr1);
     }
     *(int*) ((nint) e + 4) = *(int*) e;
   }
 
-  internal static unsafe std.jq* apx(std.jp* e, uint _Pos) => (std.jq*) ((int) _Pos * 12 + *(int*) e);
+  internal static unsafe std.vector_TNoiseFramePos* apx(std.vector_vector_TNoiseFramePos* e, uint _Pos) => (std.vector_TNoiseFramePos*) ((int) _Pos * 12 + *(int*) e);
 
-  internal static unsafe uint apy(std.jp* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
+  internal static unsafe uint apy(std.vector_vector_TNoiseFramePos* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
 
-  internal static unsafe void apz(std.jp* e) => Module1.ary(e);
+  internal static unsafe void apz(std.vector_vector_TNoiseFramePos* e) => Module1.ary(e);
 
-  internal static unsafe std.jp* aqa(std.jp* e)
+  internal static unsafe std.vector_vector_TNoiseFramePos* aqa(std.vector_vector_TNoiseFramePos* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -676,12 +676,12 @@ internal partial class Module1
   /// <summary>
   /// Element size here is 8 bytes, so the span is shifted right by 3.
   /// </summary>
-  internal static unsafe uint aqb(std.jq* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 3));
+  internal static unsafe uint aqb(std.vector_TNoiseFramePos* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 3));
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool aqc(std.ar* e) => *(int*) ((nint) e + 16) == 0;
+  internal static unsafe bool aqc(std.wstring* e) => *(int*) ((nint) e + 16) == 0;
 
-  internal static unsafe std.ar* aqd(std.ar* e, char* _Ptr)
+  internal static unsafe std.wstring* aqd(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
       return Module1.ajp(e, _Ptr, 0U);
@@ -699,7 +699,7 @@ internal partial class Module1
   /// Self-assignment is skipped, because clearing e first would destroy the source before aco could
   /// copy it.
   /// </summary>
-  internal static unsafe std.ar* aqd(std.ar* e, std.ar* _Right)
+  internal static unsafe std.wstring* aqd(std.wstring* e, std.wstring* _Right)
   {
     if (e != _Right)
     {
@@ -709,7 +709,7 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe std.ba* aqe(std.ba* e, sbyte* _Ptr)
+  internal static unsafe std.basic_string_char* aqe(std.basic_string_char* e, sbyte* _Ptr)
   {
     if ((int) *_Ptr == 0)
       return Module1.aed(e, _Ptr, 0U);
@@ -723,23 +723,23 @@ internal partial class Module1
     return Module1.aed(e, _Ptr, count);
   }
 
-  internal static unsafe TClickNoiseChecker*** aqf(std.jr* e) => (TClickNoiseChecker***) ((nint) e + 8);
+  internal static unsafe TClickNoiseChecker*** aqf(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 8);
 
-  internal static unsafe TClickNoiseChecker*** aqg(std.jr* e) => (TClickNoiseChecker***) ((nint) e + 4);
+  internal static unsafe TClickNoiseChecker*** aqg(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 4);
 
-  internal static unsafe TClickNoiseChecker*** caz(std.jr* e) => (TClickNoiseChecker***) ((nint) e + 4);
+  internal static unsafe TClickNoiseChecker*** caz(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 4);
 
-  internal static unsafe TClickNoiseChecker*** aqh(std.jr* e) => (TClickNoiseChecker***) e;
+  internal static unsafe TClickNoiseChecker*** aqh(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) e;
 
-  internal static unsafe TClickNoiseChecker*** cba(std.jr* e) => (TClickNoiseChecker***) e;
+  internal static unsafe TClickNoiseChecker*** cba(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) e;
 
-  internal static unsafe std.js* aqi(std.jr* e) => (std.js*) e;
+  internal static unsafe std._Wrap_alloc_TClickNoiseCheckerPtr* aqi(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Wrap_alloc_TClickNoiseCheckerPtr*) e;
 
-  internal static unsafe void aqj(std.jr* e)
+  internal static unsafe void aqj(std._Vector_alloc_TClickNoiseCheckerPtr* e)
   {
   }
 
-  internal static unsafe std.jr* aqk(std.jr* e)
+  internal static unsafe std._Vector_alloc_TClickNoiseCheckerPtr* aqk(std._Vector_alloc_TClickNoiseCheckerPtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -747,7 +747,7 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void aql(std.jm* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
+  internal static unsafe void aql(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
   {
   }
 
@@ -755,7 +755,7 @@ internal partial class Module1
   /// Releases the buffer using the capacity (offset 8), not the used end, and zeroes all three
   /// pointers so that a second call finds null and returns without freeing again.
   /// </summary>
-  internal static unsafe void aqm(std.jm* e)
+  internal static unsafe void aqm(std.vector_TClickNoiseCheckerPtr* e)
   {
     uint num1 = (uint) *(int*) e;
     if (num1 == 0U)
@@ -768,30 +768,30 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool aqo(std.jm* e, TClickNoiseChecker** _Ptr)
+  internal static unsafe bool aqo(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _Ptr)
   {
     // Tests whether _Ptr lies in [begin, end) of the used range; a slot past the end but within
     // capacity counts as outside.
     return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
   }
 
-  internal static unsafe void aqp(std.jm* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
+  internal static unsafe void aqp(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
   {
   }
 
-  internal static unsafe uint aqu(std.jn* e) => (uint) *(int*) ((nint) e + 16);
+  internal static unsafe uint aqu(std.deque_wstring* e) => (uint) *(int*) ((nint) e + 16);
 
-  internal static unsafe TNoiseFramePos** aqx(std.jv* e) => (TNoiseFramePos**) ((nint) e + 4);
+  internal static unsafe TNoiseFramePos** aqx(std._Vector_alloc_TNoiseFramePos* e) => (TNoiseFramePos**) ((nint) e + 4);
 
-  internal static unsafe TNoiseFramePos** aqy(std.jv* e) => (TNoiseFramePos**) e;
+  internal static unsafe TNoiseFramePos** aqy(std._Vector_alloc_TNoiseFramePos* e) => (TNoiseFramePos**) e;
 
-  internal static unsafe TEncoderBase*** aqz(std.cu* e) => (TEncoderBase***) ((nint) e + 8);
+  internal static unsafe TEncoderBase*** aqz(std._Vector_alloc_TEncoderBasePtr* e) => (TEncoderBase***) ((nint) e + 8);
 
-  internal static unsafe TEncoderBase*** cam(std.cu* e) => (TEncoderBase***) ((nint) e + 4);
+  internal static unsafe TEncoderBase*** cam(std._Vector_alloc_TEncoderBasePtr* e) => (TEncoderBase***) ((nint) e + 4);
 
-  internal static unsafe std.jw* ara(std.cu* e) => (std.jw*) e;
+  internal static unsafe std._Wrap_alloc_TEncoderBasePtr* ara(std._Vector_alloc_TEncoderBasePtr* e) => (std._Wrap_alloc_TEncoderBasePtr*) e;
 
-  internal static unsafe std.cu* arb(std.cu* e)
+  internal static unsafe std._Vector_alloc_TEncoderBasePtr* arb(std._Vector_alloc_TEncoderBasePtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -799,11 +799,11 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void arc(std.cp* e, TEncoderBase** _First, TEncoderBase** _Last)
+  internal static unsafe void arc(std.vector_TEncoderBasePtr* e, TEncoderBase** _First, TEncoderBase** _Last)
   {
   }
 
-  internal static unsafe void ard(std.cp* e)
+  internal static unsafe void ard(std.vector_TEncoderBasePtr* e)
   {
     uint num1 = (uint) *(int*) e;
     if (num1 == 0U)
@@ -816,7 +816,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool arf(std.cp* e, TEncoderBase** _Ptr)
+  internal static unsafe bool arf(std.vector_TEncoderBasePtr* e, TEncoderBase** _Ptr)
   {
     return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
   }
@@ -827,23 +827,23 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe TPhaseGap** arj(std.jy* e) => (TPhaseGap**) ((nint) e + 8);
+  internal static unsafe TPhaseGap** arj(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 8);
 
-  internal static unsafe TPhaseGap** ark(std.jy* e) => (TPhaseGap**) ((nint) e + 4);
+  internal static unsafe TPhaseGap** ark(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 4);
 
-  internal static unsafe TPhaseGap** cbh(std.jy* e) => (TPhaseGap**) ((nint) e + 4);
+  internal static unsafe TPhaseGap** cbh(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 4);
 
-  internal static unsafe TPhaseGap** arl(std.jy* e) => (TPhaseGap**) e;
+  internal static unsafe TPhaseGap** arl(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) e;
 
-  internal static unsafe TPhaseGap** cbi(std.jy* e) => (TPhaseGap**) e;
+  internal static unsafe TPhaseGap** cbi(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) e;
 
-  internal static unsafe std.jz* arm(std.jy* e) => (std.jz*) e;
+  internal static unsafe std._Wrap_alloc_TPhaseGap* arm(std._Vector_alloc_TPhaseGap* e) => (std._Wrap_alloc_TPhaseGap*) e;
 
-  internal static unsafe void arn(std.jy* e)
+  internal static unsafe void arn(std._Vector_alloc_TPhaseGap* e)
   {
   }
 
-  internal static unsafe std.jy* aro(std.jy* e)
+  internal static unsafe std._Vector_alloc_TPhaseGap* aro(std._Vector_alloc_TPhaseGap* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -851,11 +851,11 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void arp(std.jo* e, TPhaseGap* _First, TPhaseGap* _Last)
+  internal static unsafe void arp(std.vector_TPhaseGap* e, TPhaseGap* _First, TPhaseGap* _Last)
   {
   }
 
-  internal static unsafe void arq(std.jo* e)
+  internal static unsafe void arq(std.vector_TPhaseGap* e)
   {
     uint num1 = (uint) *(int*) e;
     if (num1 == 0U)
@@ -868,28 +868,28 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool ars(std.jo* e, TPhaseGap* _Ptr)
+  internal static unsafe bool ars(std.vector_TPhaseGap* e, TPhaseGap* _Ptr)
   {
     return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
   }
 
-  internal static unsafe void art(std.jo* e, TPhaseGap* _First, TPhaseGap* _Last)
+  internal static unsafe void art(std.vector_TPhaseGap* e, TPhaseGap* _First, TPhaseGap* _Last)
   {
   }
 
-  internal static unsafe std.jq** aru(std.kb* e) => (std.jq**) ((nint) e + 4);
+  internal static unsafe std.vector_TNoiseFramePos** aru(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) ((nint) e + 4);
 
-  internal static unsafe std.jq** cbk(std.kb* e) => (std.jq**) ((nint) e + 4);
+  internal static unsafe std.vector_TNoiseFramePos** cbk(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) ((nint) e + 4);
 
-  internal static unsafe std.jq** arv(std.kb* e) => (std.jq**) e;
+  internal static unsafe std.vector_TNoiseFramePos** arv(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) e;
 
-  internal static unsafe std.jq** cbl(std.kb* e) => (std.jq**) e;
+  internal static unsafe std.vector_TNoiseFramePos** cbl(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) e;
 
-  internal static unsafe void arw(std.kb* e)
+  internal static unsafe void arw(std._Vector_alloc_vector_TNoiseFramePos* e)
   {
   }
 
-  internal static unsafe std.kb* arx(std.kb* e)
+  internal static unsafe std._Vector_alloc_vector_TNoiseFramePos* arx(std._Vector_alloc_vector_TNoiseFramePos* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -901,20 +901,20 @@ internal partial class Module1
   /// Destroys each 12-byte element first and only then frees the storage, because each element
   /// holds its own buffer that bcb releases.
   /// </summary>
-  internal static unsafe void ary(std.jp* e)
+  internal static unsafe void ary(std.vector_vector_TNoiseFramePos* e)
   {
     uint val = (uint) *(int*) e;
     if (val != 0U)
     {
-      std.jq* ptr1 = (std.jq*) val;
-      std.jq* ptr2 = (std.jq*) *(int*) ((nint) e + 4);
-      std.jq* ptr3 = ptr1;
+      std.vector_TNoiseFramePos* ptr1 = (std.vector_TNoiseFramePos*) val;
+      std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*) *(int*) ((nint) e + 4);
+      std.vector_TNoiseFramePos* ptr3 = ptr1;
       if ((IntPtr) ptr3 != (IntPtr) ptr2)
       {
         do
         {
           Module1.bcb(ptr3);
-          ptr3 = (std.jq*) ((nint) ptr3 + 12);
+          ptr3 = (std.vector_TNoiseFramePos*) ((nint) ptr3 + 12);
         }
         while ((IntPtr) ptr3 != (IntPtr) ptr2);
       }
@@ -926,25 +926,25 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void arz(std.jp* e, std.jq* _First, std.jq* _Last)
+  internal static unsafe void arz(std.vector_vector_TNoiseFramePos* e, std.vector_TNoiseFramePos* _First, std.vector_TNoiseFramePos* _Last)
   {
-    std.jq* ptr1 = _First;
-    std.jq* ptr2 = _Last;
+    std.vector_TNoiseFramePos* ptr1 = _First;
+    std.vector_TNoiseFramePos* ptr2 = _Last;
     // Both branches give _Last, so the loop simply destroys every element in [_First, _Last) and
     // does nothing on an empty range.
-    std.jq* ptr3 = (IntPtr) ptr1 == (IntPtr) ptr2 ? ptr1 : ptr2;
-    std.jq* ptr4 = ptr1;
+    std.vector_TNoiseFramePos* ptr3 = (IntPtr) ptr1 == (IntPtr) ptr2 ? ptr1 : ptr2;
+    std.vector_TNoiseFramePos* ptr4 = ptr1;
     if ((IntPtr) ptr4 == (IntPtr) ptr3)
       return;
     do
     {
       Module1.bcb(ptr4);
-      ptr4 = (std.jq*) ((nint) ptr4 + 12);
+      ptr4 = (std.vector_TNoiseFramePos*) ((nint) ptr4 + 12);
     }
     while ((IntPtr) ptr4 != (IntPtr) ptr3);
   }
 
-  internal static unsafe void asa(std.bn* e, std.bs* _Al)
+  internal static unsafe void asa(std._String_alloc_wchar* e, std._Wrap_alloc_wchar* _Al)
   {
   }
 
@@ -952,7 +952,7 @@ internal partial class Module1
   /// Produces an end iterator, the address just past the last character, taken from the inline or
   /// heap storage according to the capacity.
   /// </summary>
-  internal static unsafe std.ji* asb(std.ar* e, std.ji* _Constructed)
+  internal static unsafe std._String_iterator_wchar* asb(std.wstring* e, std._String_iterator_wchar* _Constructed)
   {
     char* charPtr;
     if (7U >= (uint) *(int*) ((nint) e + 20))
@@ -968,7 +968,7 @@ internal partial class Module1
     return _Constructed;
   }
 
-  internal static unsafe std.ji* asc(std.ar* e, std.ji* _Constructed)
+  internal static unsafe std._String_iterator_wchar* asc(std.wstring* e, std._String_iterator_wchar* _Constructed)
   {
     char* charPtr;
     if (7U >= (uint) *(int*) ((nint) e + 20))
@@ -984,11 +984,11 @@ internal partial class Module1
     return _Constructed;
   }
 
-  internal static unsafe void asd(std.kc* e)
+  internal static unsafe void asd(std._Compressed_pair_Deque_val_wstring* e)
   {
   }
 
-  internal static unsafe void ase(std.kd* e)
+  internal static unsafe void ase(std._Deque_iterator_wstring* e)
   {
   }
 
@@ -996,11 +996,11 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void asg(std.ke* e)
+  internal static unsafe void asg(std._Deque_val_wstring* e)
   {
   }
 
-  internal static unsafe void ash(std.kf* e)
+  internal static unsafe void ash(std._Deque_const_iterator_wstring* e)
   {
   }
 
@@ -1008,14 +1008,14 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe std.js* asj(std.kg* e) => (std.js*) e;
+  internal static unsafe std._Wrap_alloc_TClickNoiseCheckerPtr* asj(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* e) => (std._Wrap_alloc_TClickNoiseCheckerPtr*) e;
 
-  internal static unsafe void ask(std.js* e, TClickNoiseChecker** _Ptr, uint _Count)
+  internal static unsafe void ask(std._Wrap_alloc_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _Ptr, uint _Count)
   {
     Module1.afo((void*) _Ptr, _Count, 4U);
   }
 
-  internal static unsafe std.kh* asl(std.jr* e) => (std.kh*) e;
+  internal static unsafe std._Vector_val_TClickNoiseCheckerPtr* asl(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Vector_val_TClickNoiseCheckerPtr*) e;
 
-  internal static unsafe std.kh* cbn(std.jr* e) => (std.kh*) e;
+  internal static unsafe std._Vector_val_TClickNoiseCheckerPtr* cbn(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Vector_val_TClickNoiseCheckerPtr*) e;
 }

@@ -19,7 +19,7 @@ internal partial class Module1
 	/// that sum would pass MaxSize (1073741823), the candidate becomes 0 and the requested count is
 	/// used instead.
 	/// </summary>
-	internal unsafe static uint CalculateGrowth(std.jm* self, uint _Count)
+	internal unsafe static uint CalculateGrowth(std.vector_TClickNoiseCheckerPtr* self, uint _Count)
 	{
 		uint result = default(uint);
 		// The size here is (word at +8 minus word at +0) shifted right by 2, which is the number
@@ -45,33 +45,33 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxSize(std.jm* self)
+	internal unsafe static uint MaxSize(std.vector_TClickNoiseCheckerPtr* self)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static uint Capacity(std.jm* self)
+	internal unsafe static uint Capacity(std.vector_TClickNoiseCheckerPtr* self)
 	{
 		// Capacity counts 4-byte slots from the word at +4 to the word at +8. Size, by contrast,
 		// measures from +0, so the two use different start words.
 		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 2);
 	}
 
-	internal unsafe static std.ar* GetElementPointer(std.kd* self)
+	internal unsafe static std.wstring* GetElementPointer(std._Deque_iterator_wstring* self)
 	{
-		return auy((std.kf*)self);
+		return auy((std._Deque_const_iterator_wstring*)self);
 	}
 
 	/// <summary>
 	/// Element sizes passed to afo and adt must match each other for a given container: 4 for
-	/// pointer slots, 8 for proxies, 12 for gap records, and 24 for std.ar blocks.
+	/// pointer slots, 8 for proxies, 12 for gap records, and 24 for std.wstring blocks.
 	/// </summary>
-	internal unsafe static void Deallocate(std.ki* self, std.ar** _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_wstringPtr* self, std.wstring** _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 4u);
 	}
 
-	internal unsafe static void Deallocate(std.kj* self, std.ar* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_wstring* self, std.wstring* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 24u);
 	}
@@ -80,42 +80,42 @@ internal partial class Module1
 	/// The count is in elements of 24 bytes, so a count of 3 requests 72 bytes. The true flag is
 	/// passed on every adt call in this file.
 	/// </summary>
-	internal unsafe static std.ar* Allocate(std.kj* self, uint _Count)
+	internal unsafe static std.wstring* Allocate(std._Wrap_alloc_wstring* self, uint _Count)
 	{
-		return (std.ar*)adt(_Count, 24u, true);
+		return (std.wstring*)adt(_Count, 24u, true);
 	}
 
-	internal unsafe static uint* GetMySize(std.ju* self)
-	{
-		return (uint*)((nint)self + 16);
-	}
-
-	internal unsafe static uint* GetMySizeConst(std.ju* self)
+	internal unsafe static uint* GetMySize(std._Deque_alloc_wstring* self)
 	{
 		return (uint*)((nint)self + 16);
 	}
 
-	internal unsafe static uint* GetMyOffset(std.ju* self)
+	internal unsafe static uint* GetMySizeConst(std._Deque_alloc_wstring* self)
+	{
+		return (uint*)((nint)self + 16);
+	}
+
+	internal unsafe static uint* GetMyOffset(std._Deque_alloc_wstring* self)
 	{
 		return (uint*)((nint)self + 12);
 	}
 
-	internal unsafe static uint* GetMapSize(std.ju* self)
+	internal unsafe static uint* GetMapSize(std._Deque_alloc_wstring* self)
 	{
 		return (uint*)((nint)self + 8);
 	}
 
-	internal unsafe static std.ar*** GetMap(std.ju* self)
+	internal unsafe static std.wstring*** GetMap(std._Deque_alloc_wstring* self)
 	{
-		return (std.ar***)((nint)self + 4);
+		return (std.wstring***)((nint)self + 4);
 	}
 
-	internal unsafe static std.kj* GetAllocator(std.ju* self)
+	internal unsafe static std._Wrap_alloc_wstring* GetAllocator(std._Deque_alloc_wstring* self)
 	{
-		return (std.kj*)self;
+		return (std._Wrap_alloc_wstring*)self;
 	}
 
-	internal unsafe static void OrphanAll(std.ju* self)
+	internal unsafe static void OrphanAll(std._Deque_alloc_wstring* self)
 	{
 	}
 
@@ -123,7 +123,7 @@ internal partial class Module1
 	/// Frees the 8-byte proxy held in the first word and then clears that word, so a second call
 	/// passes null rather than the old pointer.
 	/// </summary>
-	internal unsafe static void FreeProxy(std.ju* self)
+	internal unsafe static void FreeProxy(std._Deque_alloc_wstring* self)
 	{
 		afo(*(void**)self, 1u, 8u);
 		*(void**)self = null;
@@ -133,35 +133,35 @@ internal partial class Module1
 	/// The block index comes from masking with (map size - 1), so this is only correct while the
 	/// map size at +8 is a power of two. With a map size of 8, offset 13 gives block 5.
 	/// </summary>
-	internal unsafe static uint GetBlock(std.ju* self, uint _Off)
+	internal unsafe static uint GetBlock(std._Deque_alloc_wstring* self, uint _Off)
 	{
 		return (uint)(*(int*)((nint)self + 8) - 1) & _Off;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsEmpty(std.jn* self)
+	internal unsafe static bool IsEmpty(std.deque_wstring* self)
 	{
 		// Emptiness is judged only by the element count at +16. The offset and map are not looked
 		// at.
 		return (byte)((*(int*)((nint)self + 16) == 0) ? 1u : 0u) != 0;
 	}
 
-	internal unsafe static std.kn* GetData(std.jv* self)
+	internal unsafe static std._Vector_val_TNoiseFramePos* GetData(std._Vector_alloc_TNoiseFramePos* self)
 	{
-		return (std.kn*)self;
+		return (std._Vector_val_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static std.jw* GetAllocator(std.df* self)
+	internal unsafe static std._Wrap_alloc_TEncoderBasePtr* GetAllocator(std._Compressed_pair_Vector_val_TEncoderBasePtr* self)
 	{
-		return (std.jw*)self;
+		return (std._Wrap_alloc_TEncoderBasePtr*)self;
 	}
 
-	internal unsafe static void Deallocate(std.jw* self, TEncoderBase** _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_TEncoderBasePtr* self, TEncoderBase** _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 4u);
 	}
 
-	internal unsafe static void OrphanAll(std.cu* self)
+	internal unsafe static void OrphanAll(std._Vector_alloc_TEncoderBasePtr* self)
 	{
 	}
 
@@ -169,7 +169,7 @@ internal partial class Module1
 	/// Same growth rule as the 4-byte overload above. A size of 4 grows to 6, and a request larger
 	/// than the candidate wins.
 	/// </summary>
-	internal unsafe static uint CalculateGrowth(std.cp* self, uint _Count)
+	internal unsafe static uint CalculateGrowth(std.vector_TEncoderBasePtr* self, uint _Count)
 	{
 		uint result = default(uint);
 		uint num = (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
@@ -189,16 +189,16 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void OrphanRange(std.cp* self, TEncoderBase** _First, TEncoderBase** _Last)
+	internal unsafe static void OrphanRange(std.vector_TEncoderBasePtr* self, TEncoderBase** _First, TEncoderBase** _Last)
 	{
 	}
 
-	internal unsafe static uint MaxSize(std.cp* self)
+	internal unsafe static uint MaxSize(std.vector_TEncoderBasePtr* self)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static uint Capacity(std.cp* self)
+	internal unsafe static uint Capacity(std.vector_TEncoderBasePtr* self)
 	{
 		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 2);
 	}
@@ -213,7 +213,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void Deallocate(std.cv* self, TAudioFile** _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_TAudioFilePtr* self, TAudioFile** _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 4u);
 	}
@@ -222,7 +222,7 @@ internal partial class Module1
 	/// Same proxy release as the overload above: free one 8-byte block, then null the stored
 	/// pointer.
 	/// </summary>
-	internal unsafe static void FreeProxy(std.cy* self)
+	internal unsafe static void FreeProxy(std._Deque_alloc_TAudioFilePtr* self)
 	{
 		afo(*(void**)self, 1u, 8u);
 		*(void**)self = null;
@@ -233,7 +233,7 @@ internal partial class Module1
 	/// restarts at offset 0. The count must be nonzero before this call, because at 0 it would drop
 	/// to -1.
 	/// </summary>
-	internal unsafe static void PopBack(std.cq* self)
+	internal unsafe static void PopBack(std.deque_TAudioFilePtr* self)
 	{
 		int num = *(int*)((nint)self + 16) - 1;
 		*(int*)((nint)self + 16) = num;
@@ -244,36 +244,36 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsEmpty(std.cq* self)
+	internal unsafe static bool IsEmpty(std.deque_TAudioFilePtr* self)
 	{
 		return (byte)((*(int*)((nint)self + 16) == 0) ? 1u : 0u) != 0;
 	}
 
-	internal unsafe static std.jz* GetAllocator(std.kp* self)
+	internal unsafe static std._Wrap_alloc_TPhaseGap* GetAllocator(std._Compressed_pair_Vector_val_TPhaseGap* self)
 	{
-		return (std.jz*)self;
+		return (std._Wrap_alloc_TPhaseGap*)self;
 	}
 
-	internal unsafe static void Deallocate(std.jz* self, TPhaseGap* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_TPhaseGap* self, TPhaseGap* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 12u);
 	}
 
-	internal unsafe static std.kq* GetData(std.jy* self)
+	internal unsafe static std._Vector_val_TPhaseGap* GetData(std._Vector_alloc_TPhaseGap* self)
 	{
-		return (std.kq*)self;
+		return (std._Vector_val_TPhaseGap*)self;
 	}
 
-	internal unsafe static std.kq* GetDataConst(std.jy* self)
+	internal unsafe static std._Vector_val_TPhaseGap* GetDataConst(std._Vector_alloc_TPhaseGap* self)
 	{
-		return (std.kq*)self;
+		return (std._Vector_val_TPhaseGap*)self;
 	}
 
 	/// <summary>
 	/// The same 1.5x rule for 12-byte elements: size is the byte span divided by 12, and the
 	/// ceiling is 357913941 (about 2^32 / 12). For example, 8 elements grow to 12.
 	/// </summary>
-	internal unsafe static uint CalculateGrowth(std.jo* self, uint _Count)
+	internal unsafe static uint CalculateGrowth(std.vector_TPhaseGap* self, uint _Count)
 	{
 		uint result = default(uint);
 		uint num = (uint)((*(int*)((nint)self + 8) - (int)(*(int*)self)) / 12);
@@ -295,53 +295,53 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint MaxSize(std.jo* self)
+	internal unsafe static uint MaxSize(std.vector_TPhaseGap* self)
 	{
 		return 357913941u;
 	}
 
-	internal unsafe static uint Capacity(std.jo* self)
+	internal unsafe static uint Capacity(std.vector_TPhaseGap* self)
 	{
 		// Slots left, measured from the word at +4 to the word at +8, divided by the 12-byte
 		// element size.
 		return (uint)((*(int*)((nint)self + 8) - *(int*)((nint)self + 4)) / 12);
 	}
 
-	internal unsafe static void Deallocate(std.kr* self, std.jq* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_vector_TNoiseFramePos* self, std.vector_TNoiseFramePos* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 12u);
 	}
 
-	internal unsafe static std.jq** GetMyEnd(std.kb* self)
+	internal unsafe static std.vector_TNoiseFramePos** GetMyEnd(std._Vector_alloc_vector_TNoiseFramePos* self)
 	{
-		return (std.jq**)((nint)self + 8);
+		return (std.vector_TNoiseFramePos**)((nint)self + 8);
 	}
 
-	internal unsafe static std.kt* GetData(std.kb* self)
+	internal unsafe static std._Vector_val_vector_TNoiseFramePos* GetData(std._Vector_alloc_vector_TNoiseFramePos* self)
 	{
-		return (std.kt*)self;
+		return (std._Vector_val_vector_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static std.kt* GetDataConst(std.kb* self)
+	internal unsafe static std._Vector_val_vector_TNoiseFramePos* GetDataConst(std._Vector_alloc_vector_TNoiseFramePos* self)
 	{
-		return (std.kt*)self;
+		return (std._Vector_val_vector_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static std.kr* GetAllocator(std.kb* self)
+	internal unsafe static std._Wrap_alloc_vector_TNoiseFramePos* GetAllocator(std._Vector_alloc_vector_TNoiseFramePos* self)
 	{
-		return (std.kr*)self;
+		return (std._Wrap_alloc_vector_TNoiseFramePos*)self;
 	}
 
 	/// <summary>
 	/// Only the char pointer is stored. The string container argument is not recorded.
 	/// </summary>
-	internal unsafe static std.ji* ConstructIterator(std.ji* self, char* _Parg, std._Container_base0* _Pstring)
+	internal unsafe static std._String_iterator_wchar* ConstructIterator(std._String_iterator_wchar* self, char* _Parg, std._Container_base0* _Pstring)
 	{
 		*(char**)self = _Parg;
 		return self;
 	}
 
-	internal unsafe static char* Address(std.bs* self, char* _Val)
+	internal unsafe static char* Address(std._Wrap_alloc_wchar* self, char* _Val)
 	{
 		return _Val;
 	}
@@ -351,70 +351,70 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static void Deallocate(std.kv* self, std._Container_proxy* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_Container_proxy* self, std._Container_proxy* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 8u);
 	}
 
-	internal unsafe static std._Container_proxy* Allocate(std.kv* self, uint _Count)
+	internal unsafe static std._Container_proxy* Allocate(std._Wrap_alloc_Container_proxy* self, uint _Count)
 	{
 		return (std._Container_proxy*)adt(_Count, 8u, true);
 	}
 
-	internal unsafe static std._Container_proxy* Address(std.kv* self, std._Container_proxy* _Val)
+	internal unsafe static std._Container_proxy* Address(std._Wrap_alloc_Container_proxy* self, std._Container_proxy* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static std.kh* GetData(std.kg* self)
+	internal unsafe static std._Vector_val_TClickNoiseCheckerPtr* GetData(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* self)
 	{
-		return (std.kh*)self;
+		return (std._Vector_val_TClickNoiseCheckerPtr*)self;
 	}
 
-	internal unsafe static std.kh* GetDataConst(std.kg* self)
+	internal unsafe static std._Vector_val_TClickNoiseCheckerPtr* GetDataConst(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* self)
 	{
-		return (std.kh*)self;
+		return (std._Vector_val_TClickNoiseCheckerPtr*)self;
 	}
 
-	internal unsafe static uint MaxSize(std.js* self, std._Nil nil)
+	internal unsafe static uint MaxSize(std._Wrap_alloc_TClickNoiseCheckerPtr* self, std._Nil nil)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static TClickNoiseChecker** Allocate(std.js* self, uint _Count)
+	internal unsafe static TClickNoiseChecker** Allocate(std._Wrap_alloc_TClickNoiseCheckerPtr* self, uint _Count)
 	{
 		return (TClickNoiseChecker**)adt(_Count, 4u, true);
 	}
 
-	internal unsafe static TClickNoiseChecker*** GetMyEnd(std.jr* self)
+	internal unsafe static TClickNoiseChecker*** GetMyEnd(std._Vector_alloc_TClickNoiseCheckerPtr* self)
 	{
 		return (TClickNoiseChecker***)((nint)self + 8);
 	}
 
-	internal unsafe static std.js* GetAllocator(std.jr* self)
+	internal unsafe static std._Wrap_alloc_TClickNoiseCheckerPtr* GetAllocator(std._Vector_alloc_TClickNoiseCheckerPtr* self)
 	{
-		return (std.js*)self;
+		return (std._Wrap_alloc_TClickNoiseCheckerPtr*)self;
 	}
 
-	internal unsafe static uint Size(std.jm* self)
+	internal unsafe static uint Size(std.vector_TClickNoiseCheckerPtr* self)
 	{
 		return (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
 	}
 
-	internal unsafe static void Deallocate(std.kw* self, TClickNoiseChecker** _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_TClickNoiseCheckerPtr* self, TClickNoiseChecker** _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 4u);
 	}
 
-	internal unsafe static std.kj* GetAllocator(std.kc* self)
+	internal unsafe static std._Wrap_alloc_wstring* GetAllocator(std._Compressed_pair_Deque_val_wstring* self)
 	{
-		return (std.kj*)self;
+		return (std._Wrap_alloc_wstring*)self;
 	}
 
 	/// <summary>
 	/// Moves the offset at +8 back by _Off. Nothing stops it from going below zero.
 	/// </summary>
-	internal unsafe static std.kd* SubtractAssign(std.kd* self, int _Off)
+	internal unsafe static std._Deque_iterator_wstring* SubtractAssign(std._Deque_iterator_wstring* self, int _Off)
 	{
 		*(int*)((nint)self + 8) = *(int*)((nint)self + 8) - _Off;
 		return self;
@@ -424,160 +424,160 @@ internal partial class Module1
 	/// Same power-of-two masking as the overload above. A map size of 0 would produce an all-ones
 	/// mask.
 	/// </summary>
-	internal unsafe static uint GetBlock(std.ke* self, uint _Off)
+	internal unsafe static uint GetBlock(std._Deque_val_wstring* self, uint _Off)
 	{
 		return (uint)(*(int*)((nint)self + 8) - 1) & _Off;
 	}
 
-	internal unsafe static std.ar** Allocate(std.ki* self, uint _Count)
+	internal unsafe static std.wstring** Allocate(std._Wrap_alloc_wstringPtr* self, uint _Count)
 	{
-		return (std.ar**)adt(_Count, 4u, true);
+		return (std.wstring**)adt(_Count, 4u, true);
 	}
 
-	internal unsafe static void Deallocate(std.kx* self, std.ar** _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_wstringPtr* self, std.wstring** _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 4u);
 	}
 
-	internal unsafe static std.ke* GetData(std.ju* self)
+	internal unsafe static std._Deque_val_wstring* GetData(std._Deque_alloc_wstring* self)
 	{
-		return (std.ke*)self;
+		return (std._Deque_val_wstring*)self;
 	}
 
-	internal unsafe static std.ke* GetDataConst(std.ju* self)
+	internal unsafe static std._Deque_val_wstring* GetDataConst(std._Deque_alloc_wstring* self)
 	{
-		return (std.ke*)self;
+		return (std._Deque_val_wstring*)self;
 	}
 
-	internal unsafe static std._Container_proxy** GetProxy(std.ju* self)
+	internal unsafe static std._Container_proxy** GetProxy(std._Deque_alloc_wstring* self)
 	{
 		return (std._Container_proxy**)self;
 	}
 
 	/// <summary>
-	/// The limit for 24-byte std.ar elements is 178956970, which is about 2^32 / 24.
+	/// The limit for 24-byte std.wstring elements is 178956970, which is about 2^32 / 24.
 	/// </summary>
-	internal unsafe static uint MaxSize(std.jn* self)
+	internal unsafe static uint MaxSize(std.deque_wstring* self)
 	{
 		return 178956970u;
 	}
 
-	internal unsafe static std.ar* Allocate(std.ky* self, uint _Count)
+	internal unsafe static std.wstring* Allocate(std.allocator_wstring* self, uint _Count)
 	{
-		return (std.ar*)adt(_Count, 24u, true);
+		return (std.wstring*)adt(_Count, 24u, true);
 	}
 
-	internal unsafe static void Deallocate(std.ky* self, std.ar* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_wstring* self, std.wstring* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 24u);
 	}
 
-	internal unsafe static std.kn* GetData(std.kz* self)
+	internal unsafe static std._Vector_val_TNoiseFramePos* GetData(std._Compressed_pair_Vector_val_TNoiseFramePos* self)
 	{
-		return (std.kn*)self;
+		return (std._Vector_val_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static uint MaxSize(std.jw* self, std._Nil nil)
+	internal unsafe static uint MaxSize(std._Wrap_alloc_TEncoderBasePtr* self, std._Nil nil)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static TEncoderBase** Allocate(std.jw* self, uint _Count)
+	internal unsafe static TEncoderBase** Allocate(std._Wrap_alloc_TEncoderBasePtr* self, uint _Count)
 	{
 		return (TEncoderBase**)adt(_Count, 4u, true);
 	}
 
-	internal unsafe static TEncoderBase*** GetMyEnd(std.cu* self)
+	internal unsafe static TEncoderBase*** GetMyEnd(std._Vector_alloc_TEncoderBasePtr* self)
 	{
 		return (TEncoderBase***)((nint)self + 8);
 	}
 
-	internal unsafe static std.jw* GetAllocator(std.cu* self)
+	internal unsafe static std._Wrap_alloc_TEncoderBasePtr* GetAllocator(std._Vector_alloc_TEncoderBasePtr* self)
 	{
-		return (std.jw*)self;
+		return (std._Wrap_alloc_TEncoderBasePtr*)self;
 	}
 
-	internal unsafe static uint Size(std.cp* self)
+	internal unsafe static uint Size(std.vector_TEncoderBasePtr* self)
 	{
 		return (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
 	}
 
-	internal unsafe static void Deallocate(std.la* self, TEncoderBase** _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_TEncoderBasePtr* self, TEncoderBase** _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 4u);
 	}
 
-	internal unsafe static std._Container_proxy** GetProxy(std.cy* self)
+	internal unsafe static std._Container_proxy** GetProxy(std._Deque_alloc_TAudioFilePtr* self)
 	{
 		return (std._Container_proxy**)self;
 	}
 
-	internal unsafe static void Deallocate(std.de* self, TAudioFile** _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_TAudioFilePtr* self, TAudioFile** _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 4u);
 	}
 
-	internal unsafe static std.kq* GetData(std.kp* self)
+	internal unsafe static std._Vector_val_TPhaseGap* GetData(std._Compressed_pair_Vector_val_TPhaseGap* self)
 	{
-		return (std.kq*)self;
+		return (std._Vector_val_TPhaseGap*)self;
 	}
 
-	internal unsafe static std.kq* GetDataConst(std.kp* self)
+	internal unsafe static std._Vector_val_TPhaseGap* GetDataConst(std._Compressed_pair_Vector_val_TPhaseGap* self)
 	{
-		return (std.kq*)self;
+		return (std._Vector_val_TPhaseGap*)self;
 	}
 
-	internal unsafe static uint MaxSize(std.jz* self, std._Nil nil)
+	internal unsafe static uint MaxSize(std._Wrap_alloc_TPhaseGap* self, std._Nil nil)
 	{
 		return 357913941u;
 	}
 
-	internal unsafe static TPhaseGap* Allocate(std.jz* self, uint _Count)
+	internal unsafe static TPhaseGap* Allocate(std._Wrap_alloc_TPhaseGap* self, uint _Count)
 	{
 		return (TPhaseGap*)adt(_Count, 12u, true);
 	}
 
-	internal unsafe static TPhaseGap** GetMyEnd(std.jy* self)
+	internal unsafe static TPhaseGap** GetMyEnd(std._Vector_alloc_TPhaseGap* self)
 	{
 		return (TPhaseGap**)((nint)self + 8);
 	}
 
-	internal unsafe static std.jz* GetAllocator(std.jy* self)
+	internal unsafe static std._Wrap_alloc_TPhaseGap* GetAllocator(std._Vector_alloc_TPhaseGap* self)
 	{
-		return (std.jz*)self;
+		return (std._Wrap_alloc_TPhaseGap*)self;
 	}
 
-	internal unsafe static uint Size(std.jo* self)
+	internal unsafe static uint Size(std.vector_TPhaseGap* self)
 	{
 		return (uint)((*(int*)((nint)self + 8) - (int)(*(int*)self)) / 12);
 	}
 
-	internal unsafe static void Deallocate(std.lb* self, TPhaseGap* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_TPhaseGap* self, TPhaseGap* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 12u);
 	}
 
-	internal unsafe static std.kt* GetData(std.lc* self)
+	internal unsafe static std._Vector_val_vector_TNoiseFramePos* GetData(std._Compressed_pair_Vector_val_vector_TNoiseFramePos* self)
 	{
-		return (std.kt*)self;
+		return (std._Vector_val_vector_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static std.kt* GetDataConst(std.lc* self)
+	internal unsafe static std._Vector_val_vector_TNoiseFramePos* GetDataConst(std._Compressed_pair_Vector_val_vector_TNoiseFramePos* self)
 	{
-		return (std.kt*)self;
+		return (std._Vector_val_vector_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static std.kr* GetAllocator(std.lc* self)
+	internal unsafe static std._Wrap_alloc_vector_TNoiseFramePos* GetAllocator(std._Compressed_pair_Vector_val_vector_TNoiseFramePos* self)
 	{
-		return (std.kr*)self;
+		return (std._Wrap_alloc_vector_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static void Deallocate(std.ld* self, std.jq* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_vector_TNoiseFramePos* self, std.vector_TNoiseFramePos* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 12u);
 	}
 
-	internal unsafe static std.jk* ConstructIterator(std.jk* self, char* _Parg, std._Container_base0* _Pstring)
+	internal unsafe static std._String_const_iterator_wchar* ConstructIterator(std._String_const_iterator_wchar* self, char* _Parg, std._Container_base0* _Pstring)
 	{
 		*(char**)self = _Parg;
 		return self;
@@ -588,111 +588,111 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std._Container_proxy* Allocate(std.lf* self, uint _Count)
+	internal unsafe static std._Container_proxy* Allocate(std.allocator_Container_proxy* self, uint _Count)
 	{
 		return (std._Container_proxy*)adt(_Count, 8u, true);
 	}
 
-	internal unsafe static void Deallocate(std.lf* self, std._Container_proxy* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_Container_proxy* self, std._Container_proxy* _Ptr, uint _Count)
 	{
 		afo(_Ptr, _Count, 8u);
 	}
 
-	internal unsafe static std.js* GetAllocator(std.kg* self)
+	internal unsafe static std._Wrap_alloc_TClickNoiseCheckerPtr* GetAllocator(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* self)
 	{
-		return (std.js*)self;
+		return (std._Wrap_alloc_TClickNoiseCheckerPtr*)self;
 	}
 
-	internal unsafe static uint TraitsMaxSize(std.kw* _Al)
+	internal unsafe static uint TraitsMaxSize(std.allocator_TClickNoiseCheckerPtr* _Al)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static TClickNoiseChecker** Allocate(std.kw* self, uint _Count)
+	internal unsafe static TClickNoiseChecker** Allocate(std.allocator_TClickNoiseCheckerPtr* self, uint _Count)
 	{
 		return (TClickNoiseChecker**)adt(_Count, 4u, true);
 	}
 
-	internal unsafe static std.ke* GetData(std.kc* self)
+	internal unsafe static std._Deque_val_wstring* GetData(std._Compressed_pair_Deque_val_wstring* self)
 	{
-		return (std.ke*)self;
+		return (std._Deque_val_wstring*)self;
 	}
 
-	internal unsafe static std.ke* GetDataConst(std.kc* self)
+	internal unsafe static std._Deque_val_wstring* GetDataConst(std._Compressed_pair_Deque_val_wstring* self)
 	{
-		return (std.ke*)self;
+		return (std._Deque_val_wstring*)self;
 	}
 
 	/// <summary>
 	/// Moves the offset at +8 forward by _Off elements. It does no bounds check and does not wrap
 	/// back to the block map.
 	/// </summary>
-	internal unsafe static std.kd* AddAssign(std.kd* self, int _Off)
+	internal unsafe static std._Deque_iterator_wstring* AddAssign(std._Deque_iterator_wstring* self, int _Off)
 	{
 		*(int*)((nint)self + 8) = *(int*)((nint)self + 8) + _Off;
 		return self;
 	}
 
-	internal unsafe static std.ar** Allocate(std.kx* self, uint _Count)
+	internal unsafe static std.wstring** Allocate(std.allocator_wstringPtr* self, uint _Count)
 	{
-		return (std.ar**)adt(_Count, 4u, true);
+		return (std.wstring**)adt(_Count, 4u, true);
 	}
 
-	internal unsafe static uint MaxSize(std.kj* self, std._Nil nil)
+	internal unsafe static uint MaxSize(std._Wrap_alloc_wstring* self, std._Nil nil)
 	{
 		return 178956970u;
 	}
 
-	internal unsafe static std.kj* GetAllocatorConst(std.ju* self)
+	internal unsafe static std._Wrap_alloc_wstring* GetAllocatorConst(std._Deque_alloc_wstring* self)
 	{
-		return (std.kj*)self;
+		return (std._Wrap_alloc_wstring*)self;
 	}
 
-	internal unsafe static std.jw* GetAllocatorConst(std.df* self)
+	internal unsafe static std._Wrap_alloc_TEncoderBasePtr* GetAllocatorConst(std._Compressed_pair_Vector_val_TEncoderBasePtr* self)
 	{
-		return (std.jw*)self;
+		return (std._Wrap_alloc_TEncoderBasePtr*)self;
 	}
 
-	internal unsafe static uint TraitsMaxSize(std.la* _Al)
+	internal unsafe static uint TraitsMaxSize(std.allocator_TEncoderBasePtr* _Al)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static TEncoderBase** Allocate(std.la* self, uint _Count)
+	internal unsafe static TEncoderBase** Allocate(std.allocator_TEncoderBasePtr* self, uint _Count)
 	{
 		return (TEncoderBase**)adt(_Count, 4u, true);
 	}
 
-	internal unsafe static std.jz* GetAllocatorConst(std.kp* self)
+	internal unsafe static std._Wrap_alloc_TPhaseGap* GetAllocatorConst(std._Compressed_pair_Vector_val_TPhaseGap* self)
 	{
-		return (std.jz*)self;
+		return (std._Wrap_alloc_TPhaseGap*)self;
 	}
 
-	internal unsafe static uint TraitsMaxSize(std.lb* _Al)
+	internal unsafe static uint TraitsMaxSize(std.allocator_TPhaseGap* _Al)
 	{
 		return 357913941u;
 	}
 
-	internal unsafe static TPhaseGap* Allocate(std.lb* self, uint _Count)
+	internal unsafe static TPhaseGap* Allocate(std.allocator_TPhaseGap* self, uint _Count)
 	{
 		return (TPhaseGap*)adt(_Count, 12u, true);
 	}
 
-	internal unsafe static uint MaxSize(std.kw* self)
+	internal unsafe static uint MaxSize(std.allocator_TClickNoiseCheckerPtr* self)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static std.kj* GetAllocatorConst(std.kc* self)
+	internal unsafe static std._Wrap_alloc_wstring* GetAllocatorConst(std._Compressed_pair_Deque_val_wstring* self)
 	{
-		return (std.kj*)self;
+		return (std._Wrap_alloc_wstring*)self;
 	}
 
 	/// <summary>
 	/// Copies the first word of _Pdeque into this iterator. A null _Pdeque leaves the iterator
 	/// unchanged.
 	/// </summary>
-	internal unsafe static void Adopt(std.kf* self, std.ke* _Pdeque)
+	internal unsafe static void Adopt(std._Deque_const_iterator_wstring* self, std._Deque_val_wstring* _Pdeque)
 	{
 		if (_Pdeque != null)
 		{
@@ -700,22 +700,22 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static uint TraitsMaxSize(std.ky* _Al)
+	internal unsafe static uint TraitsMaxSize(std.allocator_wstring* _Al)
 	{
 		return 178956970u;
 	}
 
-	internal unsafe static uint MaxSize(std.la* self)
+	internal unsafe static uint MaxSize(std.allocator_TEncoderBasePtr* self)
 	{
 		return 1073741823u;
 	}
 
-	internal unsafe static uint MaxSize(std.lb* self)
+	internal unsafe static uint MaxSize(std.allocator_TPhaseGap* self)
 	{
 		return 357913941u;
 	}
 
-	internal unsafe static uint MaxSize(std.ky* self)
+	internal unsafe static uint MaxSize(std.allocator_wstring* self)
 	{
 		return 178956970u;
 	}
@@ -739,7 +739,7 @@ internal partial class Module1
 	/// Copies one 4-byte pointer value into the slot. The write is skipped when _Ptr is null, but
 	/// value is still read as given and must be valid.
 	/// </summary>
-	internal unsafe static void Construct(std.js* self, TClickNoiseChecker** _Ptr, TClickNoiseChecker** value)
+	internal unsafe static void Construct(std._Wrap_alloc_TClickNoiseCheckerPtr* self, TClickNoiseChecker** _Ptr, TClickNoiseChecker** value)
 	{
 		if (_Ptr != null)
 		{
@@ -747,7 +747,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.ar* Move(std.ar* _Arg)
+	internal unsafe static std.wstring* Move(std.wstring* _Arg)
 	{
 		return _Arg;
 	}
@@ -767,7 +767,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void Construct(std.jw* self, TEncoderBase** _Ptr, TEncoderBase** value)
+	internal unsafe static void Construct(std._Wrap_alloc_TEncoderBasePtr* self, TEncoderBase** _Ptr, TEncoderBase** value)
 	{
 		if (_Ptr != null)
 		{
@@ -794,7 +794,7 @@ internal partial class Module1
 	/// Zeroes the three words at +0, +4 and +8, which gives an empty vector: begin, last and end
 	/// are all null, so both size and capacity are 0.
 	/// </summary>
-	internal unsafe static std.kg* ConstructPair(std.kg* self, std._Zero_then_variadic_args_t tag)
+	internal unsafe static std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* ConstructPair(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* self, std._Zero_then_variadic_args_t tag)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -802,30 +802,30 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void DestroyRange(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, std.js* _Al)
+	internal unsafe static void DestroyRange(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, std._Wrap_alloc_TClickNoiseCheckerPtr* _Al)
 	{
 	}
 
-	internal unsafe static std.ki* ConvertAllocator(std.ki* self, std.kj* _Right)
+	internal unsafe static std._Wrap_alloc_wstringPtr* ConvertAllocator(std._Wrap_alloc_wstringPtr* self, std._Wrap_alloc_wstring* _Right)
 	{
 		return self;
 	}
 
-	internal unsafe static std.ar** Unfancy(std.ar** _Val)
+	internal unsafe static std.wstring** Unfancy(std.wstring** _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static void Destroy(std.kj* self, std.ar** _Ptr)
+	internal unsafe static void Destroy(std._Wrap_alloc_wstring* self, std.wstring** _Ptr)
 	{
 	}
 
-	internal unsafe static std.ar* ToAddress(std.ar* _Ptr)
+	internal unsafe static std.wstring* ToAddress(std.wstring* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static std.df* ConstructPair(std.df* self, std._Zero_then_variadic_args_t tag)
+	internal unsafe static std._Compressed_pair_Vector_val_TEncoderBasePtr* ConstructPair(std._Compressed_pair_Vector_val_TEncoderBasePtr* self, std._Zero_then_variadic_args_t tag)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -838,11 +838,11 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static void Destroy(std.cv* self, TAudioFile*** _Ptr)
+	internal unsafe static void Destroy(std._Wrap_alloc_TAudioFilePtr* self, TAudioFile*** _Ptr)
 	{
 	}
 
-	internal unsafe static std.kp* ConstructPair(std.kp* self, std._Zero_then_variadic_args_t tag)
+	internal unsafe static std._Compressed_pair_Vector_val_TPhaseGap* ConstructPair(std._Compressed_pair_Vector_val_TPhaseGap* self, std._Zero_then_variadic_args_t tag)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -850,11 +850,11 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void DestroyRange(TPhaseGap* _First, TPhaseGap* _Last, std.jz* _Al)
+	internal unsafe static void DestroyRange(TPhaseGap* _First, TPhaseGap* _Last, std._Wrap_alloc_TPhaseGap* _Al)
 	{
 	}
 
-	internal unsafe static std.lc* ConstructPair(std.lc* self, std._Zero_then_variadic_args_t tag)
+	internal unsafe static std._Compressed_pair_Vector_val_vector_TNoiseFramePos* ConstructPair(std._Compressed_pair_Vector_val_vector_TNoiseFramePos* self, std._Zero_then_variadic_args_t tag)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -867,21 +867,21 @@ internal partial class Module1
 	/// _First equals _Last, and _Last must lie a whole number of 12-byte steps past _First, or the
 	/// loop never stops.
 	/// </summary>
-	internal unsafe static void DestroyRange(std.jq* _First, std.jq* _Last, std.kr* _Al)
+	internal unsafe static void DestroyRange(std.vector_TNoiseFramePos* _First, std.vector_TNoiseFramePos* _Last, std._Wrap_alloc_vector_TNoiseFramePos* _Al)
 	{
-		std.jq* ptr = _First;
+		std.vector_TNoiseFramePos* ptr = _First;
 		if (ptr != _Last)
 		{
 			do
 			{
 				bcb(ptr);
-				ptr = (std.jq*)((nint)ptr + 12);
+				ptr = (std.vector_TNoiseFramePos*)((nint)ptr + 12);
 			}
 			while ((IntPtr)ptr != (IntPtr)_Last);
 		}
 	}
 
-	internal unsafe static void VerifyRange(std.bs* _Left, std.bs* _Right)
+	internal unsafe static void VerifyRange(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
 	{
 	}
 
@@ -889,7 +889,7 @@ internal partial class Module1
 	/// Moves pointer elements with a raw memmove of the byte span. Overlapping ranges are allowed,
 	/// and no per-element construction runs. It returns the end of the destination range.
 	/// </summary>
-	internal unsafe static TClickNoiseChecker** Umove(std.jm* self, TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Ptr)
+	internal unsafe static TClickNoiseChecker** Umove(std.vector_TClickNoiseCheckerPtr* self, TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Ptr)
 	{
 		// The byte count is _Last minus _First. An empty range gives 0 and copies nothing, and the
 		// range must satisfy _Last >= _First.
@@ -898,12 +898,12 @@ internal partial class Module1
 		return (TClickNoiseChecker**)((nint)_Ptr + (int)num);
 	}
 
-	internal unsafe static std.kv* ConvertAllocator(std.kv* self, std.kj* _Right)
+	internal unsafe static std._Wrap_alloc_Container_proxy* ConvertAllocator(std._Wrap_alloc_Container_proxy* self, std._Wrap_alloc_wstring* _Right)
 	{
 		return self;
 	}
 
-	internal unsafe static void Destroy(std.kv* self, std._Container_proxy* _Ptr)
+	internal unsafe static void Destroy(std._Wrap_alloc_Container_proxy* self, std._Container_proxy* _Ptr)
 	{
 	}
 
@@ -911,29 +911,29 @@ internal partial class Module1
 	/// Bulk byte move of pointer slots. This is valid only because the elements are plain pointers
 	/// that need no construct or destroy step.
 	/// </summary>
-	internal unsafe static std.ar** UninitializedMove(std.ar** _First, std.ar** _Last, std.ar** _Dest, std.ki* _Al)
+	internal unsafe static std.wstring** UninitializedMove(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest, std._Wrap_alloc_wstringPtr* _Al)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, num);
-		return (std.ar**)((nint)_Dest + (int)num);
+		return (std.wstring**)((nint)_Dest + (int)num);
 	}
 
-	internal unsafe static void DestroyRange(std.ar** _First, std.ar** _Last, std.ki* _Al)
+	internal unsafe static void DestroyRange(std.wstring** _First, std.wstring** _Last, std._Wrap_alloc_wstringPtr* _Al)
 	{
 	}
 
-	internal unsafe static TEncoderBase** Umove(std.cp* self, TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Ptr)
+	internal unsafe static TEncoderBase** Umove(std.vector_TEncoderBasePtr* self, TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Ptr)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Ptr, _First, num);
 		return (TEncoderBase**)((nint)_Ptr + (int)num);
 	}
 
-	internal unsafe static void DestroyRange(TEncoderBase** _First, TEncoderBase** _Last, std.jw* _Al)
+	internal unsafe static void DestroyRange(TEncoderBase** _First, TEncoderBase** _Last, std._Wrap_alloc_TEncoderBasePtr* _Al)
 	{
 	}
 
-	internal unsafe static std.kv* ConvertAllocator(std.kv* self, std.cv* _Right)
+	internal unsafe static std._Wrap_alloc_Container_proxy* ConvertAllocator(std._Wrap_alloc_Container_proxy* self, std._Wrap_alloc_TAudioFilePtr* _Right)
 	{
 		return self;
 	}
@@ -943,7 +943,7 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal unsafe static void Destroy(std.cv* self, TAudioFile** _Ptr)
+	internal unsafe static void Destroy(std._Wrap_alloc_TAudioFilePtr* self, TAudioFile** _Ptr)
 	{
 	}
 
@@ -951,11 +951,11 @@ internal partial class Module1
 	/// 12-byte TPhaseGap elements are not bulk-copied here. The move goes through bbu with the
 	/// general-iterator tag.
 	/// </summary>
-	internal unsafe static TPhaseGap* Umove(std.jo* self, TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Ptr)
+	internal unsafe static TPhaseGap* Umove(std.vector_TPhaseGap* self, TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Ptr)
 	{
 		std._Any_tag anyTag = default(std._Any_tag);
 		std._General_ptr_iterator_tag iteratorTag = default(std._General_ptr_iterator_tag);
-		return bbu(_First, _Last, _Ptr, (std.jz*)self, iteratorTag, anyTag);
+		return bbu(_First, _Last, _Ptr, (std._Wrap_alloc_TPhaseGap*)self, iteratorTag, anyTag);
 	}
 
 	internal unsafe static char* Forward(char* _Val)
@@ -972,7 +972,7 @@ internal partial class Module1
 	/// The same three-word zeroing. It must run before the Size and Capacity helpers read these
 	/// words.
 	/// </summary>
-	internal unsafe static std.kh* ConstructVectorData(std.kh* self)
+	internal unsafe static std._Vector_val_TClickNoiseCheckerPtr* ConstructVectorData(std._Vector_val_TClickNoiseCheckerPtr* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -980,35 +980,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.js* ConstructAllocator(std.js* self)
+	internal unsafe static std._Wrap_alloc_TClickNoiseCheckerPtr* ConstructAllocator(std._Wrap_alloc_TClickNoiseCheckerPtr* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.kj* ConstructAllocator(std.kj* self)
+	internal unsafe static std._Wrap_alloc_wstring* ConstructAllocator(std._Wrap_alloc_wstring* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.cz* ConstructVectorData(std.cz* self)
-	{
-		*(int*)self = 0;
-		*(int*)((nint)self + 4) = 0;
-		*(int*)((nint)self + 8) = 0;
-		return self;
-	}
-
-	internal unsafe static std.jw* ConstructAllocator(std.jw* self)
-	{
-		return self;
-	}
-
-	internal unsafe static std.cv* ConstructAllocator(std.cv* self)
-	{
-		return self;
-	}
-
-	internal unsafe static std.kq* ConstructVectorData(std.kq* self)
+	internal unsafe static std._Vector_val_TEncoderBasePtr* ConstructVectorData(std._Vector_val_TEncoderBasePtr* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -1016,12 +998,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.jz* ConstructAllocator(std.jz* self)
+	internal unsafe static std._Wrap_alloc_TEncoderBasePtr* ConstructAllocator(std._Wrap_alloc_TEncoderBasePtr* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.kt* ConstructVectorData(std.kt* self)
+	internal unsafe static std._Wrap_alloc_TAudioFilePtr* ConstructAllocator(std._Wrap_alloc_TAudioFilePtr* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std._Vector_val_TPhaseGap* ConstructVectorData(std._Vector_val_TPhaseGap* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -1029,43 +1016,56 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.kr* ConstructAllocator(std.kr* self)
+	internal unsafe static std._Wrap_alloc_TPhaseGap* ConstructAllocator(std._Wrap_alloc_TPhaseGap* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.kw* ConstructAllocator(std.kw* self)
+	internal unsafe static std._Vector_val_vector_TNoiseFramePos* ConstructVectorData(std._Vector_val_vector_TNoiseFramePos* self)
+	{
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
+	}
+
+	internal unsafe static std._Wrap_alloc_vector_TNoiseFramePos* ConstructAllocator(std._Wrap_alloc_vector_TNoiseFramePos* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.ky* ConstructAllocator(std.ky* self)
+	internal unsafe static std.allocator_TClickNoiseCheckerPtr* ConstructAllocator(std.allocator_TClickNoiseCheckerPtr* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.la* ConstructAllocator(std.la* self)
+	internal unsafe static std.allocator_wstring* ConstructAllocator(std.allocator_wstring* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.de* ConstructAllocator(std.de* self)
+	internal unsafe static std.allocator_TEncoderBasePtr* ConstructAllocator(std.allocator_TEncoderBasePtr* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.lb* ConstructAllocator(std.lb* self)
+	internal unsafe static std.allocator_TAudioFilePtr* ConstructAllocator(std.allocator_TAudioFilePtr* self)
 	{
 		return self;
 	}
 
-	internal unsafe static std.ld* ConstructAllocator(std.ld* self)
+	internal unsafe static std.allocator_TPhaseGap* ConstructAllocator(std.allocator_TPhaseGap* self)
+	{
+		return self;
+	}
+
+	internal unsafe static std.allocator_vector_TNoiseFramePos* ConstructAllocator(std.allocator_vector_TNoiseFramePos* self)
 	{
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool AreEqual(std.jk* self, std.jk* _Right)
+	internal unsafe static bool AreEqual(std._String_const_iterator_wchar* self, std._String_const_iterator_wchar* _Right)
 	{
 		// Equality compares only the stored char pointers.
 		return (byte)(*(int*)self == *(int*)_Right ? 1u : 0u) != 0;
@@ -1075,7 +1075,7 @@ internal partial class Module1
 	/// The byte distance is shifted right by 1 to count 2-byte chars, so pointers 10 bytes apart
 	/// give 5.
 	/// </summary>
-	internal unsafe static int Difference(std.jk* self, std.jk* _Right)
+	internal unsafe static int Difference(std._String_const_iterator_wchar* self, std._String_const_iterator_wchar* _Right)
 	{
 		return *(int*)self - *(int*)_Right >> 1;
 	}
@@ -1083,26 +1083,26 @@ internal partial class Module1
 	/// <summary>
 	/// Same 2-byte char distance as above, taken between the two iterator kinds.
 	/// </summary>
-	internal unsafe static int Difference(std.ji* self, std.jk* _Right)
+	internal unsafe static int Difference(std._String_iterator_wchar* self, std._String_const_iterator_wchar* _Right)
 	{
 		return *(int*)self - *(int*)_Right >> 1;
 	}
 
-	internal unsafe static char* GetPointer(std.ji* self)
+	internal unsafe static char* GetPointer(std._String_iterator_wchar* self)
 	{
 		return *(char**)self;
 	}
 
-	internal unsafe static void Compat(std.jk* self, std.jk* other)
+	internal unsafe static void Compat(std._String_const_iterator_wchar* self, std._String_const_iterator_wchar* other)
 	{
 	}
 
-	internal unsafe static char* GetPointer(std.jk* self)
+	internal unsafe static char* GetPointer(std._String_const_iterator_wchar* self)
 	{
 		return *(char**)self;
 	}
 
-	internal unsafe static void TraitsConstruct(std.kw* _Al, TClickNoiseChecker** _Ptr, TClickNoiseChecker** value)
+	internal unsafe static void TraitsConstruct(std.allocator_TClickNoiseCheckerPtr* _Al, TClickNoiseChecker** _Ptr, TClickNoiseChecker** value)
 	{
 		if (_Ptr != null)
 		{
@@ -1110,7 +1110,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void TraitsConstruct(std.la* _Al, TEncoderBase** _Ptr, TEncoderBase** value)
+	internal unsafe static void TraitsConstruct(std.allocator_TEncoderBasePtr* _Al, TEncoderBase** _Ptr, TEncoderBase** value)
 	{
 		if (_Ptr != null)
 		{
@@ -1118,106 +1118,106 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DestroyRange(TClickNoiseChecker** first, TClickNoiseChecker** last, std.js* allocator, std.co tag)
+	internal unsafe static void DestroyRange(TClickNoiseChecker** first, TClickNoiseChecker** last, std._Wrap_alloc_TClickNoiseCheckerPtr* allocator, std.true_type tag)
 	{
 	}
 
-	internal unsafe static std.kj* Move(std.kj* _Arg)
+	internal unsafe static std._Wrap_alloc_wstring* Move(std._Wrap_alloc_wstring* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static std.kx* ConvertAllocator(std.kx* self, std.ky* source)
+	internal unsafe static std.allocator_wstringPtr* ConvertAllocator(std.allocator_wstringPtr* self, std.allocator_wstring* source)
 	{
 		return self;
 	}
 
-	internal unsafe static void TraitsDestroy(std.ky* _Al, std.ar** _Ptr)
+	internal unsafe static void TraitsDestroy(std.allocator_wstring* _Al, std.wstring** _Ptr)
 	{
 	}
 
-	internal unsafe static void TraitsDestroy(std.de* _Al, TAudioFile*** _Ptr)
+	internal unsafe static void TraitsDestroy(std.allocator_TAudioFilePtr* _Al, TAudioFile*** _Ptr)
 	{
 	}
 
-	internal unsafe static void DestroyRange(TPhaseGap* first, TPhaseGap* last, std.jz* allocator, std.co tag)
+	internal unsafe static void DestroyRange(TPhaseGap* first, TPhaseGap* last, std._Wrap_alloc_TPhaseGap* allocator, std.true_type tag)
 	{
 	}
 
 	/// <summary>
 	/// The tagged overload runs the same 12-byte per-element loop as the untagged one.
 	/// </summary>
-	internal unsafe static void DestroyRange(std.jq* _First, std.jq* _Last, std.kr* _Al, std.f tag)
+	internal unsafe static void DestroyRange(std.vector_TNoiseFramePos* _First, std.vector_TNoiseFramePos* _Last, std._Wrap_alloc_vector_TNoiseFramePos* _Al, std.false_type tag)
 	{
-		std.jq* ptr = _First;
+		std.vector_TNoiseFramePos* ptr = _First;
 		if (ptr != _Last)
 		{
 			do
 			{
 				bcb(ptr);
-				ptr = (std.jq*)((nint)ptr + 12);
+				ptr = (std.vector_TNoiseFramePos*)((nint)ptr + 12);
 			}
 			while ((IntPtr)ptr != (IntPtr)_Last);
 		}
 	}
 
-	internal unsafe static void VerifyRange(std.bs* _Left, std.bs* _Right, std.co tag)
+	internal unsafe static void VerifyRange(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right, std.true_type tag)
 	{
 	}
 
-	internal unsafe static TClickNoiseChecker** UninitializedMove(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std.js* _Al)
+	internal unsafe static TClickNoiseChecker** UninitializedMove(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std._Wrap_alloc_TClickNoiseCheckerPtr* _Al)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, num);
 		return (TClickNoiseChecker**)((nint)_Dest + (int)num);
 	}
 
-	internal unsafe static std.lf* ConvertAllocator(std.lf* self, std.ky* source)
+	internal unsafe static std.allocator_Container_proxy* ConvertAllocator(std.allocator_Container_proxy* self, std.allocator_wstring* source)
 	{
 		return self;
 	}
 
-	internal unsafe static void TraitsDestroy(std.lf* _Al, std._Container_proxy* _Ptr)
+	internal unsafe static void TraitsDestroy(std.allocator_Container_proxy* _Al, std._Container_proxy* _Ptr)
 	{
 	}
 
-	internal unsafe static std.ar** Unwrap(std.ar** _Src)
+	internal unsafe static std.wstring** Unwrap(std.wstring** _Src)
 	{
 		return _Src;
 	}
 
-	internal unsafe static std.ar** UninitializedMoveUnchecked(std.ar** _First, std.ar** _Last, std.ar** _Dest, std.ki* _Al)
+	internal unsafe static std.wstring** UninitializedMoveUnchecked(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest, std._Wrap_alloc_wstringPtr* _Al)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, num);
-		return (std.ar**)((nint)_Dest + (int)num);
+		return (std.wstring**)((nint)_Dest + (int)num);
 	}
 
 	/// <summary>
 	/// Writes _Src into *_Dest and returns _Dest itself, not the stored value.
 	/// </summary>
-	internal unsafe static std.ar*** StorePointer(std.ar*** _Dest, std.ar** _Src)
+	internal unsafe static std.wstring*** StorePointer(std.wstring*** _Dest, std.wstring** _Src)
 	{
 		*_Dest = _Src;
 		return _Dest;
 	}
 
-	internal unsafe static void DestroyRange(std.ar** first, std.ar** last, std.ki* allocator, std.co tag)
+	internal unsafe static void DestroyRange(std.wstring** first, std.wstring** last, std._Wrap_alloc_wstringPtr* allocator, std.true_type tag)
 	{
 	}
 
-	internal unsafe static TEncoderBase** UninitializedMove(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std.jw* _Al)
+	internal unsafe static TEncoderBase** UninitializedMove(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std._Wrap_alloc_TEncoderBasePtr* _Al)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, num);
 		return (TEncoderBase**)((nint)_Dest + (int)num);
 	}
 
-	internal unsafe static void DestroyRange(TEncoderBase** first, TEncoderBase** last, std.jw* allocator, std.co tag)
+	internal unsafe static void DestroyRange(TEncoderBase** first, TEncoderBase** last, std._Wrap_alloc_TEncoderBasePtr* allocator, std.true_type tag)
 	{
 	}
 
-	internal unsafe static std.lf* ConvertAllocator(std.lf* self, std.de* source)
+	internal unsafe static std.allocator_Container_proxy* ConvertAllocator(std.allocator_Container_proxy* self, std.allocator_TAudioFilePtr* source)
 	{
 		return self;
 	}
@@ -1227,26 +1227,26 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void TraitsDestroy(std.de* _Al, TAudioFile** _Ptr)
+	internal unsafe static void TraitsDestroy(std.allocator_TAudioFilePtr* _Al, TAudioFile** _Ptr)
 	{
 	}
 
 	/// <summary>
 	/// Same path as Umove for TPhaseGap: elementwise transfer through bbu rather than memmove.
 	/// </summary>
-	internal unsafe static TPhaseGap* UninitializedMove(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std.jz* _Al)
+	internal unsafe static TPhaseGap* UninitializedMove(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std._Wrap_alloc_TPhaseGap* _Al)
 	{
 		std._Any_tag anyTag = default(std._Any_tag);
 		std._General_ptr_iterator_tag iteratorTag = default(std._General_ptr_iterator_tag);
 		return bbu(_First, _Last, _Dest, _Al, iteratorTag, anyTag);
 	}
 
-	internal unsafe static std.bs* CopyConstruct(std.bs* self, std.bs* _Right)
+	internal unsafe static std._Wrap_alloc_wchar* CopyConstruct(std._Wrap_alloc_wchar* self, std._Wrap_alloc_wchar* _Right)
 	{
 		return self;
 	}
 
-	internal unsafe static void Construct(std.kw* self, TClickNoiseChecker** _Ptr, TClickNoiseChecker** value)
+	internal unsafe static void Construct(std.allocator_TClickNoiseCheckerPtr* self, TClickNoiseChecker** _Ptr, TClickNoiseChecker** value)
 	{
 		if (_Ptr != null)
 		{
@@ -1254,7 +1254,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void Construct(std.la* self, TEncoderBase** _Ptr, TEncoderBase** value)
+	internal unsafe static void Construct(std.allocator_TEncoderBasePtr* self, TEncoderBase** _Ptr, TEncoderBase** value)
 	{
 		if (_Ptr != null)
 		{
@@ -1262,15 +1262,15 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void Destroy(std.ky* self, std.ar** _Ptr)
+	internal unsafe static void Destroy(std.allocator_wstring* self, std.wstring** _Ptr)
 	{
 	}
 
-	internal unsafe static void Destroy(std.de* self, TAudioFile*** _Ptr)
+	internal unsafe static void Destroy(std.allocator_TAudioFilePtr* self, TAudioFile*** _Ptr)
 	{
 	}
 
-	internal unsafe static std.jq* ToAddress(std.jq* _Ptr)
+	internal unsafe static std.vector_TNoiseFramePos* ToAddress(std.vector_TNoiseFramePos* _Ptr)
 	{
 		return _Ptr;
 	}
@@ -1279,7 +1279,7 @@ internal partial class Module1
 	/// Unlike the other Destroy overloads, this one does real work by calling bcb on the 12-byte
 	/// element.
 	/// </summary>
-	internal unsafe static void Destroy(std.kr* self, std.jq* _Ptr)
+	internal unsafe static void Destroy(std._Wrap_alloc_vector_TNoiseFramePos* self, std.vector_TNoiseFramePos* _Ptr)
 	{
 		bcb(_Ptr);
 	}
@@ -1289,7 +1289,7 @@ internal partial class Module1
 		return _Src;
 	}
 
-	internal unsafe static TClickNoiseChecker** UninitializedMoveUnchecked(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std.js* _Al)
+	internal unsafe static TClickNoiseChecker** UninitializedMoveUnchecked(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std._Wrap_alloc_TClickNoiseCheckerPtr* _Al)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, num);
@@ -1302,20 +1302,20 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static void Destroy(std.lf* self, std._Container_proxy* _Ptr)
+	internal unsafe static void Destroy(std.allocator_Container_proxy* self, std._Container_proxy* _Ptr)
 	{
 	}
 
-	internal unsafe static std._Really_trivial_ptr_iterator_tag* ConstructTag(std._Really_trivial_ptr_iterator_tag* self, std.ar*** first, std.ar*** last)
+	internal unsafe static std._Really_trivial_ptr_iterator_tag* ConstructTag(std._Really_trivial_ptr_iterator_tag* self, std.wstring*** first, std.wstring*** last)
 	{
 		return self;
 	}
 
-	internal unsafe static std.ar** UninitializedMoveUnchecked(std.ar** _First, std.ar** _Last, std.ar** _Dest, std.ki* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.co tag)
+	internal unsafe static std.wstring** UninitializedMoveUnchecked(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest, std._Wrap_alloc_wstringPtr* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.true_type tag)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, num);
-		return (std.ar**)((nint)_Dest + (int)num);
+		return (std.wstring**)((nint)_Dest + (int)num);
 	}
 
 	internal unsafe static TEncoderBase** Unwrap(TEncoderBase** _Src)
@@ -1323,7 +1323,7 @@ internal partial class Module1
 		return _Src;
 	}
 
-	internal unsafe static TEncoderBase** UninitializedMoveUnchecked(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std.jw* _Al)
+	internal unsafe static TEncoderBase** UninitializedMoveUnchecked(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std._Wrap_alloc_TEncoderBasePtr* _Al)
 	{
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, num);
@@ -1336,7 +1336,7 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static void Destroy(std.de* self, TAudioFile** _Ptr)
+	internal unsafe static void Destroy(std.allocator_TAudioFilePtr* self, TAudioFile** _Ptr)
 	{
 	}
 
@@ -1345,7 +1345,7 @@ internal partial class Module1
 		return _Src;
 	}
 
-	internal unsafe static TPhaseGap* UninitializedMoveUnchecked(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std.jz* _Al)
+	internal unsafe static TPhaseGap* UninitializedMoveUnchecked(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std._Wrap_alloc_TPhaseGap* _Al)
 	{
 		std._Any_tag anyTag = default(std._Any_tag);
 		std._General_ptr_iterator_tag iteratorTag = default(std._General_ptr_iterator_tag);
@@ -1358,12 +1358,12 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static std._Any_tag* ConstructTag(std._Any_tag* self, std.co* source)
+	internal unsafe static std._Any_tag* ConstructTag(std._Any_tag* self, std.true_type* source)
 	{
 		return self;
 	}
 
-	internal unsafe static void TraitsDestroy(std.ld* _Al, std.jq* _Ptr)
+	internal unsafe static void TraitsDestroy(std.allocator_vector_TNoiseFramePos* _Al, std.vector_TNoiseFramePos* _Ptr)
 	{
 		bcb(_Ptr);
 	}

@@ -3,18 +3,18 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal unsafe static TClickNoiseChecker** bbp(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std.js* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.co _Unused3)
+	internal unsafe static TClickNoiseChecker** bbp(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std._Wrap_alloc_TClickNoiseCheckerPtr* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.true_type _Unused3)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
 		return (TClickNoiseChecker**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static std.ar** bbq(std.ar** _First, std.ar** _Last, std.ar** _Dest)
+	internal unsafe static std.wstring** bbq(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
-		return (std.ar**)((sbyte*)_Dest + (int)byteCount);
+		return (std.wstring**)((sbyte*)_Dest + (int)byteCount);
 	}
 
 	internal unsafe static std._Really_trivial_ptr_iterator_tag* bbr(std._Really_trivial_ptr_iterator_tag* _Tag, TEncoderBase*** _First, TEncoderBase*** _Last)
@@ -22,7 +22,7 @@ internal partial class Module1
 		return _Tag;
 	}
 
-	internal unsafe static TEncoderBase** bbs(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std.jw* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.co _Unused3)
+	internal unsafe static TEncoderBase** bbs(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std._Wrap_alloc_TEncoderBasePtr* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.true_type _Unused3)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
@@ -39,7 +39,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void bbw(std.ld* _Al, std.jq* _Ptr)
+	internal unsafe static void bbw(std.allocator_vector_TNoiseFramePos* _Al, std.vector_TNoiseFramePos* _Ptr)
 	{
 		Module1.bcb(_Ptr);
 	}
@@ -58,7 +58,7 @@ internal partial class Module1
 		return (TEncoderBase**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static void* bbz(std.jq* _This, uint _Flags)
+	internal unsafe static void* bbz(std.vector_TNoiseFramePos* _This, uint _Flags)
 	{
 		Module1.bcb(_This);
 		if ((_Flags & 1U) != 0U)
@@ -68,12 +68,12 @@ internal partial class Module1
 		return (void*)_This;
 	}
 
-	internal unsafe static void bca(std.jq* _Left)
+	internal unsafe static void bca(std.vector_TNoiseFramePos* _Left)
 	{
 		Module1.bcb(_Left);
 	}
 
-	internal unsafe static void bcb(std.jq* _This)
+	internal unsafe static void bcb(std.vector_TNoiseFramePos* _This)
 	{
 		uint first = (uint)(*(int*)_This);
 		if (first != 0U)
@@ -85,64 +85,64 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bcc(std.lm* _Al, TNoiseFramePos* _Ptr, uint _Count)
+	internal unsafe static void bcc(std._Wrap_alloc_TNoiseFramePos* _Al, TNoiseFramePos* _Ptr, uint _Count)
 	{
 		Module1.afo(_Ptr, _Count, 8U);
 	}
 
-	internal unsafe static TNoiseFramePos** bcd(std.jv* _This)
+	internal unsafe static TNoiseFramePos** bcd(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		return (TNoiseFramePos**)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static TNoiseFramePos** cbc(std.jv* _This)
+	internal unsafe static TNoiseFramePos** cbc(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		return (TNoiseFramePos**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static TNoiseFramePos** cbd(std.jv* _This)
+	internal unsafe static TNoiseFramePos** cbd(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		return (TNoiseFramePos**)_This;
 	}
 
-	internal unsafe static std.lm* bce(std.jv* _This)
+	internal unsafe static std._Wrap_alloc_TNoiseFramePos* bce(std._Vector_alloc_TNoiseFramePos* _This)
 	{
-		return (std.lm*)_This;
+		return (std._Wrap_alloc_TNoiseFramePos*)_This;
 	}
 
-	internal unsafe static void bcf(std.jv* _This)
-	{
-	}
-
-	internal unsafe static void bcg(std.jq* _This, TNoiseFramePos* _First, TNoiseFramePos* _Last)
+	internal unsafe static void bcf(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 	}
 
-	internal unsafe static std.lm* bch(std.kz* _This)
+	internal unsafe static void bcg(std.vector_TNoiseFramePos* _This, TNoiseFramePos* _First, TNoiseFramePos* _Last)
 	{
-		return (std.lm*)_This;
 	}
 
-	internal unsafe static std.kn* cbq(std.jv* _Left)
+	internal unsafe static std._Wrap_alloc_TNoiseFramePos* bch(std._Compressed_pair_Vector_val_TNoiseFramePos* _This)
 	{
-		return (std.kn*)_Left;
+		return (std._Wrap_alloc_TNoiseFramePos*)_This;
 	}
 
-	internal unsafe static void bci(std.lo* _Al, TNoiseFramePos* _Ptr, uint _Count)
+	internal unsafe static std._Vector_val_TNoiseFramePos* cbq(std._Vector_alloc_TNoiseFramePos* _Left)
+	{
+		return (std._Vector_val_TNoiseFramePos*)_Left;
+	}
+
+	internal unsafe static void bci(std.allocator_TNoiseFramePos* _Al, TNoiseFramePos* _Ptr, uint _Count)
 	{
 		Module1.afo(_Ptr, _Count, 8U);
 	}
 
-	internal unsafe static std.kn* ccb(std.kz* _Left)
+	internal unsafe static std._Vector_val_TNoiseFramePos* ccb(std._Compressed_pair_Vector_val_TNoiseFramePos* _Left)
 	{
-		return (std.kn*)_Left;
+		return (std._Vector_val_TNoiseFramePos*)_Left;
 	}
 
-	internal unsafe static void bcj(TNoiseFramePos* _First, TNoiseFramePos* _Last, std.lm* _Al)
+	internal unsafe static void bcj(TNoiseFramePos* _First, TNoiseFramePos* _Last, std._Wrap_alloc_TNoiseFramePos* _Al)
 	{
 	}
 
-	internal unsafe static void bck(TNoiseFramePos* _First, TNoiseFramePos* _Last, std.lm* _Al, std.co _Tag)
+	internal unsafe static void bck(TNoiseFramePos* _First, TNoiseFramePos* _Last, std._Wrap_alloc_TNoiseFramePos* _Al, std.true_type _Tag)
 	{
 	}
 
@@ -168,7 +168,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bco(std.ba* _This, sbyte* _Ptr)
+	internal unsafe static bool bco(std.basic_string_char* _This, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -224,7 +224,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static std.ba* aed(std.ba* _This, sbyte* _Ptr)
+	internal unsafe static std.basic_string_char* aed(std.basic_string_char* _This, sbyte* _Ptr)
 	{
 		sbyte* ptr;
 		uint length;
@@ -250,7 +250,7 @@ internal partial class Module1
 		return Module1.wcstok(_String, _Delimiter, null);
 	}
 
-	internal unsafe static char* bcq(std.ar* _This, uint _Off)
+	internal unsafe static char* bcq(std.wstring* _This, uint _Off)
 	{
 		uint capacity = (uint)(*(int*)((sbyte*)_This + 20));
 		char* data;
@@ -265,47 +265,47 @@ internal partial class Module1
 		return (char*)((sbyte*)data + (int)(_Off * 2u));
 	}
 
-	internal unsafe static uint bcr(std.ar* _This)
+	internal unsafe static uint bcr(std.wstring* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 16));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bcs(std.br* _Left, std.br* _Right)
+	internal unsafe static bool bcs(std.allocator_wchar* _Left, std.allocator_wchar* _Right)
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bct(std.bs* _Left, std.bs* _Right)
+	internal unsafe static bool bct(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bcu(std.bs* _Left, std.bs* _Right)
+	internal unsafe static bool bcu(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
 	{
 		return false;
 	}
 
-	internal unsafe static void bcv(std.bs* _Left, std.bs* _Right, std.f _Tag)
+	internal unsafe static void bcv(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right, std.false_type _Tag)
 	{
 	}
 
-	internal unsafe static void bcv(std.bs* _Left, std.bs* _Right)
+	internal unsafe static void bcv(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
 	{
 	}
 
-	internal unsafe static void bcw(std.bn* _This, std.bs* _Al)
+	internal unsafe static void bcw(std._String_alloc_wchar* _This, std._Wrap_alloc_wchar* _Al)
 	{
 	}
 
-	internal unsafe static std.ar* ajp(std.ar* _This, std.ar* _Right)
+	internal unsafe static std.wstring* ajp(std.wstring* _This, std.wstring* _Right)
 	{
 		return Module1.ajp(_This, _Right, 0u, uint.MaxValue);
 	}
 
-	internal unsafe static std.ar* cax(std.ar* _This, std.ar* _Right)
+	internal unsafe static std.wstring* cax(std.wstring* _This, std.wstring* _Right)
 	{
 		if (_This != _Right)
 		{
@@ -352,7 +352,7 @@ internal partial class Module1
 		return _First;
 	}
 
-	internal unsafe static void bcx(std.ar* _This, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static void bcx(std.wstring* _This, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		if (_Count == 1u)
 		{
@@ -391,7 +391,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.ar* ajj(std.ar* _This, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static std.wstring* ajj(std.wstring* _This, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		return Module1.aji(_This, 1u, _Ch);
 	}
@@ -532,12 +532,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bea(std.ci* _This)
+	internal unsafe static void bea(std.vector_TValueTable* _This)
 	{
 		Module1.beh(_This);
 	}
 
-	internal unsafe static std.ci* bec(std.ci* _This)
+	internal unsafe static std.vector_TValueTable* bec(std.vector_TValueTable* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -545,22 +545,22 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TValueTable** bed(std.cj* _This)
+	internal unsafe static TValueTable** bed(std._Vector_alloc_TValueTable* _This)
 	{
 		return (TValueTable**)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static TValueTable** cai(std.cj* _This)
+	internal unsafe static TValueTable** cai(std._Vector_alloc_TValueTable* _This)
 	{
 		return (TValueTable**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static std.lx* bee(std.cj* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* bee(std._Vector_alloc_TValueTable* _This)
 	{
-		return (std.lx*)_This;
+		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static std.cj* bef(std.cj* _This)
+	internal unsafe static std._Vector_alloc_TValueTable* bef(std._Vector_alloc_TValueTable* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -568,12 +568,12 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void beg(std.ci* _This, TValueTable* _First, TValueTable* _Last)
+	internal unsafe static void beg(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bej(std.ci* _This, TValueTable* _Ptr)
+	internal unsafe static bool bej(std.vector_TValueTable* _This, TValueTable* _Ptr)
 	{
 		int inside;
 		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)_This + 4))) && !((uint)(*(int*)_This) > (uint)_Ptr))
@@ -587,21 +587,21 @@ internal partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal unsafe static std.lx* bek(std.cl* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* bek(std._Compressed_pair_Vector_val_TValueTable* _This)
 	{
-		return (std.lx*)_This;
+		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static void bel(std.lx* _Al, TValueTable* _Ptr, uint _Count)
+	internal unsafe static void bel(std._Wrap_alloc_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
 	{
 		Module1.afo(_Ptr, _Count, 28U);
 	}
 
-	internal unsafe static void bem(std.cj* _This)
+	internal unsafe static void bem(std._Vector_alloc_TValueTable* _This)
 	{
 	}
 
-	internal unsafe static uint bep(std.ci* _This, uint _Count)
+	internal unsafe static uint bep(std.vector_TValueTable* _This, uint _Count)
 	{
 		uint capacity = (uint)((*(int*)((sbyte*)_This + 8) - *(int*)_This) / 28);
 		uint half = capacity >> 1;
@@ -628,62 +628,62 @@ internal partial class Module1
 		return newCapacity;
 	}
 
-	internal unsafe static uint ber(std.ci* _This)
+	internal unsafe static uint ber(std.vector_TValueTable* _This)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static uint bes(std.ci* _This)
+	internal unsafe static uint bes(std.vector_TValueTable* _This)
 	{
 		return (uint)((*(int*)((sbyte*)_This + 8) - *(int*)((sbyte*)_This + 4)) / 28);
 	}
 
-	internal unsafe static uint bet(std.lx* _This, std._Nil _Arg)
+	internal unsafe static uint bet(std._Wrap_alloc_TValueTable* _This, std._Nil _Arg)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static TValueTable* beu(std.lx* _This, uint _Count)
+	internal unsafe static TValueTable* beu(std._Wrap_alloc_TValueTable* _This, uint _Count)
 	{
 		return (TValueTable*)Module1.adt(_Count, 28u, true);
 	}
 
-	internal unsafe static TValueTable** ccj(std.cj* _This)
+	internal unsafe static TValueTable** ccj(std._Vector_alloc_TValueTable* _This)
 	{
 		return (TValueTable**)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static std.lx* cck(std.cj* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* cck(std._Vector_alloc_TValueTable* _This)
 	{
-		return (std.lx*)_This;
+		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static uint bev(std.ci* _This)
+	internal unsafe static uint bev(std.vector_TValueTable* _This)
 	{
 		return (uint)((*(int*)((sbyte*)_This + 8) - *(int*)_This) / 28);
 	}
 
-	internal unsafe static void bew(std.lz* _Al, TValueTable* _Ptr, uint _Count)
+	internal unsafe static void bew(std.allocator_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
 	{
 		Module1.afo(_Ptr, _Count, 28U);
 	}
 
-	internal unsafe static std.lx* ccl(std.cl* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* ccl(std._Compressed_pair_Vector_val_TValueTable* _This)
 	{
-		return (std.lx*)_This;
+		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static uint bex(std.lz* _Al)
+	internal unsafe static uint bex(std.allocator_TValueTable* _Al)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static TValueTable* bey(std.lz* _This, uint _Count)
+	internal unsafe static TValueTable* bey(std.allocator_TValueTable* _This, uint _Count)
 	{
 		return (TValueTable*)Module1.adt(_Count, 28u, true);
 	}
 
-	internal unsafe static uint bez(std.lz* _This)
+	internal unsafe static uint bez(std.allocator_TValueTable* _This)
 	{
 		return 153391689u;
 	}
@@ -703,7 +703,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void bfd(std.lx* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void bfd(std._Wrap_alloc_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -711,7 +711,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.cl* bfe(std.cl* _This, std._Zero_then_variadic_args_t _Args0)
+	internal unsafe static std._Compressed_pair_Vector_val_TValueTable* bfe(std._Compressed_pair_Vector_val_TValueTable* _This, std._Zero_then_variadic_args_t _Args0)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -719,12 +719,12 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TValueTable* bff(std.ci* _This, TValueTable* _First, TValueTable* _Last, TValueTable* _Ptr)
+	internal unsafe static TValueTable* bff(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last, TValueTable* _Ptr)
 	{
-		return Module1.bfl(_First, _Last, _Ptr, (std.lx*)_This);
+		return Module1.bfl(_First, _Last, _Ptr, (std._Wrap_alloc_TValueTable*)_This);
 	}
 
-	internal unsafe static std.ck* bfh(std.ck* _This)
+	internal unsafe static std._Vector_val_TValueTable* bfh(std._Vector_val_TValueTable* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -732,17 +732,17 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.lx* bfi(std.lx* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* bfi(std._Wrap_alloc_TValueTable* _This)
 	{
 		return _This;
 	}
 
-	internal unsafe static std.lz* bfj(std.lz* _This)
+	internal unsafe static std.allocator_TValueTable* bfj(std.allocator_TValueTable* _This)
 	{
 		return _This;
 	}
 
-	internal unsafe static void bfk(std.lz* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void bfk(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -750,7 +750,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bfn(std.lz* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void bfn(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -902,22 +902,22 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TRepairNoise** bgv(std.mg* _This, uint _Pos)
+	internal unsafe static TRepairNoise** bgv(std.vector_TRepairNoisePtr* _This, uint _Pos)
 	{
 		return (TRepairNoise**)((int)(_Pos * 4u) + *(int*)_This);
 	}
 
-	internal unsafe static uint bgw(std.mg* _This)
+	internal unsafe static uint bgw(std.vector_TRepairNoisePtr* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 4) - *(int*)_This >> 2);
 	}
 
-	internal unsafe static void bgx(std.mg* _This)
+	internal unsafe static void bgx(std.vector_TRepairNoisePtr* _This)
 	{
 		Module1.bil(_This);
 	}
 
-	internal unsafe static std.mg* bgz(std.mg* _This)
+	internal unsafe static std.vector_TRepairNoisePtr* bgz(std.vector_TRepairNoisePtr* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -925,7 +925,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void bhb(std.jp* _This, std.jq* _Val)
+	internal unsafe static void bhb(std.vector_vector_TNoiseFramePos* _This, std.vector_TNoiseFramePos* _Val)
 	{
 		uint last = (uint)(*(int*)((sbyte*)_This + 4));
 		int inside;
@@ -944,10 +944,10 @@ internal partial class Module1
 			{
 				Module1.biq(_This, 1u);
 			}
-			std.jq* ptr = (std.jq*)(*(int*)((sbyte*)_This + 4));
+			std.vector_TNoiseFramePos* ptr = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
 			if (ptr != null)
 			{
-				Module1.bhg(ptr, (std.jq*)((int)(index * 12u) + *(int*)_This));
+				Module1.bhg(ptr, (std.vector_TNoiseFramePos*)((int)(index * 12u) + *(int*)_This));
 			}
 			*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) + 12;
 		}
@@ -957,7 +957,7 @@ internal partial class Module1
 			{
 				Module1.biq(_This, 1u);
 			}
-			std.jq* ptr2 = (std.jq*)(*(int*)((sbyte*)_This + 4));
+			std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
 			if (ptr2 != null)
 			{
 				Module1.bhg(ptr2, _Val);
@@ -966,29 +966,29 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static TNoiseFramePos* bhd(std.jq* _This, uint _Pos)
+	internal unsafe static TNoiseFramePos* bhd(std.vector_TNoiseFramePos* _This, uint _Pos)
 	{
 		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)_This);
 	}
 
-	internal unsafe static TNoiseFramePos* cco(std.jq* _This, uint _Pos)
+	internal unsafe static TNoiseFramePos* cco(std.vector_TNoiseFramePos* _This, uint _Pos)
 	{
 		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)_This);
 	}
 
-	internal unsafe static std.mc* bhe(std.jq* _This, std.mc* _It)
+	internal unsafe static std.mc* bhe(std.vector_TNoiseFramePos* _This, std.mc* _It)
 	{
 		*(int*)_It = *(int*)((sbyte*)_This + 4);
 		return _It;
 	}
 
-	internal unsafe static std.mc* bhf(std.jq* _This, std.mc* _It)
+	internal unsafe static std.mc* bhf(std.vector_TNoiseFramePos* _This, std.mc* _It)
 	{
 		*(int*)_It = *(int*)_This;
 		return _It;
 	}
 
-	internal unsafe static std.jq* bhg(std.jq* _This)
+	internal unsafe static std.vector_TNoiseFramePos* bhg(std.vector_TNoiseFramePos* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -996,17 +996,17 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.ba* bhh(std.mh* _This, uint _Pos)
+	internal unsafe static std.basic_string_char* bhh(std.vector_string* _This, uint _Pos)
 	{
-		return (std.ba*)((int)(_Pos * 24u) + *(int*)_This);
+		return (std.basic_string_char*)((int)(_Pos * 24u) + *(int*)_This);
 	}
 
-	internal unsafe static void bhi(std.mh* _This)
+	internal unsafe static void bhi(std.vector_string* _This)
 	{
 		Module1.biv(_This);
 	}
 
-	internal unsafe static std.mh* bhj(std.mh* _This)
+	internal unsafe static std.vector_string* bhj(std.vector_string* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1014,7 +1014,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static uint bhk(std.ba* _This)
+	internal unsafe static uint bhk(std.basic_string_char* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 16));
 	}
@@ -1144,12 +1144,12 @@ internal partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal unsafe static std.ba** bib(std.mp* _This)
+	internal unsafe static std.basic_string_char** bib(std._Vector_alloc_string* _This)
 	{
-		return (std.ba**)_This;
+		return (std.basic_string_char**)_This;
 	}
 
-	internal unsafe static std.mp* bic(std.mp* _This)
+	internal unsafe static std._Vector_alloc_string* bic(std._Vector_alloc_string* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1163,7 +1163,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.jv* bie(std.jv* _This)
+	internal unsafe static std._Vector_alloc_TNoiseFramePos* bie(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1171,37 +1171,37 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TRepairNoise*** bif(std.mq* _This)
+	internal unsafe static TRepairNoise*** bif(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static TRepairNoise*** big(std.mq* _This)
+	internal unsafe static TRepairNoise*** big(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static TRepairNoise*** ccz(std.mq* _This)
+	internal unsafe static TRepairNoise*** ccz(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static TRepairNoise*** bih(std.mq* _This)
+	internal unsafe static TRepairNoise*** bih(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)_This;
 	}
 
-	internal unsafe static TRepairNoise*** cda(std.mq* _This)
+	internal unsafe static TRepairNoise*** cda(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)_This;
 	}
 
-	internal unsafe static std.mr* bii(std.mq* _This)
+	internal unsafe static std._Wrap_alloc_TRepairNoisePtr* bii(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
-		return (std.mr*)_This;
+		return (std._Wrap_alloc_TRepairNoisePtr*)_This;
 	}
 
-	internal unsafe static std.mq* bij(std.mq* _This)
+	internal unsafe static std._Vector_alloc_TRepairNoisePtr* bij(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1209,11 +1209,11 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void bik(std.mg* _This, TRepairNoise** _First, TRepairNoise** _Last)
+	internal unsafe static void bik(std.vector_TRepairNoisePtr* _This, TRepairNoise** _First, TRepairNoise** _Last)
 	{
 	}
 
-	internal unsafe static void bil(std.mg* _This)
+	internal unsafe static void bil(std.vector_TRepairNoisePtr* _This)
 	{
 		uint first = (uint)(*(int*)_This);
 		if (first != 0U)

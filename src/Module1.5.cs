@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
-// The pieces of the C++ standard library that the engine calls: allocation, the wide (std.ar) and
-// narrow (std.ba) strings, the deques and the vectors. 32-bit layouts: a string holds its characters
+// The pieces of the C++ standard library that the engine calls: allocation, the wide (std.wstring) and
+// narrow (std.basic_string_char) strings, the deques and the vectors. 32-bit layouts: a string holds its characters
 // inline at +0 while its capacity at +20 is below the inline size, else a pointer to them at +0, its
 // length at +16. A deque holds its proxy at +0, the map of blocks at +4, the map size at +8, the offset
 // of its first element at +12 and its count at +16. A vector holds begin, last and end at +0/+4/+8.
@@ -101,7 +101,7 @@ internal partial class Module1
 	/// Frees the characters when they are not inline and leaves an empty inline string. The first
 	/// newSize characters are kept (newSize fits inline).
 	/// </summary>
-	internal unsafe static void afx(std.ar* _This, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
+	internal unsafe static void afx(std.wstring* _This, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
 	{
 		uint cap = (uint)(*(int*)((sbyte*)_This + 20));
 		if (_Built && 8u <= cap)
@@ -118,26 +118,26 @@ internal partial class Module1
 		*(char*)((sbyte*)_This + (int)(_Newsize * 2u)) = '\0';
 	}
 
-	internal unsafe static void aco(std.ar* _This, std.ar* _Right)
+	internal unsafe static void aco(std.wstring* _This, std.wstring* _Right)
 	{
 		Module1.ajp(_This, _Right, 0u, uint.MaxValue);
 	}
 
 	/// <summary>append: the characters of _Right from _Roff on, _Count at the most.</summary>
-	internal unsafe static std.ar* aji(std.ar* _This, std.ar* _Right, uint _Roff, uint _Count)
+	internal unsafe static std.wstring* aji(std.wstring* _This, std.wstring* _Right, uint _Roff, uint _Count)
 	{
 		uint count = Module1.ajl(_Right, _Roff, _Count);
 		Module1.StringReplaceTail(_This, Module1.bcr(_This), Module1.bcq(_Right, _Roff), count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.ar* aji(std.ar* _This, char* _Ptr, uint _Count)
+	internal unsafe static std.wstring* aji(std.wstring* _This, char* _Ptr, uint _Count)
 	{
 		Module1.StringReplaceTail(_This, Module1.bcr(_This), _Ptr, _Count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.ar* aji(std.ar* _This, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static std.wstring* aji(std.wstring* _This, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		uint size = Module1.bcr(_This);
 		Module1.StringReserve(_This, size + _Count, 2u);
@@ -148,20 +148,20 @@ internal partial class Module1
 	}
 
 	/// <summary>assign: the characters of _Right from _Roff on, _Count at the most.</summary>
-	internal unsafe static std.ar* ajp(std.ar* _This, std.ar* _Right, uint _Roff, uint _Count)
+	internal unsafe static std.wstring* ajp(std.wstring* _This, std.wstring* _Right, uint _Roff, uint _Count)
 	{
 		uint count = Module1.ajl(_Right, _Roff, _Count);
 		Module1.StringReplaceTail(_This, 0u, Module1.bcq(_Right, _Roff), count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.ar* ajp(std.ar* _This, char* _Ptr, uint _Count)
+	internal unsafe static std.wstring* ajp(std.wstring* _This, char* _Ptr, uint _Count)
 	{
 		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.ba* aed(std.ba* _This, sbyte* _Ptr, uint _Count)
+	internal unsafe static std.basic_string_char* aed(std.basic_string_char* _This, sbyte* _Ptr, uint _Count)
 	{
 		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 1u);
 		return _This;
@@ -267,44 +267,44 @@ internal partial class Module1
 	}
 
 	/// <summary>The deque of files (4-byte elements, four to a block): element at pos.</summary>
-	internal unsafe static TAudioFile** agp(std.cq* _This, uint _Pos)
+	internal unsafe static TAudioFile** agp(std.deque_TAudioFilePtr* _This, uint _Pos)
 	{
 		return (TAudioFile**)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + _Pos, 4u, 4u);
 	}
 
-	internal unsafe static void ari(std.cq* _This)
+	internal unsafe static void ari(std.deque_TAudioFilePtr* _This)
 	{
 		Module1.DequeFree(_This, 4u, 4u);
 	}
 
 	/// <summary>The deque of wide strings (24-byte elements, one to a block): clear.</summary>
-	internal unsafe static void aqs(std.jn* _This)
+	internal unsafe static void aqs(std.deque_wstring* _This)
 	{
 		uint count = Module1.aqu(_This);
 		for (uint i = 0u; i < count; i++)
 		{
-			Module1.afx((std.ar*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + i, 1u, 24u), true, 0u);
+			Module1.afx((std.wstring*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + i, 1u, 24u), true, 0u);
 		}
 		Module1.DequeFree(_This, 1u, 24u);
 	}
 
-	internal unsafe static std.ar* aqt(std.jn* _This)
+	internal unsafe static std.wstring* aqt(std.deque_wstring* _This)
 	{
-		return (std.ar*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)), 1u, 24u);
+		return (std.wstring*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)), 1u, 24u);
 	}
 
-	internal unsafe static void aqv(std.jn* _This, std.ar* _Val)
+	internal unsafe static void aqv(std.deque_wstring* _This, std.wstring* _Val)
 	{
-		std.ar* slot = (std.ar*)Module1.DequePushBack(_This, 1u, 24u);
+		std.wstring* slot = (std.wstring*)Module1.DequePushBack(_This, 1u, 24u);
 		Module1.StringConstruct(slot, 2u);
 		Module1.ajj(slot, _Val);
 	}
 
 	/// <summary>Dereferences a deque iterator: the proxy at +0 leads to the deque, +8 is the offset.</summary>
-	internal unsafe static std.ar* auy(std.kf* _This)
+	internal unsafe static std.wstring* auy(std._Deque_const_iterator_wstring* _This)
 	{
 		void* deque = (void*)(*(int*)(*(int*)_This));
-		return (std.ar*)Module1.DequeSlotAt(deque, (uint)(*(int*)((sbyte*)_This + 8)), 1u, 24u);
+		return (std.wstring*)Module1.DequeSlotAt(deque, (uint)(*(int*)((sbyte*)_This + 8)), 1u, 24u);
 	}
 
 	/// <summary>
@@ -343,13 +343,13 @@ internal partial class Module1
 		return slot;
 	}
 
-	internal unsafe static void biq(std.jp* _This, uint _Count)
+	internal unsafe static void biq(std.vector_vector_TNoiseFramePos* _This, uint _Count)
 	{
 		Module1.VectorGrow(_This, _Count, 12u);
 	}
 
 	/// <summary>Copy-constructs a vector of 8-byte TNoiseFramePos.</summary>
-	internal unsafe static std.jq* bhg(std.jq* _This, std.jq* _Right)
+	internal unsafe static std.vector_TNoiseFramePos* bhg(std.vector_TNoiseFramePos* _This, std.vector_TNoiseFramePos* _Right)
 	{
 		Module1.bhg(_This);
 		uint count = Module1.aqb(_Right);
@@ -384,7 +384,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Destroys a vector of narrow strings.</summary>
-	internal unsafe static void biv(std.mh* _This)
+	internal unsafe static void biv(std.vector_string* _This)
 	{
 		Module1.VectorDestroyNamed(_This, 24u);
 	}
@@ -411,18 +411,18 @@ internal partial class Module1
 	internal unsafe static TValueTable* bdj(TValueTable* _This, TValueTable* _Right)
 	{
 		Module1.StringConstruct(_This, 1u);
-		Module1.aed((std.ba*)_This, (sbyte*)Module1.StringData(_Right, 1u), Module1.bhk((std.ba*)_Right));
+		Module1.aed((std.basic_string_char*)_This, (sbyte*)Module1.StringData(_Right, 1u), Module1.bhk((std.basic_string_char*)_Right));
 		*(int*)((sbyte*)_This + 24) = *(int*)((sbyte*)_Right + 24);
 		return _This;
 	}
 
 	/// <summary>Destroys a vector of TValueTable.</summary>
-	internal unsafe static void beh(std.ci* _This)
+	internal unsafe static void beh(std.vector_TValueTable* _This)
 	{
 		Module1.VectorDestroyNamed(_This, 28u);
 	}
 
-	internal unsafe static TValueTable* bfl(TValueTable* _First, TValueTable* _Last, TValueTable* _Dest, std.lx* _Al)
+	internal unsafe static TValueTable* bfl(TValueTable* _First, TValueTable* _Last, TValueTable* _Dest, std._Wrap_alloc_TValueTable* _Al)
 	{
 		for (; _First != _Last; _First = (TValueTable*)((sbyte*)_First + 28))
 		{
@@ -432,7 +432,7 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static TPhaseGap* bbu(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std.jz* _Al, std._General_ptr_iterator_tag _Tag1, std._Any_tag _Tag2)
+	internal unsafe static TPhaseGap* bbu(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std._Wrap_alloc_TPhaseGap* _Al, std._General_ptr_iterator_tag _Tag1, std._Any_tag _Tag2)
 	{
 		uint byteCount = (uint)((sbyte*)_Last - (sbyte*)_First);
 		Module1.memmove(_Dest, _First, byteCount);

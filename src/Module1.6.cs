@@ -3,12 +3,12 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 // The file list and the worker of TAudioFileProcess, and reading the two file kinds.
-// TAudioFile (376 bytes): +0 path (std.ar), +24 TAudioFileFormat, +60 artist and +84 album (std.ar),
+// TAudioFile (376 bytes): +0 path (std.wstring), +24 TAudioFileFormat, +60 artist and +84 album (std.wstring),
 // +108 status (0 none, 1 working, 2 done, 3 stopped, 4 failed), +112/+113/+114 Check max, Check
 // phase gap and Check click noise done, +116 peak sample, +120 its frame, +124 loudness in dB
 // (double), +132/+136 average of each channel, +140 phase gap, +144 click count, +148 the clicks
 // (TNoiseFramePosMultiCh), +160..+163 fixes on (gain, phase, click noise, DC offset), +164 gain in
-// dB (double), +172 MP3 result (std.ar).
+// dB (double), +172 MP3 result (std.wstring).
 // TAudioFileFormat (28 bytes): a WAVEFORMATEX (+0 tag, +2 channels, +4 rate, +8 bytes per second,
 // +12 block align, +14 bits), +18 big-endian samples, +20 offset of the samples, +24 their size.
 internal partial class Module1
@@ -65,7 +65,7 @@ internal partial class Module1
 
 	internal unsafe static TAudioFile* GetFile(TAudioFileProcess* e, uint pos)
 	{
-		return (TAudioFile*)(*(int*)Module1.agp((std.cq*)e, pos));
+		return (TAudioFile*)(*(int*)Module1.agp((std.deque_TAudioFilePtr*)e, pos));
 	}
 
 	/// <summary>
@@ -81,7 +81,7 @@ internal partial class Module1
 		Module1.StringConstruct((void*)((nint)af + 84), 2u);
 		Module1.StringConstruct((void*)((nint)af + 172), 2u);
 		Module1.amg((TNoiseFramePosMultiCh*)((nint)af + 148));
-		Module1.aji((std.ar*)af, path);
+		Module1.aji((std.wstring*)af, path);
 		if (!Module1.bdc((TAudioFileFormat*)((nint)af + 24), path))
 		{
 			Module1.aoa(af, 1u);
@@ -365,7 +365,7 @@ internal partial class Module1
 	internal unsafe static void ReadWaveInfo(TAudioFile* af)
 	{
 		TAudioFileFormat* fmt = (TAudioFileFormat*)((nint)af + 24);
-		_iobuf* f = Module1.OpenFile(Module1.bcq((std.ar*)af, 0u), "rb");
+		_iobuf* f = Module1.OpenFile(Module1.bcq((std.wstring*)af, 0u), "rb");
 		if (f == null)
 		{
 			return;
@@ -409,7 +409,7 @@ internal partial class Module1
 				uint tag = *(uint*)(buf + p);
 				if (tag == Module1.FourCC("IART") || tag == Module1.FourCC("IPRD"))
 				{
-					Module1.NarrowToWide((std.ar*)((nint)af + (tag == Module1.FourCC("IART") ? 60 : 84)), (sbyte*)(buf + p + 8), len);
+					Module1.NarrowToWide((std.wstring*)((nint)af + (tag == Module1.FourCC("IART") ? 60 : 84)), (sbyte*)(buf + p + 8), len);
 				}
 			}
 		}
@@ -418,7 +418,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Assigns narrow (Latin-1) text to a wide string, up to its first zero.</summary>
-	internal unsafe static void NarrowToWide(std.ar* dst, sbyte* src, uint len)
+	internal unsafe static void NarrowToWide(std.wstring* dst, sbyte* src, uint len)
 	{
 		Module1.afx(dst, true, 0u);
 		for (uint i = 0u; i < len && src[i] != 0; i++)

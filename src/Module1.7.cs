@@ -6,10 +6,10 @@ using System.Runtime.InteropServices;
 // TWaveFileReader (64): +0 TFileReader, +24 TAudioFileFormat, +52 frames, +56 TByteBuffer.
 // TAudioFilterReader (160): +0 TWaveFileReader, +64 TAudioFile*, +68 position in frames,
 // +72 TGainFilter, +120 TLongBuffer (the window read around each block), +128/+132 DC offset of
-// each channel, +136 phase gap, +140 TRepairNoise* of each channel (std.mg), +152..+155 gain, phase,
+// each channel, +136 phase gap, +140 TRepairNoise* of each channel (std.vector_TRepairNoisePtr), +152..+155 gain, phase,
 // click noise and DC offset on.
 // TGainFilter (48): +0 bits, +4 largest and +8 smallest sample, +16 factor (double), +24 gain in dB.
-// TRepairNoise (16): +0 the channel's clicks (std.jq*, or 0), +4 channel.
+// TRepairNoise (16): +0 the channel's clicks (std.vector_TNoiseFramePos*, or 0), +4 channel.
 // TFileWriter (16): +0 FILE* (8 bytes), +8 bytes written.
 internal partial class Module1
 {
@@ -24,7 +24,7 @@ internal partial class Module1
 		*(int*)((nint)wr + 8) = *(int*)((nint)af + 44);
 		*(int*)((nint)wr + 12) = *(int*)((nint)af + 48);
 		*(int*)((nint)wr + 52) = *(int*)((nint)af + 48) / *(ushort*)((nint)af + 36);
-		return Module1.FileReaderInitRead((TFileReader*)wr, (std.ar*)af) != null;
+		return Module1.FileReaderInitRead((TFileReader*)wr, (std.wstring*)af) != null;
 	}
 
 	internal unsafe static void WaveReaderClose(TWaveFileReader* wr)
@@ -135,7 +135,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void RepairNoiseApply(TRepairNoise* rn, int* win, int ch, int winStart, int winFrames)
 	{
-		std.jq* clicks = (std.jq*)(*(int*)rn);
+		std.vector_TNoiseFramePos* clicks = (std.vector_TNoiseFramePos*)(*(int*)rn);
 		int c = *(int*)((nint)rn + 4);
 		uint count = (clicks == null) ? 0u : Module1.aqb(clicks);
 		for (uint k = 0u; k < count; k++)
@@ -199,7 +199,7 @@ internal partial class Module1
 			}
 			if (*(sbyte*)((nint)fr + 154) != 0)
 			{
-				Module1.RepairNoiseApply((TRepairNoise*)(*(int*)Module1.bgv((std.mg*)((nint)fr + 140), (uint)c)), win, ch, pos - FilterMargin, w);
+				Module1.RepairNoiseApply((TRepairNoise*)(*(int*)Module1.bgv((std.vector_TRepairNoisePtr*)((nint)fr + 140), (uint)c)), win, ch, pos - FilterMargin, w);
 			}
 		}
 		int gap = (*(sbyte*)((nint)fr + 153) != 0 && ch == 2) ? *(int*)((nint)fr + 136) : 0;
@@ -274,7 +274,7 @@ internal partial class Module1
 	/// finished is removed.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool WriteWaveFile(TAudioFileProcess* e, TAudioFileFormat* fmt, TAudioFile* af, std.ar* path)
+	internal unsafe static bool WriteWaveFile(TAudioFileProcess* e, TAudioFileFormat* fmt, TAudioFile* af, std.wstring* path)
 	{
 		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
 		bool ok = Module1.FileWriterInitWrite(fw, path) != null;
@@ -297,14 +297,14 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool SaveWaveFile(TAudioFileProcess* e, TAudioFile* af, std.ar* path)
+	internal unsafe static bool SaveWaveFile(TAudioFileProcess* e, TAudioFile* af, std.wstring* path)
 	{
 		return Module1.WriteWaveFile(e, (TAudioFileFormat*)((nint)af + 24), af, path);
 	}
 
 	/// <summary>Mode 6: the file at +652 saved as the path at +628.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxw(TAudioFileProcess* e, int af, std.ar* path)
+	internal unsafe static bool bxw(TAudioFileProcess* e, int af, std.wstring* path)
 	{
 		*(int*)((nint)af + 108) = 1;
 		Module1.CallGlue(e, 44, 0, (TAudioFile*)af);
@@ -316,7 +316,7 @@ internal partial class Module1
 
 	/// <summary>Mode 1: every file written into the folder at +580 under its own name, as .wav.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxu(TAudioFileProcess* e, std.ar* dirPath)
+	internal unsafe static bool bxu(TAudioFileProcess* e, std.wstring* dirPath)
 	{
 		return Module1.ProcessEachFile(e, &Module1.SaveToFolderOne, 48);
 	}
@@ -324,11 +324,11 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool SaveToFolderOne(TAudioFileProcess* e, TAudioFile* af)
 	{
-		std.ar* path = (std.ar*)Module1.@new(24u);
+		std.wstring* path = (std.wstring*)Module1.@new(24u);
 		Module1.StringConstruct(path, 2u);
-		Module1.ajj(path, (std.ar*)((nint)e + 580));
+		Module1.ajj(path, (std.wstring*)((nint)e + 580));
 		Module1.StringAppend(path, "/");
-		Module1.ReplaceExtension(path, Module1.FileNameOf((std.ar*)af), ".wav");
+		Module1.ReplaceExtension(path, Module1.FileNameOf((std.wstring*)af), ".wav");
 		bool ok = Module1.SaveWaveFile(e, af, path);
 		Module1.StringDestroy(path, 2u);
 		Module1.delete(path, 24u);
@@ -336,7 +336,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The name of a path after its last folder separator.</summary>
-	internal unsafe static char* FileNameOf(std.ar* path)
+	internal unsafe static char* FileNameOf(std.wstring* path)
 	{
 		char* name = Module1.bcq(path, 0u);
 		for (char* p = name; *p != '\0'; p++)
@@ -350,7 +350,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Appends name to dst with its extension (after its last dot) replaced by ext.</summary>
-	internal unsafe static void ReplaceExtension(std.ar* dst, char* name, string ext)
+	internal unsafe static void ReplaceExtension(std.wstring* dst, char* name, string ext)
 	{
 		uint len = Module1.ajq(name);
 		for (uint i = len; i > 0u; i--)
@@ -365,7 +365,7 @@ internal partial class Module1
 		Module1.StringAppend(dst, ext);
 	}
 
-	internal unsafe static std.ar* StringAppend(std.ar* e, string text)
+	internal unsafe static std.wstring* StringAppend(std.wstring* e, string text)
 	{
 		fixed (char* p = text)
 		{
@@ -378,7 +378,7 @@ internal partial class Module1
 	/// The window has checked that their formats are the same.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxv(TAudioFileProcess* e, std.ar* savePath)
+	internal unsafe static bool bxv(TAudioFileProcess* e, std.wstring* savePath)
 	{
 		return Module1.GetFileCount(e) != 0u && Module1.WriteWaveFile(e, (TAudioFileFormat*)((nint)Module1.GetFile(e, 0u) + 24), null, savePath);
 	}

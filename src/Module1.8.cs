@@ -125,7 +125,7 @@ internal partial class Module1
 			*(sbyte*)((nint)af + 113) = (sbyte)2;
 			return true;
 		}
-		std.jo* gaps = Module1.apv((std.jo*)Module1.@new(12u));
+		std.vector_TPhaseGap* gaps = Module1.apv((std.vector_TPhaseGap*)Module1.@new(12u));
 		bool ok = Module1.ReadBlocks(e, af, Math.Max(Module1.ano(), 2 * Module1.anp() + 1), 0, &Module1.PhaseGapBlock, gaps);
 		if (ok)
 		{
@@ -178,7 +178,7 @@ internal partial class Module1
 	/// left out. Unless enableOne, a gap found by one block alone is not trusted and gives 0. The
 	/// blocks that agree get their flag set.
 	/// </summary>
-	internal unsafe static int PickPhaseGap(std.jo* gaps, int gapHint, [MarshalAs(UnmanagedType.U1)] bool enableOne)
+	internal unsafe static int PickPhaseGap(std.vector_TPhaseGap* gaps, int gapHint, [MarshalAs(UnmanagedType.U1)] bool enableOne)
 	{
 		uint count = Module1.aps(gaps);
 		TPhaseGap* first = (TPhaseGap*)(*(int*)gaps);
@@ -244,7 +244,7 @@ internal partial class Module1
 		int ch = *(ushort*)((nint)af + 26);
 		TNoiseFramePosMultiCh* clicks = (TNoiseFramePosMultiCh*)((nint)af + 148);
 		Module1.NoiseFrameSetChannel(clicks, ch);
-		std.jm* checkers = Module1.apd((std.jm*)Module1.@new(12u));
+		std.vector_TClickNoiseCheckerPtr* checkers = Module1.apd((std.vector_TClickNoiseCheckerPtr*)Module1.@new(12u));
 		int frames = *(int*)((nint)af + 48) / *(ushort*)((nint)af + 36);
 		TWaveFileReader* wr = (TWaveFileReader*)Module1.@new(64u);
 		Module1.WaveReaderOpen(wr, af);
@@ -259,8 +259,8 @@ internal partial class Module1
 		for (uint c = 0u; c < Module1.apa(checkers); c++)
 		{
 			TClickNoiseChecker* checker = (TClickNoiseChecker*)(*(int*)Module1.aoz(checkers, c));
-			Module1.ClickNoiseEnd(checker, (std.jq*)Module1.apx((std.jp*)clicks, c));
-			total += (int)Module1.aqb((std.jq*)Module1.apx((std.jp*)clicks, c));
+			Module1.ClickNoiseEnd(checker, (std.vector_TNoiseFramePos*)Module1.apx((std.vector_vector_TNoiseFramePos*)clicks, c));
+			total += (int)Module1.aqb((std.vector_TNoiseFramePos*)Module1.apx((std.vector_vector_TNoiseFramePos*)clicks, c));
 			Module1.amc((TAverageOfLong*)((nint)checker + 16));
 			Module1.amc((TAverageOfLong*)((nint)checker + 40));
 			Module1.delete(checker, 160u);
@@ -281,9 +281,9 @@ internal partial class Module1
 		}
 		if (Module1.ant())
 		{
-			std.ar* log = (std.ar*)Module1.@new(24u);
+			std.wstring* log = (std.wstring*)Module1.@new(24u);
 			Module1.StringConstruct(log, 2u);
-			Module1.ReplaceExtension(log, Module1.bcq((std.ar*)af, 0u), "_clicknoise.txt");
+			Module1.ReplaceExtension(log, Module1.bcq((std.wstring*)af, 0u), "_clicknoise.txt");
 			Module1.NoiseFrameProcess(clicks, log, *(int*)((nint)af + 28));
 			Module1.StringDestroy(log, 2u);
 			Module1.delete(log, 24u);
@@ -293,10 +293,10 @@ internal partial class Module1
 
 	internal unsafe static void ClickNoiseBlock(TAudioFile* af, int* buf, int pos, int frames, void* state)
 	{
-		std.jm* checkers = (std.jm*)state;
+		std.vector_TClickNoiseCheckerPtr* checkers = (std.vector_TClickNoiseCheckerPtr*)state;
 		for (uint c = 0u; c < Module1.apa(checkers); c++)
 		{
-			Module1.ClickNoiseCheck((TClickNoiseChecker*)(*(int*)Module1.aoz(checkers, c)), buf, pos, frames, (std.jq*)Module1.apx((std.jp*)((nint)af + 148), c));
+			Module1.ClickNoiseCheck((TClickNoiseChecker*)(*(int*)Module1.aoz(checkers, c)), buf, pos, frames, (std.vector_TNoiseFramePos*)Module1.apx((std.vector_vector_TNoiseFramePos*)((nint)af + 148), c));
 		}
 	}
 
@@ -308,7 +308,7 @@ internal partial class Module1
 	/// clicks less than clickNoiseMaxDistance frames apart are one. Steps inside clicks are left
 	/// out of the average. A channel that clickNoiseLeft or clickNoiseRight leaves out is passed.
 	/// </summary>
-	internal unsafe static void ClickNoiseCheck(TClickNoiseChecker* k, int* buf, int pos, int frames, std.jq* clicks)
+	internal unsafe static void ClickNoiseCheck(TClickNoiseChecker* k, int* buf, int pos, int frames, std.vector_TNoiseFramePos* clicks)
 	{
 		int c = *(int*)k;
 		if (!*(bool*)((nint)k + 148 + Math.Min(c, 1)))
@@ -359,7 +359,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Keeps the click being read, if any, as a TNoiseFramePos.</summary>
-	internal unsafe static void ClickNoiseEnd(TClickNoiseChecker* k, std.jq* clicks)
+	internal unsafe static void ClickNoiseEnd(TClickNoiseChecker* k, std.vector_TNoiseFramePos* clicks)
 	{
 		int end = *(int*)((nint)k + 8);
 		if (end == 0)

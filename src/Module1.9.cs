@@ -126,7 +126,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The bitrates that lame_enc offers, as the name and value list of its setup dialog.</summary>
-	internal unsafe static void BladeEncoderBitrates(std.ci* table)
+	internal unsafe static void BladeEncoderBitrates(std.vector_TValueTable* table)
 	{
 		foreach (int bitrate in new[] { 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 })
 		{
@@ -135,7 +135,7 @@ internal partial class Module1
 			byte[] name = System.Text.Encoding.ASCII.GetBytes(bitrate + " kbit/s");
 			fixed (byte* p = name)
 			{
-				Module1.aed((std.ba*)item, (sbyte*)p, (uint)name.Length);
+				Module1.aed((std.basic_string_char*)item, (sbyte*)p, (uint)name.Length);
 			}
 			*(int*)((nint)item + 24) = bitrate;
 		}
@@ -156,9 +156,9 @@ internal partial class Module1
 	{
 		TEncoderBase* enc = (TEncoderBase*)(*(int*)((nint)e + 532));
 		bool acm = *(int*)enc == 1;
-		std.ar* path = (std.ar*)Module1.@new(24u);
+		std.wstring* path = (std.wstring*)Module1.@new(24u);
 		Module1.StringConstruct(path, 2u);
-		Module1.ReplaceExtension(path, Module1.bcq((std.ar*)af, 0u), ".mp3");
+		Module1.ReplaceExtension(path, Module1.bcq((std.wstring*)af, 0u), ".mp3");
 		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
 		TAudioFilterReader* fr = Module1.FilterReaderConstruct((TAudioFilterReader*)Module1.@new(160u));
 		bool ok = (acm || !Module1.bdn((TBladeEncoder*)enc)) && Module1.FilterReaderPrepare(fr, af) && Module1.FileWriterInitWrite(fw, path) != null;
@@ -181,8 +181,8 @@ internal partial class Module1
 			Module1._wremove(Module1.bcq(path, 0u));
 		}
 		string result = (!acm && Module1.bdn((TBladeEncoder*)enc)) ? "lame_enc can't be loaded" : ok ? (acm ? Module1.alo((TACMEncoder*)enc) : Module1.bdm((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.bdk((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(e) ? "Failed" : "Stopped");
-		Module1.afx((std.ar*)((nint)af + 172), true, 0u);
-		Module1.StringAppend((std.ar*)((nint)af + 172), result);
+		Module1.afx((std.wstring*)((nint)af + 172), true, 0u);
+		Module1.StringAppend((std.wstring*)((nint)af + 172), result);
 		Module1.FilterReaderDestroy(fr);
 		Module1.delete(fr, 160u);
 		Module1.delete(fw, 16u);
@@ -319,13 +319,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void WriteID3Tag(TAudioFile* af, TFileWriter* fw)
 	{
-		std.ar* title = (std.ar*)Module1.@new(24u);
+		std.wstring* title = (std.wstring*)Module1.@new(24u);
 		Module1.StringConstruct(title, 2u);
-		Module1.ReplaceExtension(title, Module1.FileNameOf((std.ar*)af), "");
-		std.ar** texts = stackalloc std.ar*[3];
+		Module1.ReplaceExtension(title, Module1.FileNameOf((std.wstring*)af), "");
+		std.wstring** texts = stackalloc std.wstring*[3];
 		texts[0] = title;
-		texts[1] = (std.ar*)((nint)af + 60);
-		texts[2] = (std.ar*)((nint)af + 84);
+		texts[1] = (std.wstring*)((nint)af + 60);
+		texts[2] = (std.wstring*)((nint)af + 84);
 		string[] ids = { "TIT2", "TPE1", "TALB" };
 		uint size = 10u;
 		for (int i = 0; i < 3; i++)

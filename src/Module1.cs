@@ -12,7 +12,7 @@ internal partial class Module1
     /// field move.
     /// </summary>
     [FixedAddressValueType]
-    internal static b.Progress progressA;
+    internal static CrtImplementationDetails.Progress progressA;
     /// <summary>
     /// This counter pairs with progressA. It is a plain int, so any reader on another thread gets
     /// no ordering guarantee from the field itself.
@@ -20,15 +20,15 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static int progressAValue;
     [FixedAddressValueType]
-    internal static b.Progress progressB;
+    internal static CrtImplementationDetails.Progress progressB;
     [FixedAddressValueType]
     internal static int progressBValue;
     [FixedAddressValueType]
-    internal static b.Progress progressC;
+    internal static CrtImplementationDetails.Progress progressC;
     [FixedAddressValueType]
     internal static bool stateFlag;
     [FixedAddressValueType]
-    internal static b.Progress progressD;
+    internal static CrtImplementationDetails.Progress progressD;
     /// <summary>
     /// This is the end marker of the on-exit function list for this application domain. It must
     /// stay consistent with __onexitbegin_app_domain and __exit_list_size_app_domain, because those
@@ -329,12 +329,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool ProcessStart(TAudioFileProcess* p0, std.ar* p1);
+    internal static extern unsafe bool ProcessStart(TAudioFileProcess* p0, std.wstring* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool ProcessBuffer(TAudioFileProcess* p0, std.ar* p1);
+    internal static extern unsafe bool ProcessBuffer(TAudioFileProcess* p0, std.wstring* p1);
 
     /// <summary>
     /// ProcessFile takes both the process object and the source file. Within this class its result
@@ -343,7 +343,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool ProcessFile(TAudioFileProcess* p0, TAudioFile* p1, std.ar* p2);
+    internal static extern unsafe bool ProcessFile(TAudioFileProcess* p0, TAudioFile* p1, std.wstring* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -368,7 +368,7 @@ internal partial class Module1
     {
         Module1.memset(p0, 0, 160u);
         Module1.GainFilterConstruct((TGainFilter*)((nint)p0 + 72));
-        Module1.bgz((std.mg*)((nint)p0 + 140));
+        Module1.bgz((std.vector_TRepairNoisePtr*)((nint)p0 + 140));
         return p0;
     }
 
@@ -387,13 +387,13 @@ internal partial class Module1
         *(int*)((nint)p0 + 128) = *(int*)((nint)p1 + 132);
         *(int*)((nint)p0 + 132) = *(int*)((nint)p1 + 136);
         *(int*)((nint)p0 + 136) = Math.Max(-FilterMargin, Math.Min(FilterMargin, *(int*)((nint)p1 + 140)));
-        std.jp* clicks = (std.jp*)((nint)p1 + 148);
+        std.vector_vector_TNoiseFramePos* clicks = (std.vector_vector_TNoiseFramePos*)((nint)p1 + 148);
         for (int c = 0; c < *(ushort*)((nint)p1 + 26); c++)
         {
             TRepairNoise* rn = Module1.RepairNoiseConstruct((TRepairNoise*)Module1.@new(16u));
             *(int*)rn = ((uint)c < Module1.apy(clicks)) ? (int)Module1.apx(clicks, (uint)c) : 0;
             *(int*)((nint)rn + 4) = c;
-            *(int*)Module1.VectorPushBack((std.mg*)((nint)p0 + 140), 4u) = (int)rn;
+            *(int*)Module1.VectorPushBack((std.vector_TRepairNoisePtr*)((nint)p0 + 140), 4u) = (int)rn;
         }
         return true;
     }
@@ -406,7 +406,7 @@ internal partial class Module1
         Module1.WaveReaderClose((TWaveFileReader*)p0);
         Module1.alx((TLongBuffer*)((nint)p0 + 120));
         *(int*)((nint)p0 + 120) = 0;
-        std.mg* noises = (std.mg*)((nint)p0 + 140);
+        std.vector_TRepairNoisePtr* noises = (std.vector_TRepairNoisePtr*)((nint)p0 + 140);
         for (uint i = 0u; i < Module1.bgw(noises); i++)
         {
             Module1.bgi((TRepairNoise*)(*(int*)Module1.bgv(noises, i)), 1u);
@@ -480,7 +480,7 @@ internal partial class Module1
     /// InitWrite returns the writer pointer so calls can be chained. Release and Destroy are
     /// separate calls, so both must be made when finished.
     /// </summary>
-    internal unsafe static TFileWriter* FileWriterInitWrite(TFileWriter* p0, std.ar* p1)
+    internal unsafe static TFileWriter* FileWriterInitWrite(TFileWriter* p0, std.wstring* p1)
     {
         _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "w+b");
         *(_iobuf**)p0 = f;
@@ -535,7 +535,7 @@ internal partial class Module1
         Module1.fseek(*(_iobuf**)p0, *(int*)((nint)p0 + 8) + *(int*)((nint)p0 + 16), 0);
     }
 
-    internal unsafe static TFileReader* FileReaderInitRead(TFileReader* p0, std.ar* p1)
+    internal unsafe static TFileReader* FileReaderInitRead(TFileReader* p0, std.wstring* p1)
     {
         _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "rb");
         *(_iobuf**)p0 = f;
@@ -652,10 +652,10 @@ internal partial class Module1
     /// <summary>One empty vector of clicks for each channel.</summary>
     internal unsafe static void NoiseFrameSetChannel(TNoiseFramePosMultiCh* p0, int p1)
     {
-        Module1.ary((std.jp*)p0);
+        Module1.ary((std.vector_vector_TNoiseFramePos*)p0);
         for (int c = 0; c < p1; c++)
         {
-            Module1.bhg((std.jq*)Module1.VectorPushBack(p0, 12u));
+            Module1.bhg((std.vector_TNoiseFramePos*)Module1.VectorPushBack(p0, 12u));
         }
     }
 
@@ -665,7 +665,7 @@ internal partial class Module1
 
     /// <summary>Writes the log of the clicks: one line each, channel, frame and time.</summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool NoiseFrameProcess(TNoiseFramePosMultiCh* p0, std.ar* p1, int p2)
+    internal unsafe static bool NoiseFrameProcess(TNoiseFramePosMultiCh* p0, std.wstring* p1, int p2)
     {
         _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "wb");
         if (f == null)
@@ -673,9 +673,9 @@ internal partial class Module1
             return false;
         }
         System.Text.StringBuilder text = new System.Text.StringBuilder("channel\tframe\ttime\n");
-        for (uint c = 0u; c < Module1.apy((std.jp*)p0); c++)
+        for (uint c = 0u; c < Module1.apy((std.vector_vector_TNoiseFramePos*)p0); c++)
         {
-            std.jq* clicks = Module1.apx((std.jp*)p0, c);
+            std.vector_TNoiseFramePos* clicks = Module1.apx((std.vector_vector_TNoiseFramePos*)p0, c);
             for (uint i = 0u; i < Module1.aqb(clicks); i++)
             {
                 int frame = *(int*)Module1.bhd(clicks, i);

@@ -15,94 +15,94 @@ internal static class std
     internal struct _Really_trivial_ptr_iterator_tag { }
     internal struct _Trivially_copyable_ptr_iterator_tag { }
     internal struct _Zero_then_variadic_args_t { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ar { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ba { }
-    internal struct bn { }
-    internal struct bp { }
-    internal struct br { }
-    internal struct bs { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct basic_string_char { }
+    internal struct _String_alloc_wchar { }
+    internal struct _Compressed_pair_String_val_wchar { }
+    internal struct allocator_wchar { }
+    internal struct _Wrap_alloc_wchar { }
     internal struct bv { }
     internal struct ca { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ci { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cj { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ck { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cl { }
-    internal struct co { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cp { }
-    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct cq { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_TValueTable { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_TValueTable { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_TValueTable { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_TValueTable { }
+    internal struct true_type { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_TEncoderBasePtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct deque_TAudioFilePtr { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cr { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ct { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cu { }
-    internal struct cv { }
-    internal struct cy { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cz { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_TEncoderBasePtr { }
+    internal struct _Wrap_alloc_TAudioFilePtr { }
+    internal struct _Deque_alloc_TAudioFilePtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_TEncoderBasePtr { }
     internal struct da { }
     internal struct dc { }
-    internal struct dd { }
-    internal struct de { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct df { }
-    internal struct dg { }
+    internal struct _Wrap_alloc_TAudioFilePtrPtr { }
+    internal struct allocator_TAudioFilePtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_TEncoderBasePtr { }
+    internal struct allocator_TAudioFilePtrPtr { }
     internal struct ei { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct exception_ptr { }
-    internal struct f { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ji { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct jk { }
-    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct jl { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct jm { }
-    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct jn { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct jo { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct jp { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct jq { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct jr { }
-    internal struct js { }
-    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ju { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct jv { }
-    internal struct jw { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct jy { }
-    internal struct jz { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kb { }
-    internal struct kc { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kd { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ke { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct kf { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kg { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kh { }
-    internal struct ki { }
-    internal struct kj { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kn { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kp { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kq { }
-    internal struct kr { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct kt { }
-    internal struct kv { }
-    internal struct kw { }
-    internal struct kx { }
-    internal struct ky { }
-    internal struct kz { }
-    internal struct la { }
-    internal struct lb { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct lc { }
-    internal struct ld { }
-    internal struct lf { }
-    internal struct lm { }
-    internal struct lo { }
-    internal struct lx { }
-    internal struct lz { }
+    internal struct false_type { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _String_iterator_wchar { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _String_const_iterator_wchar { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct queue_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_TClickNoiseCheckerPtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct deque_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_TPhaseGap { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_vector_TNoiseFramePos { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_TNoiseFramePos { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_TClickNoiseCheckerPtr { }
+    internal struct _Wrap_alloc_TClickNoiseCheckerPtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct _Deque_alloc_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_TNoiseFramePos { }
+    internal struct _Wrap_alloc_TEncoderBasePtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_TPhaseGap { }
+    internal struct _Wrap_alloc_TPhaseGap { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_vector_TNoiseFramePos { }
+    internal struct _Compressed_pair_Deque_val_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Deque_iterator_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Deque_val_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Deque_const_iterator_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_TClickNoiseCheckerPtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_TClickNoiseCheckerPtr { }
+    internal struct _Wrap_alloc_wstringPtr { }
+    internal struct _Wrap_alloc_wstring { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_TNoiseFramePos { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_TPhaseGap { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_TPhaseGap { }
+    internal struct _Wrap_alloc_vector_TNoiseFramePos { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_vector_TNoiseFramePos { }
+    internal struct _Wrap_alloc_Container_proxy { }
+    internal struct allocator_TClickNoiseCheckerPtr { }
+    internal struct allocator_wstringPtr { }
+    internal struct allocator_wstring { }
+    internal struct _Compressed_pair_Vector_val_TNoiseFramePos { }
+    internal struct allocator_TEncoderBasePtr { }
+    internal struct allocator_TPhaseGap { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_vector_TNoiseFramePos { }
+    internal struct allocator_vector_TNoiseFramePos { }
+    internal struct allocator_Container_proxy { }
+    internal struct _Wrap_alloc_TNoiseFramePos { }
+    internal struct allocator_TNoiseFramePos { }
+    internal struct _Wrap_alloc_TValueTable { }
+    internal struct allocator_TValueTable { }
     internal struct mb { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct mc { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct md { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct me { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mf { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mg { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mh { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_TRepairNoisePtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_string { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mi { }
     internal struct mj { }
     internal struct mk { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mm { }
     internal struct mn { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mp { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct mq { }
-    internal struct mr { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_string { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_TRepairNoisePtr { }
+    internal struct _Wrap_alloc_TRepairNoisePtr { }
     internal struct nothrow_t { }
 }
 
@@ -142,4 +142,4 @@ internal struct _EXCEPTION_POINTERS { }
 internal struct _s__ThrowInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct TNoiseFramePosMultiCh { internal struct Less { } }
 internal static class IEEE { [StructLayout(LayoutKind.Sequential, Size = 10)] internal struct extended80 { } }
-internal static class b { internal struct Progress { } }
+internal static class CrtImplementationDetails { internal struct Progress { } }

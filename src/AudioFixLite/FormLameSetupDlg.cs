@@ -33,10 +33,10 @@ namespace AudioFixLite
             label.Location = new System.Drawing.Point(12, 15);
             label.Text = "Bitrate (kbit/s; the least one with VBR)";
             this.cbBitrate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            std.ci* table = Module1.bec((std.ci*)Module1.@new(12u));
+            std.vector_TValueTable* table = Module1.bec((std.vector_TValueTable*)Module1.@new(12u));
             Module1.BladeEncoderBitrates(table);
             for (byte* item = (byte*)*(int*)table; item != (byte*)*(int*)((byte*)table + 4); item += 28) {
-                this.cbBitrate.Items.Add(new string((sbyte*)Module1.StringData(item, 1u), 0, (int)Module1.bhk((std.ba*)item)));
+                this.cbBitrate.Items.Add(new string((sbyte*)Module1.StringData(item, 1u), 0, (int)Module1.bhk((std.basic_string_char*)item)));
                 this.m_bitrates.Add(*(int*)(item + 24));
             }
             Module1.bea(table);

@@ -109,7 +109,7 @@ namespace AudioFixLite
             }
         }
 
-        private static string StringOf(std.ar* s)
+        private static string StringOf(std.wstring* s)
         {
             return new string(Module1.bcq(s, 0u), 0, (int)Module1.bcr(s));
         }
@@ -130,9 +130,9 @@ namespace AudioFixLite
             string average = maxDone ? (ch == 1 ? (*(int*)(af + 132)).ToString() : *(int*)(af + 132) + " / " + *(int*)(af + 136)) : "";
             System.Windows.Forms.ListViewItem.ListViewSubItemCollection sub = item.SubItems;
             sub[0].Text = statuses[*(int*)(af + 108)];
-            sub[1].Text = FormMain.StringOf((std.ar*)(af + 60));
-            sub[2].Text = FormMain.StringOf((std.ar*)(af + 84));
-            sub[3].Text = new string(Module1.FileNameOf((std.ar*)af));
+            sub[1].Text = FormMain.StringOf((std.wstring*)(af + 60));
+            sub[2].Text = FormMain.StringOf((std.wstring*)(af + 84));
+            sub[3].Text = new string(Module1.FileNameOf((std.wstring*)af));
             sub[4].Text = *(af + 160) != 0 ? (*(double*)(af + 164)).ToString("+0.0;-0.0;0.0") + " dB" : "";
             sub[5].Text = maxDone ? FormMain.DecibelText(Module1.PeakDecibel((TAudioFile*)af)) : "";
             sub[6].Text = maxDone ? System.TimeSpan.FromSeconds((double)*(int*)(af + 120) / *(int*)(af + 28)).ToString(@"m\:ss\.fff") : "";
@@ -147,7 +147,7 @@ namespace AudioFixLite
             sub[15].Text = (*(ushort*)(af + 38)).ToString();
             sub[16].Text = ch.ToString();
             sub[17].Text = System.TimeSpan.FromSeconds(Module1.bdi((TAudioFileFormat*)(af + 24))).ToString(@"m\:ss");
-            sub[18].Text = FormMain.StringOf((std.ar*)(af + 172));
+            sub[18].Text = FormMain.StringOf((std.wstring*)(af + 172));
         }
 
         private void CallbackEncodeProgress(TGenericCallbackParam param)
@@ -229,15 +229,15 @@ namespace AudioFixLite
         }
 
         /// <summary>A native wide string with the text, freed by FreeNativeString.</summary>
-        private static std.ar* NewNativeString(string text)
+        private static std.wstring* NewNativeString(string text)
         {
-            std.ar* s = (std.ar*)Module1.@new(24u);
+            std.wstring* s = (std.wstring*)Module1.@new(24u);
             Module1.StringConstruct(s, 2u);
             Module1.StringAppend(s, text);
             return s;
         }
 
-        private static void FreeNativeString(std.ar* s)
+        private static void FreeNativeString(std.wstring* s)
         {
             Module1.StringDestroy(s, 2u);
             Module1.delete(s, 24u);
@@ -246,7 +246,7 @@ namespace AudioFixLite
         private void SaveFilesTo()
         {
             if (this.saveWaveFilesToDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
-                std.ar* dir = FormMain.NewNativeString(this.saveWaveFilesToDialog.SelectedPath);
+                std.wstring* dir = FormMain.NewNativeString(this.saveWaveFilesToDialog.SelectedPath);
                 Module1.aos(this.m_files, dir);
                 FormMain.FreeNativeString(dir);
             }
@@ -259,12 +259,12 @@ namespace AudioFixLite
             for (uint i = 1u; i < Module1.GetFileCount(this.m_files); i++) {
                 TAudioFile* af = Module1.GetFile(this.m_files, i);
                 if (!Module1.bdh((TAudioFileFormat*)((byte*)first + 24), (TAudioFileFormat*)((byte*)af + 24))) {
-                    System.Windows.Forms.MessageBox.Show(this, new string(Module1.FileNameOf((std.ar*)af)) + " has another format than " + new string(Module1.FileNameOf((std.ar*)first)) + ": files of one format only can be merged.", "Save merge file");
+                    System.Windows.Forms.MessageBox.Show(this, new string(Module1.FileNameOf((std.wstring*)af)) + " has another format than " + new string(Module1.FileNameOf((std.wstring*)first)) + ": files of one format only can be merged.", "Save merge file");
                     return;
                 }
             }
             if (this.saveMergeFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
-                std.ar* path = FormMain.NewNativeString(this.saveMergeFileDialog.FileName);
+                std.wstring* path = FormMain.NewNativeString(this.saveMergeFileDialog.FileName);
                 Module1.aot(this.m_files, path);
                 FormMain.FreeNativeString(path);
             }
@@ -273,9 +273,9 @@ namespace AudioFixLite
         private void SaveFileAs()
         {
             TAudioFile* af = ((AudioFixLite.TagOfAudioFile)this.lvFileList.SelectedItems[0].Tag).m_af;
-            this.m_saveFileAsOrgFilePath = FormMain.StringOf((std.ar*)af);
+            this.m_saveFileAsOrgFilePath = FormMain.StringOf((std.wstring*)af);
             if (this.saveWaveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
-                std.ar* path = FormMain.NewNativeString(this.saveWaveFileDialog.FileName);
+                std.wstring* path = FormMain.NewNativeString(this.saveWaveFileDialog.FileName);
                 Module1.aou(this.m_files, af, path);
                 FormMain.FreeNativeString(path);
             }
