@@ -5,20 +5,20 @@ using System.Runtime.InteropServices;
 #nullable disable
 internal partial class Module1
 {
-  internal static unsafe void aio(std.allocator_TAudioFilePtr* _Al, TAudioFile** _Ptr, TAudioFile** e)
+  internal static unsafe void TraitsConstruct(std.allocator_TAudioFilePtr* _Al, TAudioFile** _Ptr, TAudioFile** e)
   {
     if (_Ptr == null)
       return;
     *_Ptr = *e;
   }
 
-  internal static unsafe std._Wrap_alloc_TAudioFilePtr* aip(std._Wrap_alloc_TAudioFilePtr* _Arg) => _Arg;
+  internal static unsafe std._Wrap_alloc_TAudioFilePtr* Move(std._Wrap_alloc_TAudioFilePtr* _Arg) => _Arg;
 
-  internal static unsafe std.allocator_TAudioFilePtrPtr* aiq(std.allocator_TAudioFilePtrPtr* e, std.allocator_TAudioFilePtr* A_0) => e;
+  internal static unsafe std.allocator_TAudioFilePtrPtr* ConvertAllocator(std.allocator_TAudioFilePtrPtr* e, std.allocator_TAudioFilePtr* A_0) => e;
 
-  internal static unsafe TAudioFile*** air(TAudioFile*** _Src) => _Src;
+  internal static unsafe TAudioFile*** Unwrap(TAudioFile*** _Src) => _Src;
 
-  internal static unsafe TAudioFile*** ais(
+  internal static unsafe TAudioFile*** UninitializedMove(
     TAudioFile*** _First,
     TAudioFile*** _Last,
     TAudioFile*** _Dest,
@@ -32,13 +32,13 @@ internal partial class Module1
     return (TAudioFile***) ((int) count + (nint) _Dest);
   }
 
-  internal static unsafe TAudioFile**** ait(TAudioFile**** _Dest, TAudioFile*** _Src)
+  internal static unsafe TAudioFile**** StorePointer(TAudioFile**** _Dest, TAudioFile*** _Src)
   {
     *_Dest = _Src;
     return _Dest;
   }
 
-  internal static unsafe void aiv(
+  internal static unsafe void DestroyRange(
     TAudioFile*** A_0,
     TAudioFile*** A_1,
     std._Wrap_alloc_TAudioFilePtrPtr* A_2,
@@ -46,16 +46,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe std.allocator_wchar* aiw(std.allocator_wchar* _Arg) => _Arg;
+  internal static unsafe std.allocator_wchar* Move(std.allocator_wchar* _Arg) => _Arg;
 
-  internal static unsafe void aix(std.allocator_TAudioFilePtr* e, TAudioFile** _Ptr, TAudioFile** s)
+  internal static unsafe void Construct(std.allocator_TAudioFilePtr* e, TAudioFile** _Ptr, TAudioFile** s)
   {
     if (_Ptr == null)
       return;
     *_Ptr = *s;
   }
 
-  internal static unsafe std._Really_trivial_ptr_iterator_tag* aiy(
+  internal static unsafe std._Really_trivial_ptr_iterator_tag* ConstructTag(
     std._Really_trivial_ptr_iterator_tag* e,
     TAudioFile**** A_0,
     TAudioFile**** A_1)
@@ -63,7 +63,7 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe TAudioFile*** aiz(
+  internal static unsafe TAudioFile*** UninitializedMoveUnchecked(
     TAudioFile*** _First,
     TAudioFile*** _Last,
     TAudioFile*** _Dest,
@@ -76,7 +76,7 @@ internal partial class Module1
     return (TAudioFile***) ((int) count + (nint) _Dest);
   }
 
-  internal static unsafe TAudioFile*** aja(
+  internal static unsafe TAudioFile*** CopyMemmove(
     TAudioFile*** _First,
     TAudioFile*** _Last,
     TAudioFile*** _Dest)
@@ -89,7 +89,7 @@ internal partial class Module1
   /// <summary>
   /// An iterator starts with no owner and no link to a next iterator.
   /// </summary>
-  internal static unsafe std._Iterator_base12* ajb(std._Iterator_base12* e)
+  internal static unsafe std._Iterator_base12* ConstructIterator(std._Iterator_base12* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -99,7 +99,7 @@ internal partial class Module1
   /// <summary>
   /// A null parent leaves the iterator unchanged, without an owner.
   /// </summary>
-  internal static unsafe void ajd(std._Iterator_base12* e, std._Container_base12* _Parent)
+  internal static unsafe void Adopt(std._Iterator_base12* e, std._Container_base12* _Parent)
   {
     if (_Parent == null)
       return;
@@ -110,7 +110,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void ajg(std._Iterator_base12* e)
+  internal static unsafe void Destroy(std._Iterator_base12* e)
   {
   }
 
@@ -118,18 +118,18 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe std.wstring* aji(std.wstring* e, std.wstring* _Right)
+  internal static unsafe std.wstring* Append(std.wstring* e, std.wstring* _Right)
   {
-    return Module1.aji(e, _Right, 0U, uint.MaxValue);
+    return Module1.Append(e, _Right, 0U, uint.MaxValue);
   }
 
-  internal static unsafe std.wstring* ajj(std.wstring* e, std.wstring* _Right)
+  internal static unsafe std.wstring* AddAssign(std.wstring* e, std.wstring* _Right)
   {
-    return Module1.aji(e, _Right, 0U, uint.MaxValue);
+    return Module1.Append(e, _Right, 0U, uint.MaxValue);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool ajk(std.wstring* e, char* _Ptr)
+  internal static unsafe bool Inside(std.wstring* e, char* _Ptr)
   {
     if (_Ptr == null)
       return false;
@@ -166,7 +166,7 @@ internal partial class Module1
   /// Clamps _Size to the characters left after _Off. It assumes _Off is no greater than the length,
   /// otherwise the unsigned subtraction wraps.
   /// </summary>
-  internal static unsafe uint ajl(std.wstring* e, uint _Off, uint _Size)
+  internal static unsafe uint ClampSuffixSize(std.wstring* e, uint _Off, uint _Size)
   {
     uint length = (uint) *(int*) ((nint) e + 16) - _Off;
     return _Size <= length ? _Size : length;
@@ -176,7 +176,7 @@ internal partial class Module1
   /// Counts UTF-16 code units up to the terminating zero; an empty string returns 0 without
   /// scanning.
   /// </summary>
-  internal static unsafe uint ajq(char* _First)
+  internal static unsafe uint Length(char* _First)
   {
     if ((int) *_First == 0)
       return 0;
@@ -189,10 +189,10 @@ internal partial class Module1
     return (uint) (int) unchecked (((nint) charPtr - (nint) _First) >> 1);
   }
 
-  internal static unsafe std.wstring* ajp(std.wstring* e, char* _Ptr)
+  internal static unsafe std.wstring* Assign(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
-      return Module1.ajp(e, _Ptr, 0U);
+      return Module1.Assign(e, _Ptr, 0U);
     char* charPtr = _Ptr;
     do
     {
@@ -200,31 +200,31 @@ internal partial class Module1
     }
     while ((int) *(ushort*) charPtr != 0);
     uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
-    return Module1.ajp(e, _Ptr, count);
+    return Module1.Assign(e, _Ptr, count);
   }
 
-  internal static unsafe uint ajs(std.allocator_wchar* e) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint MaxSize(std.allocator_wchar* e) => 2147483647 /*0x7FFFFFFF*/;
 
-  internal static unsafe uint ajt(std.allocator_wchar* _Al) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint TraitsMaxSize(std.allocator_wchar* _Al) => 2147483647 /*0x7FFFFFFF*/;
 
-  internal static unsafe uint aju(std._Wrap_alloc_wchar* e, std._Nil _Param1) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint MaxSize(std._Wrap_alloc_wchar* e, std._Nil _Param1) => 2147483647 /*0x7FFFFFFF*/;
 
-  internal static unsafe std._Wrap_alloc_wchar* cag(std._Compressed_pair_String_val_wchar* e) => (std._Wrap_alloc_wchar*) e;
+  internal static unsafe std._Wrap_alloc_wchar* GetAllocator(std._Compressed_pair_String_val_wchar* e) => (std._Wrap_alloc_wchar*) e;
 
-  internal static unsafe std._Wrap_alloc_wchar* cah(std._String_alloc_wchar* e) => (std._Wrap_alloc_wchar*) e;
+  internal static unsafe std._Wrap_alloc_wchar* GetAllocator(std._String_alloc_wchar* e) => (std._Wrap_alloc_wchar*) e;
 
   /// <summary>
   /// One less than the allocator limit below, which leaves room for the terminating zero.
   /// </summary>
-  internal static unsafe uint ajv(std.wstring* e) => 2147483646 /*0x7FFFFFFE*/;
+  internal static unsafe uint MaxSize(std.wstring* e) => 2147483646 /*0x7FFFFFFE*/;
 
-  internal static unsafe char* ajw(std.allocator_wchar* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
+  internal static unsafe char* Allocate(std.allocator_wchar* e, uint _Count) => (char*) Module1.Allocate(_Count, 2U, true);
 
-  internal static unsafe char* ajx(std._Wrap_alloc_wchar* e, uint _Count) => (char*) Module1.adt(_Count, 2U, true);
+  internal static unsafe char* Allocate(std._Wrap_alloc_wchar* e, uint _Count) => (char*) Module1.Allocate(_Count, 2U, true);
 
-  internal static unsafe std.allocator_wchar* ach(std.allocator_wchar* e) => e;
+  internal static unsafe std.allocator_wchar* ConstructAllocator(std.allocator_wchar* e) => e;
 
-  internal static unsafe std._Wrap_alloc_wchar* aci(std._Wrap_alloc_wchar* e) => e;
+  internal static unsafe std._Wrap_alloc_wchar* ConstructAllocator(std._Wrap_alloc_wchar* e) => e;
 
   /// <summary>
   /// Converts a 10-byte big-endian 80-bit extended float to double. Bytes 0..1 hold sign and 15-bit
@@ -270,29 +270,29 @@ internal partial class Module1
     return num4;
   }
 
-  internal static unsafe void akg(std.exception_ptr* e) => Module1.__ExceptionPtrDestroy((void*) e);
+  internal static unsafe void Destroy(std.exception_ptr* e) => Module1.__ExceptionPtrDestroy((void*) e);
 
   [SpecialName]
-  internal static unsafe std.exception_ptr* akh(std.exception_ptr* e, std.exception_ptr* _Rhs)
+  internal static unsafe std.exception_ptr* CopyConstruct(std.exception_ptr* e, std.exception_ptr* _Rhs)
   {
     Module1.__ExceptionPtrCopy((void*) e, (void*) _Rhs);
     return e;
   }
 
   [SpecialName]
-  internal static unsafe std._Container_base12* aki(std._Container_base12* e, std._Container_base12* _Param1)
+  internal static unsafe std._Container_base12* ConstructContainerBase(std._Container_base12* e, std._Container_base12* _Param1)
   {
     *(int*) e = 0;
     return e;
   }
 
   [SpecialName]
-  internal static unsafe std.ei* akj(std.ei* e, std.ei* _Param1) => e;
+  internal static unsafe std.ei* CopyConstruct(std.ei* e, std.ei* _Param1) => e;
 
-  internal static unsafe void alc(TByteBuffer* e) => Module1.bxs((uint) *(int*) e);
+  internal static unsafe void ByteBufferDestroy(TByteBuffer* e) => Module1.SafeDeleteArray((uint) *(int*) e);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool ale(TEncoderBase* e, TAudioFileProcess* context)
+  internal static unsafe bool EncoderBaseInit(TEncoderBase* e, TAudioFileProcess* context)
   {
     *(int*) ((nint) e + 4) = (int) context;
     return true;
@@ -319,12 +319,12 @@ internal partial class Module1
   /// <summary>
   /// The field at offset 20 divided by 125. Example: 128000 gives 1024.
   /// </summary>
-  internal static unsafe int alo(TACMEncoder* e) => *(int*) ((nint) e + 20) / 125;
+  internal static unsafe int ACMEncoderGetBitrate(TACMEncoder* e) => *(int*) ((nint) e + 20) / 125;
 
-  internal static unsafe std.wstring* ajj(std.wstring* e, char* _Ptr)
+  internal static unsafe std.wstring* AddAssign(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
-      return Module1.aji(e, _Ptr, 0U);
+      return Module1.Append(e, _Ptr, 0U);
     char* charPtr = _Ptr;
     do
     {
@@ -332,13 +332,13 @@ internal partial class Module1
     }
     while ((int) *(ushort*) charPtr != 0);
     uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
-    return Module1.aji(e, _Ptr, count);
+    return Module1.Append(e, _Ptr, count);
   }
 
-  internal static unsafe std.wstring* aji(std.wstring* e, char* _Ptr)
+  internal static unsafe std.wstring* Append(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
-      return Module1.aji(e, _Ptr, 0U);
+      return Module1.Append(e, _Ptr, 0U);
     char* charPtr = _Ptr;
     do
     {
@@ -346,26 +346,26 @@ internal partial class Module1
     }
     while ((int) *(ushort*) charPtr != 0);
     uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
-    return Module1.aji(e, _Ptr, count);
+    return Module1.Append(e, _Ptr, count);
   }
 
-  internal static unsafe void alx(TLongBuffer* e) => Module1.bxs((uint) *(int*) e);
+  internal static unsafe void LongBufferDestroy(TLongBuffer* e) => Module1.SafeDeleteArray((uint) *(int*) e);
 
   /// <summary>
-  /// A zero buffer pointer means nothing was allocated, so bxs is not called.
+  /// A zero buffer pointer means nothing was allocated, so SafeDeleteArray is not called.
   /// </summary>
-  internal static unsafe void amc(TAverageOfLong* e)
+  internal static unsafe void AverageOfLongDestroy(TAverageOfLong* e)
   {
     uint num = (uint) *(int*) e;
     if (num == 0U)
       return;
-    Module1.bxs(num);
+    Module1.SafeDeleteArray(num);
   }
 
   /// <summary>
   /// The flag at offset 8 always starts cleared for a new gap.
   /// </summary>
-  internal static unsafe TPhaseGap* ame(TPhaseGap* e, int pos, int gap)
+  internal static unsafe TPhaseGap* PhaseGapConstruct(TPhaseGap* e, int pos, int gap)
   {
     *(int*) e = pos;
     *(int*) ((nint) e + 4) = gap;
@@ -373,7 +373,7 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe TNoiseFramePosMultiCh* amg(TNoiseFramePosMultiCh* e)
+  internal static unsafe TNoiseFramePosMultiCh* NoiseFramePosMultiChConstruct(TNoiseFramePosMultiCh* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -381,14 +381,14 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void amh(TNoiseFramePosMultiCh* e) => Module1.ary((std.vector_vector_TNoiseFramePos*) e);
+  internal static unsafe void NoiseFramePosMultiChDestroy(TNoiseFramePosMultiCh* e) => Module1.Tidy((std.vector_vector_TNoiseFramePos*) e);
 
   /// <summary>
   /// Writes sz into bytes 6..9 of the header as a 7-bit-per-byte big-endian size, high bit of each
   /// byte always clear. Example: sz = 300 gives bytes 0,0,2,44 (2*128 + 44 = 300). Only the low 28
   /// bits of sz survive; higher bits are dropped.
   /// </summary>
-  internal static unsafe void ank(TAudioFile* e, ID3_V2_HEAD* head, int sz)
+  internal static unsafe void AudioFileSetID3Size(TAudioFile* e, ID3_V2_HEAD* head, int sz)
   {
     *(sbyte*) ((nint) head + 9) = (sbyte) ((uint) (sbyte) sz & (uint) sbyte.MaxValue);
     *(sbyte*) ((nint) head + 8) = (sbyte) ((sz >> 7 & (int) sbyte.MaxValue) + 0);
@@ -396,24 +396,24 @@ internal partial class Module1
     *(sbyte*) ((nint) head + 6) = (sbyte) ((sz >> 21 & (int) sbyte.MaxValue) + 0);
   }
 
-  internal static int ano() => Prefs.data.unitCount;
+  internal static int PrefsGetUnitCount() => Prefs.data.unitCount;
 
-  internal static int anp() => Prefs.data.edgeCount;
+  internal static int PrefsGetEdgeCount() => Prefs.data.edgeCount;
 
-  internal static double anq() => Prefs.data.checkLevel;
+  internal static double PrefsGetCheckLevel() => Prefs.data.checkLevel;
 
-  internal static int anr() => Prefs.data.gapHint;
-
-  [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool ans() => Prefs.data.enableOne;
+  internal static int PrefsGetGapHint() => Prefs.data.gapHint;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool ant() => Prefs.data.saveLogOnCheckClickNoise;
+  internal static bool PrefsGetEnableOne() => Prefs.data.enableOne;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool anu() => Prefs.data.repairOnCheckClickNoise;
+  internal static bool PrefsGetSaveLogOnCheckClickNoise() => Prefs.data.saveLogOnCheckClickNoise;
 
-  internal static int anv() => Prefs.data.clickNoiseAvrCount;
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool PrefsGetRepairOnCheckClickNoise() => Prefs.data.repairOnCheckClickNoise;
+
+  internal static int PrefsGetClickNoiseAvrCount() => Prefs.data.clickNoiseAvrCount;
 
   /// <summary>
   /// Frees every non-null file entry (376-byte objects) and then releases the list itself; null
@@ -426,26 +426,26 @@ internal partial class Module1
     {
       do
       {
-        TAudioFile* ptr = (TAudioFile*) *(int*) Module1.agp((std.deque_TAudioFilePtr*) e, valPos);
+        TAudioFile* ptr = (TAudioFile*) *(int*) Module1.Subscript((std.deque_TAudioFilePtr*) e, valPos);
         if ((IntPtr) ptr != IntPtr.Zero)
         {
-          Module1.ami(ptr);
+          Module1.AudioFileDestroy(ptr);
           Module1.delete((void*) ptr, 376U);
         }
         ++valPos;
       }
       while (valPos < (uint) *(int*) ((nint) e + 16));
     }
-    Module1.ari((std.deque_TAudioFilePtr*) e);
+    Module1.Tidy((std.deque_TAudioFilePtr*) e);
   }
 
   /// <summary>
   /// Deleting destructor: always runs the cleanup, and frees the 376-byte block only when bit 0 of
   /// _Flags is set.
   /// </summary>
-  internal static unsafe void* aoa(TAudioFile* e, uint _Flags)
+  internal static unsafe void* AudioFileDelete(TAudioFile* e, uint _Flags)
   {
-    Module1.ami(e);
+    Module1.AudioFileDestroy(e);
     if (((int) _Flags & 1) != 0)
       Module1.delete((void*) e, 376U);
     return (void*) e;
@@ -455,36 +455,36 @@ internal partial class Module1
   /// Thread entry for the background worker. The mode at offset 576 picks the job; an unknown mode
   /// does nothing and counts as failure.
   /// </summary>
-  internal static unsafe uint aoc(void* param)
+  internal static unsafe uint ThreadProc(void* param)
   {
     bool flag = false;
     switch (*(int*) ((nint) param + 576))
     {
       case 0:
-        flag = Module1.aod((TAudioFileProcess*) param);
+        flag = Module1.EncodeAll((TAudioFileProcess*) param);
         break;
       case 1:
-        flag = Module1.bxu((TAudioFileProcess*) param, (std.wstring*) ((nint) param + 580));
+        flag = Module1.SaveToFolderAll((TAudioFileProcess*) param, (std.wstring*) ((nint) param + 580));
         break;
       case 2:
-        flag = Module1.bxv((TAudioFileProcess*) param, (std.wstring*) ((nint) param + 604));
+        flag = Module1.MergeAll((TAudioFileProcess*) param, (std.wstring*) ((nint) param + 604));
         break;
       case 3:
-        flag = Module1.bxx((TAudioFileProcess*) param);
+        flag = Module1.CheckMaxAll((TAudioFileProcess*) param);
         break;
       case 4:
-        flag = Module1.bxy((TAudioFileProcess*) param);
+        flag = Module1.PhaseGapAll((TAudioFileProcess*) param);
         break;
       case 5:
-        flag = Module1.bxz((TAudioFileProcess*) param);
+        flag = Module1.ClickNoiseAll((TAudioFileProcess*) param);
         break;
       case 6:
-        flag = Module1.bxw((TAudioFileProcess*) param, *(int*) ((nint) param + 652), (std.wstring*) ((nint) param + 628));
+        flag = Module1.SaveSingleFile((TAudioFileProcess*) param, *(int*) ((nint) param + 652), (std.wstring*) ((nint) param + 628));
         break;
     }
     *(int*) ((nint) param + 24) = *(int*) ((nint) param + 20);
     *(int*) ((nint) param + 20) = 0;
-    Module1.aor((TAudioFileProcess*) param);
+    Module1.CallCommonFinish((TAudioFileProcess*) param);
     int code = 0;
     // Exit code is -1 on failure (~0) and 0 on success, the reverse of the 0/1 return value below.
     if (!flag)
@@ -504,7 +504,7 @@ internal partial class Module1
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 0;
-    Module1.aof(e);
+    Module1.StartThread(e);
   }
 
   internal static unsafe void StopEncode(TAudioFileProcess* e) => *(sbyte*) ((nint) e + 28) = (sbyte) 0;
@@ -514,7 +514,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool IsWorking(TAudioFileProcess* e) => *(int*) ((nint) e + 20) != 0;
 
-  internal static unsafe int aok(TAudioFileProcess* e) => *(int*) ((nint) e + 576);
+  internal static unsafe int GetMode(TAudioFileProcess* e) => *(int*) ((nint) e + 576);
 
   /// <summary>
   /// The priority is stored even when idle so a later worker can pick it up; it is applied at once
@@ -529,36 +529,36 @@ internal partial class Module1
     Module1.SetThreadPriority((void*) num, priority);
   }
 
-  internal static unsafe void aos(TAudioFileProcess* e, std.wstring* dirPath)
+  internal static unsafe void SaveFilesTo(TAudioFileProcess* e, std.wstring* dirPath)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 1;
-    Module1.cax((std.wstring*) ((nint) e + 580), dirPath);
-    Module1.aof(e);
+    Module1.CopyAssign((std.wstring*) ((nint) e + 580), dirPath);
+    Module1.StartThread(e);
   }
 
-  internal static unsafe void aot(TAudioFileProcess* e, std.wstring* savePath)
+  internal static unsafe void SaveMergeFile(TAudioFileProcess* e, std.wstring* savePath)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 2;
-    Module1.cax((std.wstring*) ((nint) e + 604), savePath);
-    Module1.aof(e);
+    Module1.CopyAssign((std.wstring*) ((nint) e + 604), savePath);
+    Module1.StartThread(e);
   }
 
   /// <summary>
   /// Stores the file pointer at offset 652 and the path at offset 628 before the launch, because
   /// the worker reads both from those fields in mode 6.
   /// </summary>
-  internal static unsafe void aou(TAudioFileProcess* e, TAudioFile* af, std.wstring* savePath)
+  internal static unsafe void SaveFileAs(TAudioFileProcess* e, TAudioFile* af, std.wstring* savePath)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 6;
-    Module1.cax((std.wstring*) ((nint) e + 628), savePath);
+    Module1.CopyAssign((std.wstring*) ((nint) e + 628), savePath);
     *(int*) ((nint) e + 652) = (int) (IntPtr) af;
-    Module1.aof(e);
+    Module1.StartThread(e);
   }
 
   internal static unsafe void CheckMaxDecibel(TAudioFileProcess* e)
@@ -566,7 +566,7 @@ internal partial class Module1
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 3;
-    Module1.aof(e);
+    Module1.StartThread(e);
   }
 
   internal static unsafe void CheckPhaseGap(TAudioFileProcess* e)
@@ -574,29 +574,29 @@ internal partial class Module1
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 4;
-    Module1.aof(e);
+    Module1.StartThread(e);
   }
 
-  internal static unsafe void aox(TAudioFileProcess* e)
+  internal static unsafe void CheckClickNoise(TAudioFileProcess* e)
   {
     if (*(int*) ((nint) e + 20) != 0)
       return;
     *(int*) ((nint) e + 576) = 5;
-    Module1.aof(e);
+    Module1.StartThread(e);
   }
 
-  internal static unsafe void aoy(std.vector_TClickNoiseCheckerPtr* e) => *(int*) ((nint) e + 4) = *(int*) e;
+  internal static unsafe void Clear(std.vector_TClickNoiseCheckerPtr* e) => *(int*) ((nint) e + 4) = *(int*) e;
 
-  internal static unsafe TClickNoiseChecker** aoz(std.vector_TClickNoiseCheckerPtr* e, uint _Pos) => (TClickNoiseChecker**) ((int) _Pos * 4 + *(int*) e);
+  internal static unsafe TClickNoiseChecker** ElementAt(std.vector_TClickNoiseCheckerPtr* e, uint _Pos) => (TClickNoiseChecker**) ((int) _Pos * 4 + *(int*) e);
 
   /// <summary>
   /// Element count is the byte span divided by the 4-byte pointer size.
   /// </summary>
-  internal static unsafe uint apa(std.vector_TClickNoiseCheckerPtr* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 2));
+  internal static unsafe uint Size(std.vector_TClickNoiseCheckerPtr* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 2));
 
-  internal static unsafe void apb(std.vector_TClickNoiseCheckerPtr* e) => Module1.aqm(e);
+  internal static unsafe void Destroy(std.vector_TClickNoiseCheckerPtr* e) => Module1.Tidy(e);
 
-  internal static unsafe std.vector_TClickNoiseCheckerPtr* apd(std.vector_TClickNoiseCheckerPtr* e)
+  internal static unsafe std.vector_TClickNoiseCheckerPtr* ConstructVector(std.vector_TClickNoiseCheckerPtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -604,17 +604,17 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void ape(std.queue_wstring* e) => Module1.aqs((std.deque_wstring*) e);
+  internal static unsafe void Destroy(std.queue_wstring* e) => Module1.Clear((std.deque_wstring*) e);
 
-  internal static unsafe std.wstring* apf(std.queue_wstring* e) => Module1.aqt((std.deque_wstring*) e);
+  internal static unsafe std.wstring* Front(std.queue_wstring* e) => Module1.Front((std.deque_wstring*) e);
 
-  internal static unsafe uint apg(std.queue_wstring* e) => (uint) *(int*) ((nint) e + 16);
+  internal static unsafe uint Size(std.queue_wstring* e) => (uint) *(int*) ((nint) e + 16);
 
-  internal static unsafe void aph(std.queue_wstring* e, std.wstring* _Val) => Module1.aqv((std.deque_wstring*) e, _Val);
+  internal static unsafe void Push(std.queue_wstring* e, std.wstring* _Val) => Module1.PushBack((std.deque_wstring*) e, _Val);
 
-  internal static unsafe void apk(std.vector_TEncoderBasePtr* e) => Module1.ard(e);
+  internal static unsafe void Destroy(std.vector_TEncoderBasePtr* e) => Module1.Tidy(e);
 
-  internal static unsafe std.vector_TEncoderBasePtr* apm(std.vector_TEncoderBasePtr* e)
+  internal static unsafe std.vector_TEncoderBasePtr* ConstructVector(std.vector_TEncoderBasePtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -622,19 +622,19 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void apo(std.deque_TAudioFilePtr* e) => Module1.ari(e);
+  internal static unsafe void Destroy(std.deque_TAudioFilePtr* e) => Module1.Tidy(e);
 
-  internal static unsafe void apr(std.vector_TPhaseGap* e) => *(int*) ((nint) e + 4) = *(int*) e;
+  internal static unsafe void Clear(std.vector_TPhaseGap* e) => *(int*) ((nint) e + 4) = *(int*) e;
 
   /// <summary>
   /// Elements here are 12 bytes each, so the span is divided by 12. Example: a 36-byte span holds
   /// 3.
   /// </summary>
-  internal static unsafe uint aps(std.vector_TPhaseGap* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
+  internal static unsafe uint Size(std.vector_TPhaseGap* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
 
-  internal static unsafe void apt(std.vector_TPhaseGap* e) => Module1.arq(e);
+  internal static unsafe void Destroy(std.vector_TPhaseGap* e) => Module1.Tidy(e);
 
-  internal static unsafe std.vector_TPhaseGap* apv(std.vector_TPhaseGap* e)
+  internal static unsafe std.vector_TPhaseGap* ConstructVector(std.vector_TPhaseGap* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -642,7 +642,7 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void apw(std.vector_vector_TNoiseFramePos* e)
+  internal static unsafe void Clear(std.vector_vector_TNoiseFramePos* e)
   {
     std.vector_TNoiseFramePos* ptr1 = (std.vector_TNoiseFramePos*) *(int*) ((nint) e + 4);
     std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*) *(int*) e;
@@ -651,7 +651,7 @@ internal partial class Module1
     {
       do
       {
-        Module1.bcb(ptr3);
+        Module1.Tidy(ptr3);
         ptr3 = (std.vector_TNoiseFramePos*) ((nint) ptr3 + 12);
       }
       while ((IntPtr) ptr3 != (IntPtr) ptr1);
@@ -659,13 +659,13 @@ internal partial class Module1
     *(int*) ((nint) e + 4) = *(int*) e;
   }
 
-  internal static unsafe std.vector_TNoiseFramePos* apx(std.vector_vector_TNoiseFramePos* e, uint _Pos) => (std.vector_TNoiseFramePos*) ((int) _Pos * 12 + *(int*) e);
+  internal static unsafe std.vector_TNoiseFramePos* ElementAt(std.vector_vector_TNoiseFramePos* e, uint _Pos) => (std.vector_TNoiseFramePos*) ((int) _Pos * 12 + *(int*) e);
 
-  internal static unsafe uint apy(std.vector_vector_TNoiseFramePos* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
+  internal static unsafe uint Size(std.vector_vector_TNoiseFramePos* e) => checked ((uint) unchecked ((*(int*) ((nint) e + 4) - *(int*) e) / 12));
 
-  internal static unsafe void apz(std.vector_vector_TNoiseFramePos* e) => Module1.ary(e);
+  internal static unsafe void Destroy(std.vector_vector_TNoiseFramePos* e) => Module1.Tidy(e);
 
-  internal static unsafe std.vector_vector_TNoiseFramePos* aqa(std.vector_vector_TNoiseFramePos* e)
+  internal static unsafe std.vector_vector_TNoiseFramePos* ConstructVector(std.vector_vector_TNoiseFramePos* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -676,15 +676,15 @@ internal partial class Module1
   /// <summary>
   /// Element size here is 8 bytes, so the span is shifted right by 3.
   /// </summary>
-  internal static unsafe uint aqb(std.vector_TNoiseFramePos* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 3));
+  internal static unsafe uint Size(std.vector_TNoiseFramePos* e) => checked ((uint) unchecked (*(int*) ((nint) e + 4) - *(int*) e >> 3));
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool aqc(std.wstring* e) => *(int*) ((nint) e + 16) == 0;
+  internal static unsafe bool IsEmpty(std.wstring* e) => *(int*) ((nint) e + 16) == 0;
 
-  internal static unsafe std.wstring* aqd(std.wstring* e, char* _Ptr)
+  internal static unsafe std.wstring* OperatorAssign(std.wstring* e, char* _Ptr)
   {
     if ((int) *_Ptr == 0)
-      return Module1.ajp(e, _Ptr, 0U);
+      return Module1.Assign(e, _Ptr, 0U);
     char* charPtr = _Ptr;
     do
     {
@@ -692,27 +692,27 @@ internal partial class Module1
     }
     while ((int) *(ushort*) charPtr != 0);
     uint count = (uint) checked ((int) unchecked (((nint) charPtr - (nint) _Ptr) >> 1));
-    return Module1.ajp(e, _Ptr, count);
+    return Module1.Assign(e, _Ptr, count);
   }
 
   /// <summary>
-  /// Self-assignment is skipped, because clearing e first would destroy the source before aco could
+  /// Self-assignment is skipped, because clearing e first would destroy the source before AssignContents could
   /// copy it.
   /// </summary>
-  internal static unsafe std.wstring* aqd(std.wstring* e, std.wstring* _Right)
+  internal static unsafe std.wstring* OperatorAssign(std.wstring* e, std.wstring* _Right)
   {
     if (e != _Right)
     {
-      Module1.afx(e, true, 0U);
-      Module1.aco(e, _Right);
+      Module1.Tidy(e, true, 0U);
+      Module1.AssignContents(e, _Right);
     }
     return e;
   }
 
-  internal static unsafe std.basic_string_char* aqe(std.basic_string_char* e, sbyte* _Ptr)
+  internal static unsafe std.basic_string_char* OperatorAssign(std.basic_string_char* e, sbyte* _Ptr)
   {
     if ((int) *_Ptr == 0)
-      return Module1.aed(e, _Ptr, 0U);
+      return Module1.Assign(e, _Ptr, 0U);
     sbyte* numPtr = _Ptr;
     do
     {
@@ -720,26 +720,26 @@ internal partial class Module1
     }
     while ((int) *numPtr != 0);
     uint count = (uint) checked ((int) unchecked ((nint) numPtr - (nint) _Ptr));
-    return Module1.aed(e, _Ptr, count);
+    return Module1.Assign(e, _Ptr, count);
   }
 
-  internal static unsafe TClickNoiseChecker*** aqf(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 8);
+  internal static unsafe TClickNoiseChecker*** GetMyEndConst(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 8);
 
-  internal static unsafe TClickNoiseChecker*** aqg(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 4);
+  internal static unsafe TClickNoiseChecker*** GetMyLast(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 4);
 
-  internal static unsafe TClickNoiseChecker*** caz(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 4);
+  internal static unsafe TClickNoiseChecker*** GetMyLastConst(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) ((nint) e + 4);
 
-  internal static unsafe TClickNoiseChecker*** aqh(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) e;
+  internal static unsafe TClickNoiseChecker*** GetMyFirst(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) e;
 
-  internal static unsafe TClickNoiseChecker*** cba(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) e;
+  internal static unsafe TClickNoiseChecker*** GetMyFirstConst(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (TClickNoiseChecker***) e;
 
-  internal static unsafe std._Wrap_alloc_TClickNoiseCheckerPtr* aqi(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Wrap_alloc_TClickNoiseCheckerPtr*) e;
+  internal static unsafe std._Wrap_alloc_TClickNoiseCheckerPtr* GetAllocatorConst(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Wrap_alloc_TClickNoiseCheckerPtr*) e;
 
-  internal static unsafe void aqj(std._Vector_alloc_TClickNoiseCheckerPtr* e)
+  internal static unsafe void OrphanAll(std._Vector_alloc_TClickNoiseCheckerPtr* e)
   {
   }
 
-  internal static unsafe std._Vector_alloc_TClickNoiseCheckerPtr* aqk(std._Vector_alloc_TClickNoiseCheckerPtr* e)
+  internal static unsafe std._Vector_alloc_TClickNoiseCheckerPtr* ConstructVectorAlloc(std._Vector_alloc_TClickNoiseCheckerPtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -747,7 +747,7 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void aql(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
+  internal static unsafe void Destroy(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
   {
   }
 
@@ -755,43 +755,43 @@ internal partial class Module1
   /// Releases the buffer using the capacity (offset 8), not the used end, and zeroes all three
   /// pointers so that a second call finds null and returns without freeing again.
   /// </summary>
-  internal static unsafe void aqm(std.vector_TClickNoiseCheckerPtr* e)
+  internal static unsafe void Tidy(std.vector_TClickNoiseCheckerPtr* e)
   {
     uint num1 = (uint) *(int*) e;
     if (num1 == 0U)
       return;
     uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - num1) >> 2));
-    Module1.afo((void*) num1, _Count, 4U);
+    Module1.Deallocate((void*) num1, _Count, 4U);
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
     *(int*) ((nint) e + 8) = 0;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool aqo(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _Ptr)
+  internal static unsafe bool Inside(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _Ptr)
   {
     // Tests whether _Ptr lies in [begin, end) of the used range; a slot past the end but within
     // capacity counts as outside.
     return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
   }
 
-  internal static unsafe void aqp(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
+  internal static unsafe void OrphanRange(std.vector_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _First, TClickNoiseChecker** _Last)
   {
   }
 
-  internal static unsafe uint aqu(std.deque_wstring* e) => (uint) *(int*) ((nint) e + 16);
+  internal static unsafe uint Size(std.deque_wstring* e) => (uint) *(int*) ((nint) e + 16);
 
-  internal static unsafe TNoiseFramePos** aqx(std._Vector_alloc_TNoiseFramePos* e) => (TNoiseFramePos**) ((nint) e + 4);
+  internal static unsafe TNoiseFramePos** GetMyLast(std._Vector_alloc_TNoiseFramePos* e) => (TNoiseFramePos**) ((nint) e + 4);
 
-  internal static unsafe TNoiseFramePos** aqy(std._Vector_alloc_TNoiseFramePos* e) => (TNoiseFramePos**) e;
+  internal static unsafe TNoiseFramePos** GetMyFirst(std._Vector_alloc_TNoiseFramePos* e) => (TNoiseFramePos**) e;
 
-  internal static unsafe TEncoderBase*** aqz(std._Vector_alloc_TEncoderBasePtr* e) => (TEncoderBase***) ((nint) e + 8);
+  internal static unsafe TEncoderBase*** GetMyEndConst(std._Vector_alloc_TEncoderBasePtr* e) => (TEncoderBase***) ((nint) e + 8);
 
-  internal static unsafe TEncoderBase*** cam(std._Vector_alloc_TEncoderBasePtr* e) => (TEncoderBase***) ((nint) e + 4);
+  internal static unsafe TEncoderBase*** GetMyLast(std._Vector_alloc_TEncoderBasePtr* e) => (TEncoderBase***) ((nint) e + 4);
 
-  internal static unsafe std._Wrap_alloc_TEncoderBasePtr* ara(std._Vector_alloc_TEncoderBasePtr* e) => (std._Wrap_alloc_TEncoderBasePtr*) e;
+  internal static unsafe std._Wrap_alloc_TEncoderBasePtr* GetAllocatorConst(std._Vector_alloc_TEncoderBasePtr* e) => (std._Wrap_alloc_TEncoderBasePtr*) e;
 
-  internal static unsafe std._Vector_alloc_TEncoderBasePtr* arb(std._Vector_alloc_TEncoderBasePtr* e)
+  internal static unsafe std._Vector_alloc_TEncoderBasePtr* ConstructVectorAlloc(std._Vector_alloc_TEncoderBasePtr* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -799,51 +799,51 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void arc(std.vector_TEncoderBasePtr* e, TEncoderBase** _First, TEncoderBase** _Last)
+  internal static unsafe void Destroy(std.vector_TEncoderBasePtr* e, TEncoderBase** _First, TEncoderBase** _Last)
   {
   }
 
-  internal static unsafe void ard(std.vector_TEncoderBasePtr* e)
+  internal static unsafe void Tidy(std.vector_TEncoderBasePtr* e)
   {
     uint num1 = (uint) *(int*) e;
     if (num1 == 0U)
       return;
     uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - num1) >> 2));
-    Module1.afo((void*) num1, _Count, 4U);
+    Module1.Deallocate((void*) num1, _Count, 4U);
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
     *(int*) ((nint) e + 8) = 0;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool arf(std.vector_TEncoderBasePtr* e, TEncoderBase** _Ptr)
+  internal static unsafe bool Inside(std.vector_TEncoderBasePtr* e, TEncoderBase** _Ptr)
   {
     return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
   }
 
-  internal static unsafe std.cr* apn(std.cr* e)
+  internal static unsafe std.cr* Increment(std.cr* e)
   {
     *(int*) ((nint) e + 8) = *(int*) ((nint) e + 8) + 1;
     return e;
   }
 
-  internal static unsafe TPhaseGap** arj(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 8);
+  internal static unsafe TPhaseGap** GetMyEndConst(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 8);
 
-  internal static unsafe TPhaseGap** ark(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 4);
+  internal static unsafe TPhaseGap** GetMyLast(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 4);
 
-  internal static unsafe TPhaseGap** cbh(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 4);
+  internal static unsafe TPhaseGap** GetMyLastConst(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) ((nint) e + 4);
 
-  internal static unsafe TPhaseGap** arl(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) e;
+  internal static unsafe TPhaseGap** GetMyFirst(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) e;
 
-  internal static unsafe TPhaseGap** cbi(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) e;
+  internal static unsafe TPhaseGap** GetMyFirstConst(std._Vector_alloc_TPhaseGap* e) => (TPhaseGap**) e;
 
-  internal static unsafe std._Wrap_alloc_TPhaseGap* arm(std._Vector_alloc_TPhaseGap* e) => (std._Wrap_alloc_TPhaseGap*) e;
+  internal static unsafe std._Wrap_alloc_TPhaseGap* GetAllocatorConst(std._Vector_alloc_TPhaseGap* e) => (std._Wrap_alloc_TPhaseGap*) e;
 
-  internal static unsafe void arn(std._Vector_alloc_TPhaseGap* e)
+  internal static unsafe void OrphanAll(std._Vector_alloc_TPhaseGap* e)
   {
   }
 
-  internal static unsafe std._Vector_alloc_TPhaseGap* aro(std._Vector_alloc_TPhaseGap* e)
+  internal static unsafe std._Vector_alloc_TPhaseGap* ConstructVectorAlloc(std._Vector_alloc_TPhaseGap* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -851,45 +851,45 @@ internal partial class Module1
     return e;
   }
 
-  internal static unsafe void arp(std.vector_TPhaseGap* e, TPhaseGap* _First, TPhaseGap* _Last)
+  internal static unsafe void Destroy(std.vector_TPhaseGap* e, TPhaseGap* _First, TPhaseGap* _Last)
   {
   }
 
-  internal static unsafe void arq(std.vector_TPhaseGap* e)
+  internal static unsafe void Tidy(std.vector_TPhaseGap* e)
   {
     uint num1 = (uint) *(int*) e;
     if (num1 == 0U)
       return;
     uint _Count = checked ((uint) unchecked ((*(int*) ((nint) e + 8) - (int) num1) / 12));
-    Module1.afo((void*) num1, _Count, 12U);
+    Module1.Deallocate((void*) num1, _Count, 12U);
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
     *(int*) ((nint) e + 8) = 0;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool ars(std.vector_TPhaseGap* e, TPhaseGap* _Ptr)
+  internal static unsafe bool Inside(std.vector_TPhaseGap* e, TPhaseGap* _Ptr)
   {
     return (nuint) (nint) _Ptr < (uint) *(int*) ((nint) e + 4) && (uint) *(int*) e <= (nuint) (nint) _Ptr;
   }
 
-  internal static unsafe void art(std.vector_TPhaseGap* e, TPhaseGap* _First, TPhaseGap* _Last)
+  internal static unsafe void OrphanRange(std.vector_TPhaseGap* e, TPhaseGap* _First, TPhaseGap* _Last)
   {
   }
 
-  internal static unsafe std.vector_TNoiseFramePos** aru(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) ((nint) e + 4);
+  internal static unsafe std.vector_TNoiseFramePos** GetMyLast(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) ((nint) e + 4);
 
-  internal static unsafe std.vector_TNoiseFramePos** cbk(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) ((nint) e + 4);
+  internal static unsafe std.vector_TNoiseFramePos** GetMyLastConst(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) ((nint) e + 4);
 
-  internal static unsafe std.vector_TNoiseFramePos** arv(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) e;
+  internal static unsafe std.vector_TNoiseFramePos** GetMyFirst(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) e;
 
-  internal static unsafe std.vector_TNoiseFramePos** cbl(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) e;
+  internal static unsafe std.vector_TNoiseFramePos** GetMyFirstConst(std._Vector_alloc_vector_TNoiseFramePos* e) => (std.vector_TNoiseFramePos**) e;
 
-  internal static unsafe void arw(std._Vector_alloc_vector_TNoiseFramePos* e)
+  internal static unsafe void OrphanAll(std._Vector_alloc_vector_TNoiseFramePos* e)
   {
   }
 
-  internal static unsafe std._Vector_alloc_vector_TNoiseFramePos* arx(std._Vector_alloc_vector_TNoiseFramePos* e)
+  internal static unsafe std._Vector_alloc_vector_TNoiseFramePos* ConstructVectorAlloc(std._Vector_alloc_vector_TNoiseFramePos* e)
   {
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
@@ -899,9 +899,9 @@ internal partial class Module1
 
   /// <summary>
   /// Destroys each 12-byte element first and only then frees the storage, because each element
-  /// holds its own buffer that bcb releases.
+  /// holds its own buffer that Tidy releases.
   /// </summary>
-  internal static unsafe void ary(std.vector_vector_TNoiseFramePos* e)
+  internal static unsafe void Tidy(std.vector_vector_TNoiseFramePos* e)
   {
     uint val = (uint) *(int*) e;
     if (val != 0U)
@@ -913,20 +913,20 @@ internal partial class Module1
       {
         do
         {
-          Module1.bcb(ptr3);
+          Module1.Tidy(ptr3);
           ptr3 = (std.vector_TNoiseFramePos*) ((nint) ptr3 + 12);
         }
         while ((IntPtr) ptr3 != (IntPtr) ptr2);
       }
       uint val2 = (uint) *(int*) e;
-      Module1.afo((void*) val2, (uint) ((*(int*) ((nint) e + 8) - (int) val2) / 12), 12U);
+      Module1.Deallocate((void*) val2, (uint) ((*(int*) ((nint) e + 8) - (int) val2) / 12), 12U);
       *(int*) e = 0;
       *(int*) ((nint) e + 4) = 0;
       *(int*) ((nint) e + 8) = 0;
     }
   }
 
-  internal static unsafe void arz(std.vector_vector_TNoiseFramePos* e, std.vector_TNoiseFramePos* _First, std.vector_TNoiseFramePos* _Last)
+  internal static unsafe void Destroy(std.vector_vector_TNoiseFramePos* e, std.vector_TNoiseFramePos* _First, std.vector_TNoiseFramePos* _Last)
   {
     std.vector_TNoiseFramePos* ptr1 = _First;
     std.vector_TNoiseFramePos* ptr2 = _Last;
@@ -938,7 +938,7 @@ internal partial class Module1
       return;
     do
     {
-      Module1.bcb(ptr4);
+      Module1.Tidy(ptr4);
       ptr4 = (std.vector_TNoiseFramePos*) ((nint) ptr4 + 12);
     }
     while ((IntPtr) ptr4 != (IntPtr) ptr3);
@@ -952,7 +952,7 @@ internal partial class Module1
   /// Produces an end iterator, the address just past the last character, taken from the inline or
   /// heap storage according to the capacity.
   /// </summary>
-  internal static unsafe std._String_iterator_wchar* asb(std.wstring* e, std._String_iterator_wchar* _Constructed)
+  internal static unsafe std._String_iterator_wchar* End(std.wstring* e, std._String_iterator_wchar* _Constructed)
   {
     char* charPtr;
     if (7U >= (uint) *(int*) ((nint) e + 20))
@@ -968,7 +968,7 @@ internal partial class Module1
     return _Constructed;
   }
 
-  internal static unsafe std._String_iterator_wchar* asc(std.wstring* e, std._String_iterator_wchar* _Constructed)
+  internal static unsafe std._String_iterator_wchar* Begin(std.wstring* e, std._String_iterator_wchar* _Constructed)
   {
     char* charPtr;
     if (7U >= (uint) *(int*) ((nint) e + 20))
@@ -1008,14 +1008,14 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe std._Wrap_alloc_TClickNoiseCheckerPtr* asj(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* e) => (std._Wrap_alloc_TClickNoiseCheckerPtr*) e;
+  internal static unsafe std._Wrap_alloc_TClickNoiseCheckerPtr* GetAllocatorConst(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* e) => (std._Wrap_alloc_TClickNoiseCheckerPtr*) e;
 
-  internal static unsafe void ask(std._Wrap_alloc_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _Ptr, uint _Count)
+  internal static unsafe void Deallocate(std._Wrap_alloc_TClickNoiseCheckerPtr* e, TClickNoiseChecker** _Ptr, uint _Count)
   {
-    Module1.afo((void*) _Ptr, _Count, 4U);
+    Module1.Deallocate((void*) _Ptr, _Count, 4U);
   }
 
-  internal static unsafe std._Vector_val_TClickNoiseCheckerPtr* asl(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Vector_val_TClickNoiseCheckerPtr*) e;
+  internal static unsafe std._Vector_val_TClickNoiseCheckerPtr* GetData(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Vector_val_TClickNoiseCheckerPtr*) e;
 
-  internal static unsafe std._Vector_val_TClickNoiseCheckerPtr* cbn(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Vector_val_TClickNoiseCheckerPtr*) e;
+  internal static unsafe std._Vector_val_TClickNoiseCheckerPtr* GetDataConst(std._Vector_alloc_TClickNoiseCheckerPtr* e) => (std._Vector_val_TClickNoiseCheckerPtr*) e;
 }

@@ -50,39 +50,39 @@ internal partial class Module1
 		return 1073741823u;
 	}
 
-	internal unsafe static uint Capacity(std.vector_TClickNoiseCheckerPtr* self)
+	internal unsafe static uint UnusedCapacity(std.vector_TClickNoiseCheckerPtr* self)
 	{
-		// Capacity counts 4-byte slots from the word at +4 to the word at +8. Size, by contrast,
+		// UnusedCapacity counts 4-byte slots from the word at +4 to the word at +8. Capacity, by contrast,
 		// measures from +0, so the two use different start words.
 		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 2);
 	}
 
 	internal unsafe static std.wstring* GetElementPointer(std._Deque_iterator_wstring* self)
 	{
-		return auy((std._Deque_const_iterator_wstring*)self);
+		return Dereference((std._Deque_const_iterator_wstring*)self);
 	}
 
 	/// <summary>
-	/// Element sizes passed to afo and adt must match each other for a given container: 4 for
+	/// Element sizes passed to Deallocate and Allocate must match each other for a given container: 4 for
 	/// pointer slots, 8 for proxies, 12 for gap records, and 24 for std.wstring blocks.
 	/// </summary>
 	internal unsafe static void Deallocate(std._Wrap_alloc_wstringPtr* self, std.wstring** _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 4u);
+		Deallocate(_Ptr, _Count, 4u);
 	}
 
 	internal unsafe static void Deallocate(std._Wrap_alloc_wstring* self, std.wstring* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 24u);
+		Deallocate(_Ptr, _Count, 24u);
 	}
 
 	/// <summary>
 	/// The count is in elements of 24 bytes, so a count of 3 requests 72 bytes. The true flag is
-	/// passed on every adt call in this file.
+	/// passed on every Allocate call in this file.
 	/// </summary>
 	internal unsafe static std.wstring* Allocate(std._Wrap_alloc_wstring* self, uint _Count)
 	{
-		return (std.wstring*)adt(_Count, 24u, true);
+		return (std.wstring*)Allocate(_Count, 24u, true);
 	}
 
 	internal unsafe static uint* GetMySize(std._Deque_alloc_wstring* self)
@@ -125,7 +125,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void FreeProxy(std._Deque_alloc_wstring* self)
 	{
-		afo(*(void**)self, 1u, 8u);
+		Deallocate(*(void**)self, 1u, 8u);
 		*(void**)self = null;
 	}
 
@@ -158,7 +158,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(std._Wrap_alloc_TEncoderBasePtr* self, TEncoderBase** _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 4u);
+		Deallocate(_Ptr, _Count, 4u);
 	}
 
 	internal unsafe static void OrphanAll(std._Vector_alloc_TEncoderBasePtr* self)
@@ -198,7 +198,7 @@ internal partial class Module1
 		return 1073741823u;
 	}
 
-	internal unsafe static uint Capacity(std.vector_TEncoderBasePtr* self)
+	internal unsafe static uint UnusedCapacity(std.vector_TEncoderBasePtr* self)
 	{
 		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 2);
 	}
@@ -215,7 +215,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(std._Wrap_alloc_TAudioFilePtr* self, TAudioFile** _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 4u);
+		Deallocate(_Ptr, _Count, 4u);
 	}
 
 	/// <summary>
@@ -224,7 +224,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void FreeProxy(std._Deque_alloc_TAudioFilePtr* self)
 	{
-		afo(*(void**)self, 1u, 8u);
+		Deallocate(*(void**)self, 1u, 8u);
 		*(void**)self = null;
 	}
 
@@ -256,7 +256,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(std._Wrap_alloc_TPhaseGap* self, TPhaseGap* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 12u);
+		Deallocate(_Ptr, _Count, 12u);
 	}
 
 	internal unsafe static std._Vector_val_TPhaseGap* GetData(std._Vector_alloc_TPhaseGap* self)
@@ -300,7 +300,7 @@ internal partial class Module1
 		return 357913941u;
 	}
 
-	internal unsafe static uint Capacity(std.vector_TPhaseGap* self)
+	internal unsafe static uint UnusedCapacity(std.vector_TPhaseGap* self)
 	{
 		// Slots left, measured from the word at +4 to the word at +8, divided by the 12-byte
 		// element size.
@@ -309,7 +309,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(std._Wrap_alloc_vector_TNoiseFramePos* self, std.vector_TNoiseFramePos* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 12u);
+		Deallocate(_Ptr, _Count, 12u);
 	}
 
 	internal unsafe static std.vector_TNoiseFramePos** GetMyEnd(std._Vector_alloc_vector_TNoiseFramePos* self)
@@ -353,12 +353,12 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(std._Wrap_alloc_Container_proxy* self, std._Container_proxy* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 8u);
+		Deallocate(_Ptr, _Count, 8u);
 	}
 
 	internal unsafe static std._Container_proxy* Allocate(std._Wrap_alloc_Container_proxy* self, uint _Count)
 	{
-		return (std._Container_proxy*)adt(_Count, 8u, true);
+		return (std._Container_proxy*)Allocate(_Count, 8u, true);
 	}
 
 	internal unsafe static std._Container_proxy* Address(std._Wrap_alloc_Container_proxy* self, std._Container_proxy* _Val)
@@ -383,7 +383,7 @@ internal partial class Module1
 
 	internal unsafe static TClickNoiseChecker** Allocate(std._Wrap_alloc_TClickNoiseCheckerPtr* self, uint _Count)
 	{
-		return (TClickNoiseChecker**)adt(_Count, 4u, true);
+		return (TClickNoiseChecker**)Allocate(_Count, 4u, true);
 	}
 
 	internal unsafe static TClickNoiseChecker*** GetMyEnd(std._Vector_alloc_TClickNoiseCheckerPtr* self)
@@ -396,14 +396,14 @@ internal partial class Module1
 		return (std._Wrap_alloc_TClickNoiseCheckerPtr*)self;
 	}
 
-	internal unsafe static uint Size(std.vector_TClickNoiseCheckerPtr* self)
+	internal unsafe static uint Capacity(std.vector_TClickNoiseCheckerPtr* self)
 	{
 		return (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
 	}
 
 	internal unsafe static void Deallocate(std.allocator_TClickNoiseCheckerPtr* self, TClickNoiseChecker** _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 4u);
+		Deallocate(_Ptr, _Count, 4u);
 	}
 
 	internal unsafe static std._Wrap_alloc_wstring* GetAllocator(std._Compressed_pair_Deque_val_wstring* self)
@@ -431,12 +431,12 @@ internal partial class Module1
 
 	internal unsafe static std.wstring** Allocate(std._Wrap_alloc_wstringPtr* self, uint _Count)
 	{
-		return (std.wstring**)adt(_Count, 4u, true);
+		return (std.wstring**)Allocate(_Count, 4u, true);
 	}
 
 	internal unsafe static void Deallocate(std.allocator_wstringPtr* self, std.wstring** _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 4u);
+		Deallocate(_Ptr, _Count, 4u);
 	}
 
 	internal unsafe static std._Deque_val_wstring* GetData(std._Deque_alloc_wstring* self)
@@ -464,12 +464,12 @@ internal partial class Module1
 
 	internal unsafe static std.wstring* Allocate(std.allocator_wstring* self, uint _Count)
 	{
-		return (std.wstring*)adt(_Count, 24u, true);
+		return (std.wstring*)Allocate(_Count, 24u, true);
 	}
 
 	internal unsafe static void Deallocate(std.allocator_wstring* self, std.wstring* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 24u);
+		Deallocate(_Ptr, _Count, 24u);
 	}
 
 	internal unsafe static std._Vector_val_TNoiseFramePos* GetData(std._Compressed_pair_Vector_val_TNoiseFramePos* self)
@@ -484,7 +484,7 @@ internal partial class Module1
 
 	internal unsafe static TEncoderBase** Allocate(std._Wrap_alloc_TEncoderBasePtr* self, uint _Count)
 	{
-		return (TEncoderBase**)adt(_Count, 4u, true);
+		return (TEncoderBase**)Allocate(_Count, 4u, true);
 	}
 
 	internal unsafe static TEncoderBase*** GetMyEnd(std._Vector_alloc_TEncoderBasePtr* self)
@@ -497,14 +497,14 @@ internal partial class Module1
 		return (std._Wrap_alloc_TEncoderBasePtr*)self;
 	}
 
-	internal unsafe static uint Size(std.vector_TEncoderBasePtr* self)
+	internal unsafe static uint Capacity(std.vector_TEncoderBasePtr* self)
 	{
 		return (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
 	}
 
 	internal unsafe static void Deallocate(std.allocator_TEncoderBasePtr* self, TEncoderBase** _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 4u);
+		Deallocate(_Ptr, _Count, 4u);
 	}
 
 	internal unsafe static std._Container_proxy** GetProxy(std._Deque_alloc_TAudioFilePtr* self)
@@ -514,7 +514,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(std.allocator_TAudioFilePtr* self, TAudioFile** _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 4u);
+		Deallocate(_Ptr, _Count, 4u);
 	}
 
 	internal unsafe static std._Vector_val_TPhaseGap* GetData(std._Compressed_pair_Vector_val_TPhaseGap* self)
@@ -534,7 +534,7 @@ internal partial class Module1
 
 	internal unsafe static TPhaseGap* Allocate(std._Wrap_alloc_TPhaseGap* self, uint _Count)
 	{
-		return (TPhaseGap*)adt(_Count, 12u, true);
+		return (TPhaseGap*)Allocate(_Count, 12u, true);
 	}
 
 	internal unsafe static TPhaseGap** GetMyEnd(std._Vector_alloc_TPhaseGap* self)
@@ -547,14 +547,14 @@ internal partial class Module1
 		return (std._Wrap_alloc_TPhaseGap*)self;
 	}
 
-	internal unsafe static uint Size(std.vector_TPhaseGap* self)
+	internal unsafe static uint Capacity(std.vector_TPhaseGap* self)
 	{
 		return (uint)((*(int*)((nint)self + 8) - (int)(*(int*)self)) / 12);
 	}
 
 	internal unsafe static void Deallocate(std.allocator_TPhaseGap* self, TPhaseGap* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 12u);
+		Deallocate(_Ptr, _Count, 12u);
 	}
 
 	internal unsafe static std._Vector_val_vector_TNoiseFramePos* GetData(std._Compressed_pair_Vector_val_vector_TNoiseFramePos* self)
@@ -574,7 +574,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(std.allocator_vector_TNoiseFramePos* self, std.vector_TNoiseFramePos* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 12u);
+		Deallocate(_Ptr, _Count, 12u);
 	}
 
 	internal unsafe static std._String_const_iterator_wchar* ConstructIterator(std._String_const_iterator_wchar* self, char* _Parg, std._Container_base0* _Pstring)
@@ -590,12 +590,12 @@ internal partial class Module1
 
 	internal unsafe static std._Container_proxy* Allocate(std.allocator_Container_proxy* self, uint _Count)
 	{
-		return (std._Container_proxy*)adt(_Count, 8u, true);
+		return (std._Container_proxy*)Allocate(_Count, 8u, true);
 	}
 
 	internal unsafe static void Deallocate(std.allocator_Container_proxy* self, std._Container_proxy* _Ptr, uint _Count)
 	{
-		afo(_Ptr, _Count, 8u);
+		Deallocate(_Ptr, _Count, 8u);
 	}
 
 	internal unsafe static std._Wrap_alloc_TClickNoiseCheckerPtr* GetAllocator(std._Compressed_pair_Vector_val_TClickNoiseCheckerPtr* self)
@@ -610,7 +610,7 @@ internal partial class Module1
 
 	internal unsafe static TClickNoiseChecker** Allocate(std.allocator_TClickNoiseCheckerPtr* self, uint _Count)
 	{
-		return (TClickNoiseChecker**)adt(_Count, 4u, true);
+		return (TClickNoiseChecker**)Allocate(_Count, 4u, true);
 	}
 
 	internal unsafe static std._Deque_val_wstring* GetData(std._Compressed_pair_Deque_val_wstring* self)
@@ -635,7 +635,7 @@ internal partial class Module1
 
 	internal unsafe static std.wstring** Allocate(std.allocator_wstringPtr* self, uint _Count)
 	{
-		return (std.wstring**)adt(_Count, 4u, true);
+		return (std.wstring**)Allocate(_Count, 4u, true);
 	}
 
 	internal unsafe static uint MaxSize(std._Wrap_alloc_wstring* self, std._Nil nil)
@@ -660,7 +660,7 @@ internal partial class Module1
 
 	internal unsafe static TEncoderBase** Allocate(std.allocator_TEncoderBasePtr* self, uint _Count)
 	{
-		return (TEncoderBase**)adt(_Count, 4u, true);
+		return (TEncoderBase**)Allocate(_Count, 4u, true);
 	}
 
 	internal unsafe static std._Wrap_alloc_TPhaseGap* GetAllocatorConst(std._Compressed_pair_Vector_val_TPhaseGap* self)
@@ -675,7 +675,7 @@ internal partial class Module1
 
 	internal unsafe static TPhaseGap* Allocate(std.allocator_TPhaseGap* self, uint _Count)
 	{
-		return (TPhaseGap*)adt(_Count, 12u, true);
+		return (TPhaseGap*)Allocate(_Count, 12u, true);
 	}
 
 	internal unsafe static uint MaxSize(std.allocator_TClickNoiseCheckerPtr* self)
@@ -863,7 +863,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Walks the range in 12-byte steps and calls bcb on each element. The loop is skipped when
+	/// Walks the range in 12-byte steps and calls Tidy on each element. The loop is skipped when
 	/// _First equals _Last, and _Last must lie a whole number of 12-byte steps past _First, or the
 	/// loop never stops.
 	/// </summary>
@@ -874,7 +874,7 @@ internal partial class Module1
 		{
 			do
 			{
-				bcb(ptr);
+				Tidy(ptr);
 				ptr = (std.vector_TNoiseFramePos*)((nint)ptr + 12);
 			}
 			while ((IntPtr)ptr != (IntPtr)_Last);
@@ -948,14 +948,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// 12-byte TPhaseGap elements are not bulk-copied here. The move goes through bbu with the
+	/// 12-byte TPhaseGap elements are not bulk-copied here. The move goes through UninitializedMoveUnchecked with the
 	/// general-iterator tag.
 	/// </summary>
 	internal unsafe static TPhaseGap* Umove(std.vector_TPhaseGap* self, TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Ptr)
 	{
 		std._Any_tag anyTag = default(std._Any_tag);
 		std._General_ptr_iterator_tag iteratorTag = default(std._General_ptr_iterator_tag);
-		return bbu(_First, _Last, _Ptr, (std._Wrap_alloc_TPhaseGap*)self, iteratorTag, anyTag);
+		return UninitializedMoveUnchecked(_First, _Last, _Ptr, (std._Wrap_alloc_TPhaseGap*)self, iteratorTag, anyTag);
 	}
 
 	internal unsafe static char* Forward(char* _Val)
@@ -969,7 +969,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The same three-word zeroing. It must run before the Size and Capacity helpers read these
+	/// The same three-word zeroing. It must run before the size and capacity helpers read these
 	/// words.
 	/// </summary>
 	internal unsafe static std._Vector_val_TClickNoiseCheckerPtr* ConstructVectorData(std._Vector_val_TClickNoiseCheckerPtr* self)
@@ -1154,7 +1154,7 @@ internal partial class Module1
 		{
 			do
 			{
-				bcb(ptr);
+				Tidy(ptr);
 				ptr = (std.vector_TNoiseFramePos*)((nint)ptr + 12);
 			}
 			while ((IntPtr)ptr != (IntPtr)_Last);
@@ -1232,13 +1232,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same path as Umove for TPhaseGap: elementwise transfer through bbu rather than memmove.
+	/// Same path as Umove for TPhaseGap: elementwise transfer through UninitializedMoveUnchecked rather than memmove.
 	/// </summary>
 	internal unsafe static TPhaseGap* UninitializedMove(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std._Wrap_alloc_TPhaseGap* _Al)
 	{
 		std._Any_tag anyTag = default(std._Any_tag);
 		std._General_ptr_iterator_tag iteratorTag = default(std._General_ptr_iterator_tag);
-		return bbu(_First, _Last, _Dest, _Al, iteratorTag, anyTag);
+		return UninitializedMoveUnchecked(_First, _Last, _Dest, _Al, iteratorTag, anyTag);
 	}
 
 	internal unsafe static std._Wrap_alloc_wchar* CopyConstruct(std._Wrap_alloc_wchar* self, std._Wrap_alloc_wchar* _Right)
@@ -1276,12 +1276,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Unlike the other Destroy overloads, this one does real work by calling bcb on the 12-byte
+	/// Unlike the other Destroy overloads, this one does real work by calling Tidy on the 12-byte
 	/// element.
 	/// </summary>
 	internal unsafe static void Destroy(std._Wrap_alloc_vector_TNoiseFramePos* self, std.vector_TNoiseFramePos* _Ptr)
 	{
-		bcb(_Ptr);
+		Tidy(_Ptr);
 	}
 
 	internal unsafe static TClickNoiseChecker** Unwrap(TClickNoiseChecker** _Src)
@@ -1349,7 +1349,7 @@ internal partial class Module1
 	{
 		std._Any_tag anyTag = default(std._Any_tag);
 		std._General_ptr_iterator_tag iteratorTag = default(std._General_ptr_iterator_tag);
-		return bbu(_First, _Last, _Dest, _Al, iteratorTag, anyTag);
+		return UninitializedMoveUnchecked(_First, _Last, _Dest, _Al, iteratorTag, anyTag);
 	}
 
 	internal unsafe static TPhaseGap** StorePointer(TPhaseGap** _Dest, TPhaseGap* _Src)
@@ -1365,7 +1365,7 @@ internal partial class Module1
 
 	internal unsafe static void TraitsDestroy(std.allocator_vector_TNoiseFramePos* _Al, std.vector_TNoiseFramePos* _Ptr)
 	{
-		bcb(_Ptr);
+		Tidy(_Ptr);
 	}
 
 	internal unsafe static std._Really_trivial_ptr_iterator_tag* ConstructTag(std._Really_trivial_ptr_iterator_tag* self, TClickNoiseChecker*** first, TClickNoiseChecker*** last)

@@ -3,64 +3,64 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal unsafe static TClickNoiseChecker** bbp(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std._Wrap_alloc_TClickNoiseCheckerPtr* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.true_type _Unused3)
+	internal unsafe static TClickNoiseChecker** UninitializedMoveUnchecked(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std._Wrap_alloc_TClickNoiseCheckerPtr* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.true_type _Unused3)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
 		return (TClickNoiseChecker**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static std.wstring** bbq(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest)
+	internal unsafe static std.wstring** CopyMemmove(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
 		return (std.wstring**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static std._Really_trivial_ptr_iterator_tag* bbr(std._Really_trivial_ptr_iterator_tag* _Tag, TEncoderBase*** _First, TEncoderBase*** _Last)
+	internal unsafe static std._Really_trivial_ptr_iterator_tag* ConstructTag(std._Really_trivial_ptr_iterator_tag* _Tag, TEncoderBase*** _First, TEncoderBase*** _Last)
 	{
 		return _Tag;
 	}
 
-	internal unsafe static TEncoderBase** bbs(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std._Wrap_alloc_TEncoderBasePtr* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.true_type _Unused3)
+	internal unsafe static TEncoderBase** UninitializedMoveUnchecked(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std._Wrap_alloc_TEncoderBasePtr* _Unused1, std._Really_trivial_ptr_iterator_tag _Unused2, std.true_type _Unused3)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
 		return (TEncoderBase**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static std._Trivially_copyable_ptr_iterator_tag* bbt(std._Trivially_copyable_ptr_iterator_tag* _Tag, TPhaseGap** _First, TPhaseGap** _Last)
+	internal unsafe static std._Trivially_copyable_ptr_iterator_tag* ConstructTag(std._Trivially_copyable_ptr_iterator_tag* _Tag, TPhaseGap** _First, TPhaseGap** _Last)
 	{
 		return _Tag;
 	}
 
-	internal unsafe static TPhaseGap* bbv(TPhaseGap* _Arg)
+	internal unsafe static TPhaseGap* Forward(TPhaseGap* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void bbw(std.allocator_vector_TNoiseFramePos* _Al, std.vector_TNoiseFramePos* _Ptr)
+	internal unsafe static void Destroy(std.allocator_vector_TNoiseFramePos* _Al, std.vector_TNoiseFramePos* _Ptr)
 	{
-		Module1.bcb(_Ptr);
+		Module1.Tidy(_Ptr);
 	}
 
-	internal unsafe static TClickNoiseChecker** bbx(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest)
+	internal unsafe static TClickNoiseChecker** CopyMemmove(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
 		return (TClickNoiseChecker**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static TEncoderBase** bby(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest)
+	internal unsafe static TEncoderBase** CopyMemmove(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest)
 	{
 		uint byteCount = (uint)((int)((sbyte*)_Last - (sbyte*)_First));
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
 		return (TEncoderBase**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static void* bbz(std.vector_TNoiseFramePos* _This, uint _Flags)
+	internal unsafe static void* DestroyAndDelete(std.vector_TNoiseFramePos* _This, uint _Flags)
 	{
-		Module1.bcb(_This);
+		Module1.Tidy(_This);
 		if ((_Flags & 1U) != 0U)
 		{
 			Module1.delete((void*)_This, 12u);
@@ -68,107 +68,107 @@ internal partial class Module1
 		return (void*)_This;
 	}
 
-	internal unsafe static void bca(std.vector_TNoiseFramePos* _Left)
+	internal unsafe static void Destroy(std.vector_TNoiseFramePos* _Left)
 	{
-		Module1.bcb(_Left);
+		Module1.Tidy(_Left);
 	}
 
-	internal unsafe static void bcb(std.vector_TNoiseFramePos* _This)
+	internal unsafe static void Tidy(std.vector_TNoiseFramePos* _This)
 	{
 		uint first = (uint)(*(int*)_This);
 		if (first != 0U)
 		{
-			Module1.afo((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 3), 8u);
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 3), 8u);
 			*(int*)_This = 0;
 			*(int*)((sbyte*)_This + 4) = 0;
 			*(int*)((sbyte*)_This + 8) = 0;
 		}
 	}
 
-	internal unsafe static void bcc(std._Wrap_alloc_TNoiseFramePos* _Al, TNoiseFramePos* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_TNoiseFramePos* _Al, TNoiseFramePos* _Ptr, uint _Count)
 	{
-		Module1.afo(_Ptr, _Count, 8U);
+		Module1.Deallocate(_Ptr, _Count, 8U);
 	}
 
-	internal unsafe static TNoiseFramePos** bcd(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static TNoiseFramePos** GetMyEnd(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		return (TNoiseFramePos**)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static TNoiseFramePos** cbc(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static TNoiseFramePos** GetMyLastConst(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		return (TNoiseFramePos**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static TNoiseFramePos** cbd(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static TNoiseFramePos** GetMyFirstConst(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		return (TNoiseFramePos**)_This;
 	}
 
-	internal unsafe static std._Wrap_alloc_TNoiseFramePos* bce(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static std._Wrap_alloc_TNoiseFramePos* GetAllocator(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		return (std._Wrap_alloc_TNoiseFramePos*)_This;
 	}
 
-	internal unsafe static void bcf(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static void OrphanAll(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 	}
 
-	internal unsafe static void bcg(std.vector_TNoiseFramePos* _This, TNoiseFramePos* _First, TNoiseFramePos* _Last)
+	internal unsafe static void OrphanRange(std.vector_TNoiseFramePos* _This, TNoiseFramePos* _First, TNoiseFramePos* _Last)
 	{
 	}
 
-	internal unsafe static std._Wrap_alloc_TNoiseFramePos* bch(std._Compressed_pair_Vector_val_TNoiseFramePos* _This)
+	internal unsafe static std._Wrap_alloc_TNoiseFramePos* GetAllocator(std._Compressed_pair_Vector_val_TNoiseFramePos* _This)
 	{
 		return (std._Wrap_alloc_TNoiseFramePos*)_This;
 	}
 
-	internal unsafe static std._Vector_val_TNoiseFramePos* cbq(std._Vector_alloc_TNoiseFramePos* _Left)
+	internal unsafe static std._Vector_val_TNoiseFramePos* GetDataConst(std._Vector_alloc_TNoiseFramePos* _Left)
 	{
 		return (std._Vector_val_TNoiseFramePos*)_Left;
 	}
 
-	internal unsafe static void bci(std.allocator_TNoiseFramePos* _Al, TNoiseFramePos* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_TNoiseFramePos* _Al, TNoiseFramePos* _Ptr, uint _Count)
 	{
-		Module1.afo(_Ptr, _Count, 8U);
+		Module1.Deallocate(_Ptr, _Count, 8U);
 	}
 
-	internal unsafe static std._Vector_val_TNoiseFramePos* ccb(std._Compressed_pair_Vector_val_TNoiseFramePos* _Left)
+	internal unsafe static std._Vector_val_TNoiseFramePos* GetDataConst(std._Compressed_pair_Vector_val_TNoiseFramePos* _Left)
 	{
 		return (std._Vector_val_TNoiseFramePos*)_Left;
 	}
 
-	internal unsafe static void bcj(TNoiseFramePos* _First, TNoiseFramePos* _Last, std._Wrap_alloc_TNoiseFramePos* _Al)
+	internal unsafe static void DestroyRange(TNoiseFramePos* _First, TNoiseFramePos* _Last, std._Wrap_alloc_TNoiseFramePos* _Al)
 	{
 	}
 
-	internal unsafe static void bck(TNoiseFramePos* _First, TNoiseFramePos* _Last, std._Wrap_alloc_TNoiseFramePos* _Al, std.true_type _Tag)
+	internal unsafe static void DestroyRange(TNoiseFramePos* _First, TNoiseFramePos* _Last, std._Wrap_alloc_TNoiseFramePos* _Al, std.true_type _Tag)
 	{
 	}
 
-	internal unsafe static std._Container_base12* aki(std._Container_base12* _This)
+	internal unsafe static std._Container_base12* ConstructContainerBase(std._Container_base12* _This)
 	{
 		*(int*)_This = 0;
 		return _This;
 	}
 
-	internal unsafe static std._Container_proxy* bcl(std._Container_proxy* _This)
+	internal unsafe static std._Container_proxy* ConstructProxy(std._Container_proxy* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
 		return _This;
 	}
 
-	internal unsafe static void bcm(std._Container_base12* _This)
+	internal unsafe static void OrphanAll(std._Container_base12* _This)
 	{
 	}
 
-	internal unsafe static void bcn(std._Container_base0* _This)
+	internal unsafe static void OrphanAll(std._Container_base0* _This)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bco(std.basic_string_char* _This, sbyte* _Ptr)
+	internal unsafe static bool IsInside(std.basic_string_char* _This, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -203,7 +203,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal unsafe static uint bcp(sbyte* _First)
+	internal unsafe static uint Length(sbyte* _First)
 	{
 		sbyte* ptr;
 		uint result;
@@ -224,7 +224,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static std.basic_string_char* aed(std.basic_string_char* _This, sbyte* _Ptr)
+	internal unsafe static std.basic_string_char* Assign(std.basic_string_char* _This, sbyte* _Ptr)
 	{
 		sbyte* ptr;
 		uint length;
@@ -242,7 +242,7 @@ internal partial class Module1
 			while ((int)(*ptr) != 0);
 			length = (uint)((int)(ptr - _Ptr));
 		}
-		return Module1.aed(_This, _Ptr, length);
+		return Module1.Assign(_This, _Ptr, length);
 	}
 
 	internal unsafe static char* wcstok(char* _String, char* _Delimiter)
@@ -250,7 +250,7 @@ internal partial class Module1
 		return Module1.wcstok(_String, _Delimiter, null);
 	}
 
-	internal unsafe static char* bcq(std.wstring* _This, uint _Off)
+	internal unsafe static char* ElementAt(std.wstring* _This, uint _Off)
 	{
 		uint capacity = (uint)(*(int*)((sbyte*)_This + 20));
 		char* data;
@@ -265,25 +265,25 @@ internal partial class Module1
 		return (char*)((sbyte*)data + (int)(_Off * 2u));
 	}
 
-	internal unsafe static uint bcr(std.wstring* _This)
+	internal unsafe static uint Size(std.wstring* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 16));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bcs(std.allocator_wchar* _Left, std.allocator_wchar* _Right)
+	internal unsafe static bool AreEqual(std.allocator_wchar* _Left, std.allocator_wchar* _Right)
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bct(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
+	internal unsafe static bool AreEqual(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bcu(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
+	internal unsafe static bool AreNotEqual(std._Wrap_alloc_wchar* _Left, std._Wrap_alloc_wchar* _Right)
 	{
 		return false;
 	}
@@ -300,16 +300,16 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static std.wstring* ajp(std.wstring* _This, std.wstring* _Right)
+	internal unsafe static std.wstring* Assign(std.wstring* _This, std.wstring* _Right)
 	{
-		return Module1.ajp(_This, _Right, 0u, uint.MaxValue);
+		return Module1.Assign(_This, _Right, 0u, uint.MaxValue);
 	}
 
-	internal unsafe static std.wstring* cax(std.wstring* _This, std.wstring* _Right)
+	internal unsafe static std.wstring* CopyAssign(std.wstring* _This, std.wstring* _Right)
 	{
 		if (_This != _Right)
 		{
-			Module1.ajp(_This, _Right, 0u, uint.MaxValue);
+			Module1.Assign(_This, _Right, 0u, uint.MaxValue);
 		}
 		return _This;
 	}
@@ -335,7 +335,7 @@ internal partial class Module1
 		return _S;
 	}
 
-	internal unsafe static char* afu(char* _First, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static char* Assign(char* _First, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		uint remaining = _Count;
 		char* ptr = _First;
@@ -352,7 +352,7 @@ internal partial class Module1
 		return _First;
 	}
 
-	internal unsafe static void bcx(std.wstring* _This, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static void ChAssign(std.wstring* _This, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		if (_Count == 1u)
 		{
@@ -391,9 +391,9 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.wstring* ajj(std.wstring* _This, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static std.wstring* AddAssign(std.wstring* _This, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		return Module1.aji(_This, 1u, _Ch);
+		return Module1.Append(_This, 1u, _Ch);
 	}
 
 	internal unsafe static std.ca* adc(std.ca* _This)
@@ -407,16 +407,16 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdc(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatRead(TAudioFileFormat* _This, char* filePath)
 	{
 		bool result;
-		if (Module1.bdd(_This, filePath))
+		if (Module1.AudioFileFormatIsWave(_This, filePath))
 		{
-			result = Module1.bde(_This, filePath);
+			result = Module1.AudioFileFormatReadWave(_This, filePath);
 		}
-		else if (Module1.bdf(_This, filePath))
+		else if (Module1.AudioFileFormatIsAiff(_This, filePath))
 		{
-			result = Module1.bdg(_This, filePath);
+			result = Module1.AudioFileFormatReadAiff(_This, filePath);
 		}
 		else
 		{
@@ -457,7 +457,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdh(TAudioFileFormat* _Left, TAudioFileFormat* format)
+	internal unsafe static bool AudioFileFormatEquals(TAudioFileFormat* _Left, TAudioFileFormat* format)
 	{
 		int equal;
 		if (*(ushort*)_Left == *(ushort*)format && *(ushort*)((sbyte*)_Left + 2) == *(ushort*)((sbyte*)format + 2) && *(int*)((sbyte*)_Left + 4) == *(int*)((sbyte*)format + 4) && *(ushort*)((sbyte*)_Left + 14) == *(ushort*)((sbyte*)format + 14))
@@ -471,14 +471,14 @@ internal partial class Module1
 		return (byte)equal != 0;
 	}
 
-	internal unsafe static int bdi(TAudioFileFormat* _This)
+	internal unsafe static int AudioFileFormatGetSeconds(TAudioFileFormat* _This)
 	{
 		uint blockSize = (uint)Module1.BitsChToBytes((short)(*(ushort*)((sbyte*)_This + 14)), (short)(*(ushort*)((sbyte*)_This + 2)));
 		return (int)((uint)(*(int*)((sbyte*)_This + 24)) / (uint)(*(int*)((sbyte*)_This + 4) * (int)blockSize));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdk(TBladeEncoder* _This)
+	internal unsafe static bool BladeEncoderIsVbr(TBladeEncoder* _This)
 	{
 		int flag;
 		if (*(int*)((sbyte*)_This + 76) == 0)
@@ -492,13 +492,13 @@ internal partial class Module1
 		return (byte)flag != 0;
 	}
 
-	internal unsafe static int bdm(TBladeEncoder* _This)
+	internal unsafe static int BladeEncoderGetBitrate(TBladeEncoder* _This)
 	{
 		return *(int*)((sbyte*)_This + 36);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdn(TBladeEncoder* _This)
+	internal unsafe static bool BladeEncoderIsUnavailable(TBladeEncoder* _This)
 	{
 		int flag;
 		if (*(int*)((sbyte*)_This + 344) == 0)
@@ -512,7 +512,7 @@ internal partial class Module1
 		return (byte)flag != 0;
 	}
 
-	internal unsafe static void bdr(TBladeEncoder* _This)
+	internal unsafe static void BladeEncoderUpdateVbr(TBladeEncoder* _This)
 	{
 		if (*(int*)((sbyte*)_This + 92) == -1)
 		{
@@ -532,12 +532,12 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bea(std.vector_TValueTable* _This)
+	internal unsafe static void Destroy(std.vector_TValueTable* _This)
 	{
-		Module1.beh(_This);
+		Module1.Tidy(_This);
 	}
 
-	internal unsafe static std.vector_TValueTable* bec(std.vector_TValueTable* _This)
+	internal unsafe static std.vector_TValueTable* ConstructVector(std.vector_TValueTable* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -545,22 +545,22 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TValueTable** bed(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static TValueTable** GetMyEnd(std._Vector_alloc_TValueTable* _This)
 	{
 		return (TValueTable**)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static TValueTable** cai(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static TValueTable** GetMyLastConst(std._Vector_alloc_TValueTable* _This)
 	{
 		return (TValueTable**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* bee(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocator(std._Vector_alloc_TValueTable* _This)
 	{
 		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static std._Vector_alloc_TValueTable* bef(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static std._Vector_alloc_TValueTable* ConstructVectorAlloc(std._Vector_alloc_TValueTable* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -568,12 +568,12 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void beg(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last)
+	internal unsafe static void OrphanRange(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bej(std.vector_TValueTable* _This, TValueTable* _Ptr)
+	internal unsafe static bool IsInside(std.vector_TValueTable* _This, TValueTable* _Ptr)
 	{
 		int inside;
 		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)_This + 4))) && !((uint)(*(int*)_This) > (uint)_Ptr))
@@ -587,21 +587,21 @@ internal partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* bek(std._Compressed_pair_Vector_val_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocator(std._Compressed_pair_Vector_val_TValueTable* _This)
 	{
 		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static void bel(std._Wrap_alloc_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std._Wrap_alloc_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
 	{
-		Module1.afo(_Ptr, _Count, 28U);
+		Module1.Deallocate(_Ptr, _Count, 28U);
 	}
 
-	internal unsafe static void bem(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static void OrphanAll(std._Vector_alloc_TValueTable* _This)
 	{
 	}
 
-	internal unsafe static uint bep(std.vector_TValueTable* _This, uint _Count)
+	internal unsafe static uint CalculateGrowth(std.vector_TValueTable* _This, uint _Count)
 	{
 		uint capacity = (uint)((*(int*)((sbyte*)_This + 8) - *(int*)_This) / 28);
 		uint half = capacity >> 1;
@@ -628,90 +628,90 @@ internal partial class Module1
 		return newCapacity;
 	}
 
-	internal unsafe static uint ber(std.vector_TValueTable* _This)
+	internal unsafe static uint MaxSize(std.vector_TValueTable* _This)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static uint bes(std.vector_TValueTable* _This)
+	internal unsafe static uint UnusedCapacity(std.vector_TValueTable* _This)
 	{
 		return (uint)((*(int*)((sbyte*)_This + 8) - *(int*)((sbyte*)_This + 4)) / 28);
 	}
 
-	internal unsafe static uint bet(std._Wrap_alloc_TValueTable* _This, std._Nil _Arg)
+	internal unsafe static uint MaxSize(std._Wrap_alloc_TValueTable* _This, std._Nil _Arg)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static TValueTable* beu(std._Wrap_alloc_TValueTable* _This, uint _Count)
+	internal unsafe static TValueTable* Allocate(std._Wrap_alloc_TValueTable* _This, uint _Count)
 	{
-		return (TValueTable*)Module1.adt(_Count, 28u, true);
+		return (TValueTable*)Module1.Allocate(_Count, 28u, true);
 	}
 
-	internal unsafe static TValueTable** ccj(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static TValueTable** GetMyEndConst(std._Vector_alloc_TValueTable* _This)
 	{
 		return (TValueTable**)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* cck(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocatorConst(std._Vector_alloc_TValueTable* _This)
 	{
 		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static uint bev(std.vector_TValueTable* _This)
+	internal unsafe static uint Capacity(std.vector_TValueTable* _This)
 	{
 		return (uint)((*(int*)((sbyte*)_This + 8) - *(int*)_This) / 28);
 	}
 
-	internal unsafe static void bew(std.allocator_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
+	internal unsafe static void Deallocate(std.allocator_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
 	{
-		Module1.afo(_Ptr, _Count, 28U);
+		Module1.Deallocate(_Ptr, _Count, 28U);
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* ccl(std._Compressed_pair_Vector_val_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocatorConst(std._Compressed_pair_Vector_val_TValueTable* _This)
 	{
 		return (std._Wrap_alloc_TValueTable*)_This;
 	}
 
-	internal unsafe static uint bex(std.allocator_TValueTable* _Al)
+	internal unsafe static uint TraitsMaxSize(std.allocator_TValueTable* _Al)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static TValueTable* bey(std.allocator_TValueTable* _This, uint _Count)
+	internal unsafe static TValueTable* Allocate(std.allocator_TValueTable* _This, uint _Count)
 	{
-		return (TValueTable*)Module1.adt(_Count, 28u, true);
+		return (TValueTable*)Module1.Allocate(_Count, 28u, true);
 	}
 
-	internal unsafe static uint bez(std.allocator_TValueTable* _This)
+	internal unsafe static uint MaxSize(std.allocator_TValueTable* _This)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static TValueTable* bfa(TValueTable* _Val)
+	internal unsafe static TValueTable* Unfancy(TValueTable* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static TValueTable* bfb(TValueTable* _Ptr)
+	internal unsafe static TValueTable* ToAddress(TValueTable* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static TValueTable* bfc(TValueTable* _Arg)
+	internal unsafe static TValueTable* Move(TValueTable* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void bfd(std._Wrap_alloc_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void Construct(std._Wrap_alloc_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
-			Module1.bdj(_Ptr, _Val);
+			Module1.ValueTableCopyConstruct(_Ptr, _Val);
 		}
 	}
 
-	internal unsafe static std._Compressed_pair_Vector_val_TValueTable* bfe(std._Compressed_pair_Vector_val_TValueTable* _This, std._Zero_then_variadic_args_t _Args0)
+	internal unsafe static std._Compressed_pair_Vector_val_TValueTable* ConstructPair(std._Compressed_pair_Vector_val_TValueTable* _This, std._Zero_then_variadic_args_t _Args0)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -721,10 +721,10 @@ internal partial class Module1
 
 	internal unsafe static TValueTable* bff(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last, TValueTable* _Ptr)
 	{
-		return Module1.bfl(_First, _Last, _Ptr, (std._Wrap_alloc_TValueTable*)_This);
+		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std._Wrap_alloc_TValueTable*)_This);
 	}
 
-	internal unsafe static std._Vector_val_TValueTable* bfh(std._Vector_val_TValueTable* _This)
+	internal unsafe static std._Vector_val_TValueTable* ConstructVectorData(std._Vector_val_TValueTable* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -732,49 +732,49 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* bfi(std._Wrap_alloc_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* ConstructAllocator(std._Wrap_alloc_TValueTable* _This)
 	{
 		return _This;
 	}
 
-	internal unsafe static std.allocator_TValueTable* bfj(std.allocator_TValueTable* _This)
+	internal unsafe static std.allocator_TValueTable* ConstructAllocator(std.allocator_TValueTable* _This)
 	{
 		return _This;
 	}
 
-	internal unsafe static void bfk(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void TraitsConstruct(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
-			Module1.bdj(_Ptr, _Val);
+			Module1.ValueTableCopyConstruct(_Ptr, _Val);
 		}
 	}
 
-	internal unsafe static void bfn(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void Construct(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
-			Module1.bdj(_Ptr, _Val);
+			Module1.ValueTableCopyConstruct(_Ptr, _Val);
 		}
 	}
 
-	internal unsafe static TValueTable* bfo(TValueTable* _Src)
+	internal unsafe static TValueTable* Unwrap(TValueTable* _Src)
 	{
 		return _Src;
 	}
 
-	internal unsafe static TValueTable** bfq(TValueTable** _Dest, TValueTable* _Src)
+	internal unsafe static TValueTable** StorePointer(TValueTable** _Dest, TValueTable* _Src)
 	{
 		*(int*)_Dest = (int)_Src;
 		return _Dest;
 	}
 
-	internal unsafe static TValueTable* bfv(TValueTable* _Arg)
+	internal unsafe static TValueTable* Forward(TValueTable* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static double bfy(int _Left, double _Right)
+	internal static double Pow(int _Left, double _Right)
 	{
 		return Math.Pow((double)_Left, _Right);
 	}
@@ -788,7 +788,7 @@ internal partial class Module1
 		return Math.Pow(_Xx, (double)_Yx);
 	}
 
-	internal unsafe static TAverageOfLong* bfz(TAverageOfLong* _This)
+	internal unsafe static TAverageOfLong* AverageOfLongConstruct(TAverageOfLong* _This)
 	{
 		*(int*)((sbyte*)_This + 4) = 0;
 		*(int*)((sbyte*)_This + 8) = 0;
@@ -797,24 +797,24 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static int bgb(TAverageOfLong* _This)
+	internal unsafe static int AverageOfLongGetAverage(TAverageOfLong* _This)
 	{
 		return (int)(*(long*)((sbyte*)_This + 16) / *(int*)((sbyte*)_This + 8));
 	}
 
-	internal unsafe static void bgc(TAverageOfLong* _This, int v)
+	internal unsafe static void AverageOfLongAddAbs(TAverageOfLong* _This, int v)
 	{
-		Module1.bgd(_This, Math.Abs(v));
+		Module1.AverageOfLongAdd(_This, Math.Abs(v));
 	}
 
-	internal unsafe static void bgf(TClickNoiseChecker* _This, TWaveFileReader* wfr, int ch, int frameCount, int st, int en)
+	internal unsafe static void ClickNoiseCheckerConstruct(TClickNoiseChecker* _This, TWaveFileReader* wfr, int ch, int frameCount, int st, int en)
 	{
 		*(int*)((sbyte*)_This + 64) = (int)wfr;
 		*(int*)_This = ch;
 		*(int*)((sbyte*)_This + 68) = frameCount;
 		*(int*)((sbyte*)_This + 4) = 0;
 		*(int*)((sbyte*)_This + 8) = 0;
-		Module1.byu((TGainFilter*)((sbyte*)_This + 72), *(ushort*)((sbyte*)Module1.WaveReaderGetFormat(wfr) + 14), 0.0);
+		Module1.GainFilterInit((TGainFilter*)((sbyte*)_This + 72), *(ushort*)((sbyte*)Module1.WaveReaderGetFormat(wfr) + 14), 0.0);
 		*(double*)((sbyte*)_This + 120) = Prefs.data.clickNoiseThrFix;
 		*(int*)((sbyte*)_This + 128) = Prefs.data.clickNoiseThrAvrMag1;
 		*(int*)((sbyte*)_This + 132) = Prefs.data.clickNoiseThrAvrMag2;
@@ -823,13 +823,13 @@ internal partial class Module1
 		*(int*)((sbyte*)_This + 144) = Prefs.data.clickNoiseMaxDistance;
 		*(bool*)((sbyte*)_This + 148) = Prefs.data.clickNoiseLeft;
 		*(bool*)((sbyte*)_This + 149) = Prefs.data.clickNoiseRight;
-		Module1.bga((TAverageOfLong*)((sbyte*)_This + 16), *(int*)((sbyte*)_This + 140));
-		Module1.bga((TAverageOfLong*)((sbyte*)_This + 40), *(int*)((sbyte*)_This + 140));
+		Module1.AverageOfLongInit((TAverageOfLong*)((sbyte*)_This + 16), *(int*)((sbyte*)_This + 140));
+		Module1.AverageOfLongInit((TAverageOfLong*)((sbyte*)_This + 40), *(int*)((sbyte*)_This + 140));
 		*(int*)((sbyte*)_This + 152) = st;
 		*(int*)((sbyte*)_This + 156) = en;
 	}
 
-	internal unsafe static void* bgi(TRepairNoise* _This, uint _Flags)
+	internal unsafe static void* RepairNoiseDestroyAndDelete(TRepairNoise* _This, uint _Flags)
 	{
 		Module1.RepairNoiseDestroy(_This);
 		if ((_Flags & 1U) != 0U)
@@ -839,39 +839,39 @@ internal partial class Module1
 		return (void*)_This;
 	}
 
-	internal unsafe static void bgj(std.me* _This)
+	internal unsafe static void PopBack(std.me* _This)
 	{
 		*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) - 4;
 	}
 
-	internal unsafe static int* bgk(std.me* _This, uint _Pos)
+	internal unsafe static int* ElementAt(std.me* _This, uint _Pos)
 	{
 		return (int*)((int)(_Pos * 4u) + *(int*)_This);
 	}
 
-	internal unsafe static uint bgl(std.me* _This)
+	internal unsafe static uint Size(std.me* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 4) - *(int*)_This >> 2);
 	}
 
-	internal unsafe static std.md* bgm(std.me* _This, std.md* _It)
+	internal unsafe static std.md* Begin(std.me* _This, std.md* _It)
 	{
 		*(int*)_It = *(int*)_This;
 		return _It;
 	}
 
-	internal unsafe static void bgn(std.me* _This)
+	internal unsafe static void Destroy(std.me* _This)
 	{
-		Module1.bhr(_This);
+		Module1.Tidy(_This);
 	}
 
-	internal unsafe static std.md* bgo(std.me* _This, std.md* _It, std.mb _Where, int* _Val)
+	internal unsafe static std.md* Insert(std.me* _This, std.md* _It, std.mb _Where, int* _Val)
 	{
-		Module1.blz(_This, _It, _Where, _Val);
+		Module1.Emplace(_This, _It, _Where, _Val);
 		return _It;
 	}
 
-	internal unsafe static std.me* bgp(std.me* _This)
+	internal unsafe static std.me* ConstructVector(std.me* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -879,22 +879,22 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static int* bgq(std.mf* _This, uint _Pos)
+	internal unsafe static int* ElementAt(std.mf* _This, uint _Pos)
 	{
 		return (int*)((int)(_Pos * 4u) + *(int*)_This);
 	}
 
-	internal unsafe static uint bgr(std.mf* _This)
+	internal unsafe static uint Size(std.mf* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 4) - *(int*)_This >> 2);
 	}
 
-	internal unsafe static void bgs(std.mf* _This)
+	internal unsafe static void Destroy(std.mf* _This)
 	{
-		Module1.bhy(_This);
+		Module1.Tidy(_This);
 	}
 
-	internal unsafe static std.mf* bgu(std.mf* _This)
+	internal unsafe static std.mf* ConstructVector(std.mf* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -902,22 +902,22 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TRepairNoise** bgv(std.vector_TRepairNoisePtr* _This, uint _Pos)
+	internal unsafe static TRepairNoise** ElementAt(std.vector_TRepairNoisePtr* _This, uint _Pos)
 	{
 		return (TRepairNoise**)((int)(_Pos * 4u) + *(int*)_This);
 	}
 
-	internal unsafe static uint bgw(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static uint Size(std.vector_TRepairNoisePtr* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 4) - *(int*)_This >> 2);
 	}
 
-	internal unsafe static void bgx(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static void Destroy(std.vector_TRepairNoisePtr* _This)
 	{
-		Module1.bil(_This);
+		Module1.Tidy(_This);
 	}
 
-	internal unsafe static std.vector_TRepairNoisePtr* bgz(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static std.vector_TRepairNoisePtr* ConstructVector(std.vector_TRepairNoisePtr* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -925,7 +925,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void bhb(std.vector_vector_TNoiseFramePos* _This, std.vector_TNoiseFramePos* _Val)
+	internal unsafe static void PushBack(std.vector_vector_TNoiseFramePos* _This, std.vector_TNoiseFramePos* _Val)
 	{
 		uint last = (uint)(*(int*)((sbyte*)_This + 4));
 		int inside;
@@ -942,12 +942,12 @@ internal partial class Module1
 			uint index = (uint)((int)(((sbyte*)_Val - (sbyte*)(*(int*)_This)) / 12));
 			if ((int)last == *(int*)((sbyte*)_This + 8))
 			{
-				Module1.biq(_This, 1u);
+				Module1.Reserve(_This, 1u);
 			}
 			std.vector_TNoiseFramePos* ptr = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
 			if (ptr != null)
 			{
-				Module1.bhg(ptr, (std.vector_TNoiseFramePos*)((int)(index * 12u) + *(int*)_This));
+				Module1.ConstructVector(ptr, (std.vector_TNoiseFramePos*)((int)(index * 12u) + *(int*)_This));
 			}
 			*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) + 12;
 		}
@@ -955,40 +955,40 @@ internal partial class Module1
 		{
 			if ((int)last == *(int*)((sbyte*)_This + 8))
 			{
-				Module1.biq(_This, 1u);
+				Module1.Reserve(_This, 1u);
 			}
 			std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
 			if (ptr2 != null)
 			{
-				Module1.bhg(ptr2, _Val);
+				Module1.ConstructVector(ptr2, _Val);
 			}
 			*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) + 12;
 		}
 	}
 
-	internal unsafe static TNoiseFramePos* bhd(std.vector_TNoiseFramePos* _This, uint _Pos)
+	internal unsafe static TNoiseFramePos* ElementAt(std.vector_TNoiseFramePos* _This, uint _Pos)
 	{
 		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)_This);
 	}
 
-	internal unsafe static TNoiseFramePos* cco(std.vector_TNoiseFramePos* _This, uint _Pos)
+	internal unsafe static TNoiseFramePos* ElementAtConst(std.vector_TNoiseFramePos* _This, uint _Pos)
 	{
 		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)_This);
 	}
 
-	internal unsafe static std.mc* bhe(std.vector_TNoiseFramePos* _This, std.mc* _It)
+	internal unsafe static std.mc* End(std.vector_TNoiseFramePos* _This, std.mc* _It)
 	{
 		*(int*)_It = *(int*)((sbyte*)_This + 4);
 		return _It;
 	}
 
-	internal unsafe static std.mc* bhf(std.vector_TNoiseFramePos* _This, std.mc* _It)
+	internal unsafe static std.mc* Begin(std.vector_TNoiseFramePos* _This, std.mc* _It)
 	{
 		*(int*)_It = *(int*)_This;
 		return _It;
 	}
 
-	internal unsafe static std.vector_TNoiseFramePos* bhg(std.vector_TNoiseFramePos* _This)
+	internal unsafe static std.vector_TNoiseFramePos* ConstructVector(std.vector_TNoiseFramePos* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -996,17 +996,17 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.basic_string_char* bhh(std.vector_string* _This, uint _Pos)
+	internal unsafe static std.basic_string_char* ElementAt(std.vector_string* _This, uint _Pos)
 	{
 		return (std.basic_string_char*)((int)(_Pos * 24u) + *(int*)_This);
 	}
 
-	internal unsafe static void bhi(std.vector_string* _This)
+	internal unsafe static void Destroy(std.vector_string* _This)
 	{
-		Module1.biv(_This);
+		Module1.Tidy(_This);
 	}
 
-	internal unsafe static std.vector_string* bhj(std.vector_string* _This)
+	internal unsafe static std.vector_string* ConstructVector(std.vector_string* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1014,33 +1014,33 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static uint bhk(std.basic_string_char* _This)
+	internal unsafe static uint Size(std.basic_string_char* _This)
 	{
 		return (uint)(*(int*)((sbyte*)_This + 16));
 	}
 
-	internal unsafe static std.md* bhl(std.md* _This, int* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.md* ConstructIterator(std.md* _This, int* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)_This = (int)_Parg;
 		return _This;
 	}
 
-	internal unsafe static int** bhm(std.mi* _This)
+	internal unsafe static int** GetMyLast(std.mi* _This)
 	{
 		return (int**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static int** ccp(std.mi* _This)
+	internal unsafe static int** GetMyLastConst(std.mi* _This)
 	{
 		return (int**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static int** bhn(std.mi* _This)
+	internal unsafe static int** GetMyFirst(std.mi* _This)
 	{
 		return (int**)_This;
 	}
 
-	internal unsafe static int** ccq(std.mi* _This)
+	internal unsafe static int** GetMyFirstConst(std.mi* _This)
 	{
 		return (int**)_This;
 	}
@@ -1055,7 +1055,7 @@ internal partial class Module1
 		return (std.mk*)_This;
 	}
 
-	internal unsafe static std.mi* bhq(std.mi* _This)
+	internal unsafe static std.mi* ConstructVectorAlloc(std.mi* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1063,49 +1063,49 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void bhr(std.me* _This)
+	internal unsafe static void Tidy(std.me* _This)
 	{
 		uint first = (uint)(*(int*)_This);
 		if (first != 0U)
 		{
-			Module1.afo((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
 			*(int*)_This = 0;
 			*(int*)((sbyte*)_This + 4) = 0;
 			*(int*)((sbyte*)_This + 8) = 0;
 		}
 	}
 
-	internal unsafe static int** bhs(std.mm* _This)
+	internal unsafe static int** GetMyEnd(std.mm* _This)
 	{
 		return (int**)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static int** bht(std.mm* _This)
+	internal unsafe static int** GetMyLast(std.mm* _This)
 	{
 		return (int**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static int** ccu(std.mm* _This)
+	internal unsafe static int** GetMyLastConst(std.mm* _This)
 	{
 		return (int**)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static int** bhu(std.mm* _This)
+	internal unsafe static int** GetMyFirst(std.mm* _This)
 	{
 		return (int**)_This;
 	}
 
-	internal unsafe static int** ccv(std.mm* _This)
+	internal unsafe static int** GetMyFirstConst(std.mm* _This)
 	{
 		return (int**)_This;
 	}
 
-	internal unsafe static std.mn* bhv(std.mm* _This)
+	internal unsafe static std.mn* GetAllocator(std.mm* _This)
 	{
 		return (std.mn*)_This;
 	}
 
-	internal unsafe static std.mm* bhw(std.mm* _This)
+	internal unsafe static std.mm* ConstructVectorAlloc(std.mm* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1113,16 +1113,16 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void bhx(std.mf* _This, int* _First, int* _Last)
+	internal unsafe static void OrphanRange(std.mf* _This, int* _First, int* _Last)
 	{
 	}
 
-	internal unsafe static void bhy(std.mf* _This)
+	internal unsafe static void Tidy(std.mf* _This)
 	{
 		uint first = (uint)(*(int*)_This);
 		if (first != 0U)
 		{
-			Module1.afo((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
 			*(int*)_This = 0;
 			*(int*)((sbyte*)_This + 4) = 0;
 			*(int*)((sbyte*)_This + 8) = 0;
@@ -1130,7 +1130,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bia(std.mf* _This, int* _Ptr)
+	internal unsafe static bool IsInside(std.mf* _This, int* _Ptr)
 	{
 		int inside;
 		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)_This + 4))) && !((uint)(*(int*)_This) > (uint)_Ptr))
@@ -1144,12 +1144,12 @@ internal partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal unsafe static std.basic_string_char** bib(std._Vector_alloc_string* _This)
+	internal unsafe static std.basic_string_char** GetMyFirst(std._Vector_alloc_string* _This)
 	{
 		return (std.basic_string_char**)_This;
 	}
 
-	internal unsafe static std._Vector_alloc_string* bic(std._Vector_alloc_string* _This)
+	internal unsafe static std._Vector_alloc_string* ConstructVectorAlloc(std._Vector_alloc_string* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1157,13 +1157,13 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.mc* bid(std.mc* _This, TNoiseFramePos* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.mc* ConstructIterator(std.mc* _This, TNoiseFramePos* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)_This = (int)_Parg;
 		return _This;
 	}
 
-	internal unsafe static std._Vector_alloc_TNoiseFramePos* bie(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static std._Vector_alloc_TNoiseFramePos* ConstructVectorAlloc(std._Vector_alloc_TNoiseFramePos* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1171,37 +1171,37 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TRepairNoise*** bif(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyEnd(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)((sbyte*)_This + 8);
 	}
 
-	internal unsafe static TRepairNoise*** big(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyLast(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static TRepairNoise*** ccz(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyLastConst(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)((sbyte*)_This + 4);
 	}
 
-	internal unsafe static TRepairNoise*** bih(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyFirst(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)_This;
 	}
 
-	internal unsafe static TRepairNoise*** cda(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyFirstConst(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (TRepairNoise***)_This;
 	}
 
-	internal unsafe static std._Wrap_alloc_TRepairNoisePtr* bii(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static std._Wrap_alloc_TRepairNoisePtr* GetAllocator(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		return (std._Wrap_alloc_TRepairNoisePtr*)_This;
 	}
 
-	internal unsafe static std._Vector_alloc_TRepairNoisePtr* bij(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static std._Vector_alloc_TRepairNoisePtr* ConstructVectorAlloc(std._Vector_alloc_TRepairNoisePtr* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -1209,16 +1209,16 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static void bik(std.vector_TRepairNoisePtr* _This, TRepairNoise** _First, TRepairNoise** _Last)
+	internal unsafe static void OrphanRange(std.vector_TRepairNoisePtr* _This, TRepairNoise** _First, TRepairNoise** _Last)
 	{
 	}
 
-	internal unsafe static void bil(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static void Tidy(std.vector_TRepairNoisePtr* _This)
 	{
 		uint first = (uint)(*(int*)_This);
 		if (first != 0U)
 		{
-			Module1.afo((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
 			*(int*)_This = 0;
 			*(int*)((sbyte*)_This + 4) = 0;
 			*(int*)((sbyte*)_This + 8) = 0;

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // of its first element at +12 and its count at +16. A vector holds begin, last and end at +0/+4/+8.
 internal partial class Module1
 {
-	internal unsafe static void* adt(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_empty_size)
+	internal unsafe static void* Allocate(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_empty_size)
 	{
 		if (_Count == 0u)
 		{
@@ -22,7 +22,7 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static void afo(void* _Ptr, uint _Count, uint _Sz)
+	internal unsafe static void Deallocate(void* _Ptr, uint _Count, uint _Sz)
 	{
 		Module1.delete(_Ptr, _Count * _Sz);
 	}
@@ -58,11 +58,11 @@ internal partial class Module1
 			return;
 		}
 		byte* old = Module1.StringData(_This, charSize);
-		byte* data = (byte*)Module1.adt(newCap + 1u, charSize, true);
+		byte* data = (byte*)Module1.Allocate(newCap + 1u, charSize, true);
 		Module1.memmove(data, old, (uint)(*(int*)((sbyte*)_This + 16) + 1) * charSize);
 		if (old != (byte*)_This)
 		{
-			Module1.afo(old, cap + 1u, charSize);
+			Module1.Deallocate(old, cap + 1u, charSize);
 		}
 		*(int*)_This = (int)data;
 		*(int*)((sbyte*)_This + 20) = (int)newCap;
@@ -79,7 +79,7 @@ internal partial class Module1
 		byte* data = Module1.StringData(_This, charSize);
 		if (count != 0u && src >= data && src < data + (uint)(*(int*)((sbyte*)_This + 20) + 1) * charSize)
 		{
-			copy = (byte*)Module1.adt(count, charSize, true);
+			copy = (byte*)Module1.Allocate(count, charSize, true);
 			Module1.memmove(copy, src, count * charSize);
 			src = copy;
 		}
@@ -93,7 +93,7 @@ internal partial class Module1
 		}
 		if (copy != null)
 		{
-			Module1.afo(copy, count, charSize);
+			Module1.Deallocate(copy, count, charSize);
 		}
 	}
 
@@ -101,7 +101,7 @@ internal partial class Module1
 	/// Frees the characters when they are not inline and leaves an empty inline string. The first
 	/// newSize characters are kept (newSize fits inline).
 	/// </summary>
-	internal unsafe static void afx(std.wstring* _This, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
+	internal unsafe static void Tidy(std.wstring* _This, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
 	{
 		uint cap = (uint)(*(int*)((sbyte*)_This + 20));
 		if (_Built && 8u <= cap)
@@ -111,57 +111,57 @@ internal partial class Module1
 			{
 				Module1.memmove(_This, ptr, _Newsize * 2u);
 			}
-			Module1.afo(ptr, cap + 1u, 2u);
+			Module1.Deallocate(ptr, cap + 1u, 2u);
 		}
 		*(int*)((sbyte*)_This + 20) = 7;
 		*(int*)((sbyte*)_This + 16) = (int)_Newsize;
 		*(char*)((sbyte*)_This + (int)(_Newsize * 2u)) = '\0';
 	}
 
-	internal unsafe static void aco(std.wstring* _This, std.wstring* _Right)
+	internal unsafe static void AssignContents(std.wstring* _This, std.wstring* _Right)
 	{
-		Module1.ajp(_This, _Right, 0u, uint.MaxValue);
+		Module1.Assign(_This, _Right, 0u, uint.MaxValue);
 	}
 
 	/// <summary>append: the characters of _Right from _Roff on, _Count at the most.</summary>
-	internal unsafe static std.wstring* aji(std.wstring* _This, std.wstring* _Right, uint _Roff, uint _Count)
+	internal unsafe static std.wstring* Append(std.wstring* _This, std.wstring* _Right, uint _Roff, uint _Count)
 	{
-		uint count = Module1.ajl(_Right, _Roff, _Count);
-		Module1.StringReplaceTail(_This, Module1.bcr(_This), Module1.bcq(_Right, _Roff), count, 2u);
+		uint count = Module1.ClampSuffixSize(_Right, _Roff, _Count);
+		Module1.StringReplaceTail(_This, Module1.Size(_This), Module1.ElementAt(_Right, _Roff), count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.wstring* aji(std.wstring* _This, char* _Ptr, uint _Count)
+	internal unsafe static std.wstring* Append(std.wstring* _This, char* _Ptr, uint _Count)
 	{
-		Module1.StringReplaceTail(_This, Module1.bcr(_This), _Ptr, _Count, 2u);
+		Module1.StringReplaceTail(_This, Module1.Size(_This), _Ptr, _Count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.wstring* aji(std.wstring* _This, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static std.wstring* Append(std.wstring* _This, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		uint size = Module1.bcr(_This);
+		uint size = Module1.Size(_This);
 		Module1.StringReserve(_This, size + _Count, 2u);
-		Module1.afu(Module1.bcq(_This, size), _Count, _Ch);
+		Module1.Assign(Module1.ElementAt(_This, size), _Count, _Ch);
 		*(int*)((sbyte*)_This + 16) = (int)(size + _Count);
-		*Module1.bcq(_This, size + _Count) = '\0';
+		*Module1.ElementAt(_This, size + _Count) = '\0';
 		return _This;
 	}
 
 	/// <summary>assign: the characters of _Right from _Roff on, _Count at the most.</summary>
-	internal unsafe static std.wstring* ajp(std.wstring* _This, std.wstring* _Right, uint _Roff, uint _Count)
+	internal unsafe static std.wstring* Assign(std.wstring* _This, std.wstring* _Right, uint _Roff, uint _Count)
 	{
-		uint count = Module1.ajl(_Right, _Roff, _Count);
-		Module1.StringReplaceTail(_This, 0u, Module1.bcq(_Right, _Roff), count, 2u);
+		uint count = Module1.ClampSuffixSize(_Right, _Roff, _Count);
+		Module1.StringReplaceTail(_This, 0u, Module1.ElementAt(_Right, _Roff), count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.wstring* ajp(std.wstring* _This, char* _Ptr, uint _Count)
+	internal unsafe static std.wstring* Assign(std.wstring* _This, char* _Ptr, uint _Count)
 	{
 		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 2u);
 		return _This;
 	}
 
-	internal unsafe static std.basic_string_char* aed(std.basic_string_char* _This, sbyte* _Ptr, uint _Count)
+	internal unsafe static std.basic_string_char* Assign(std.basic_string_char* _This, sbyte* _Ptr, uint _Count)
 	{
 		Module1.StringReplaceTail(_This, 0u, _Ptr, _Count, 1u);
 		return _This;
@@ -173,7 +173,7 @@ internal partial class Module1
 		byte* data = Module1.StringData(_This, charSize);
 		if (data != (byte*)_This)
 		{
-			Module1.afo(data, (uint)(*(int*)((sbyte*)_This + 20) + 1), charSize);
+			Module1.Deallocate(data, (uint)(*(int*)((sbyte*)_This + 20) + 1), charSize);
 		}
 		Module1.StringConstruct(_This, charSize);
 	}
@@ -183,7 +183,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DequeConstruct(void* _This)
 	{
-		std._Container_proxy* proxy = Module1.bcl((std._Container_proxy*)Module1.adt(1u, 8u, true));
+		std._Container_proxy* proxy = Module1.ConstructProxy((std._Container_proxy*)Module1.Allocate(1u, 8u, true));
 		*(int*)proxy = (int)_This;
 		*(int*)_This = (int)proxy;
 		*(int*)((sbyte*)_This + 4) = 0;
@@ -216,7 +216,7 @@ internal partial class Module1
 		{
 			uint newSize = (mapSize < 4u) ? 8u : mapSize * 2u;
 			int* oldMap = (int*)(*(int*)((sbyte*)_This + 4));
-			int* newMap = (int*)Module1.adt(newSize, 4u, true);
+			int* newMap = (int*)Module1.Allocate(newSize, 4u, true);
 			uint firstBlock = (mapSize == 0u) ? 0u : (first / perBlock) & (mapSize - 1u);
 			for (uint i = 0u; i < newSize; i++)
 			{
@@ -228,7 +228,7 @@ internal partial class Module1
 			}
 			if (oldMap != null)
 			{
-				Module1.afo(oldMap, mapSize, 4u);
+				Module1.Deallocate(oldMap, mapSize, 4u);
 			}
 			*(int*)((sbyte*)_This + 4) = (int)newMap;
 			*(int*)((sbyte*)_This + 8) = (int)newSize;
@@ -238,7 +238,7 @@ internal partial class Module1
 		uint block = (off / perBlock) & (uint)(*(int*)((sbyte*)_This + 8) - 1);
 		if (slotMap[block] == 0)
 		{
-			slotMap[block] = (int)Module1.adt(perBlock, elemSize, true);
+			slotMap[block] = (int)Module1.Allocate(perBlock, elemSize, true);
 		}
 		*(int*)((sbyte*)_This + 16) = (int)(count + 1u);
 		return Module1.DequeSlotAt(_This, off, perBlock, elemSize);
@@ -253,12 +253,12 @@ internal partial class Module1
 		{
 			if (map[i] != 0)
 			{
-				Module1.afo((void*)map[i], perBlock, elemSize);
+				Module1.Deallocate((void*)map[i], perBlock, elemSize);
 			}
 		}
 		if (map != null)
 		{
-			Module1.afo(map, mapSize, 4u);
+			Module1.Deallocate(map, mapSize, 4u);
 		}
 		*(int*)((sbyte*)_This + 4) = 0;
 		*(int*)((sbyte*)_This + 8) = 0;
@@ -267,41 +267,41 @@ internal partial class Module1
 	}
 
 	/// <summary>The deque of files (4-byte elements, four to a block): element at pos.</summary>
-	internal unsafe static TAudioFile** agp(std.deque_TAudioFilePtr* _This, uint _Pos)
+	internal unsafe static TAudioFile** Subscript(std.deque_TAudioFilePtr* _This, uint _Pos)
 	{
 		return (TAudioFile**)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + _Pos, 4u, 4u);
 	}
 
-	internal unsafe static void ari(std.deque_TAudioFilePtr* _This)
+	internal unsafe static void Tidy(std.deque_TAudioFilePtr* _This)
 	{
 		Module1.DequeFree(_This, 4u, 4u);
 	}
 
 	/// <summary>The deque of wide strings (24-byte elements, one to a block): clear.</summary>
-	internal unsafe static void aqs(std.deque_wstring* _This)
+	internal unsafe static void Clear(std.deque_wstring* _This)
 	{
-		uint count = Module1.aqu(_This);
+		uint count = Module1.Size(_This);
 		for (uint i = 0u; i < count; i++)
 		{
-			Module1.afx((std.wstring*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + i, 1u, 24u), true, 0u);
+			Module1.Tidy((std.wstring*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)) + i, 1u, 24u), true, 0u);
 		}
 		Module1.DequeFree(_This, 1u, 24u);
 	}
 
-	internal unsafe static std.wstring* aqt(std.deque_wstring* _This)
+	internal unsafe static std.wstring* Front(std.deque_wstring* _This)
 	{
 		return (std.wstring*)Module1.DequeSlotAt(_This, (uint)(*(int*)((sbyte*)_This + 12)), 1u, 24u);
 	}
 
-	internal unsafe static void aqv(std.deque_wstring* _This, std.wstring* _Val)
+	internal unsafe static void PushBack(std.deque_wstring* _This, std.wstring* _Val)
 	{
 		std.wstring* slot = (std.wstring*)Module1.DequePushBack(_This, 1u, 24u);
 		Module1.StringConstruct(slot, 2u);
-		Module1.ajj(slot, _Val);
+		Module1.AddAssign(slot, _Val);
 	}
 
 	/// <summary>Dereferences a deque iterator: the proxy at +0 leads to the deque, +8 is the offset.</summary>
-	internal unsafe static std.wstring* auy(std._Deque_const_iterator_wstring* _This)
+	internal unsafe static std.wstring* Dereference(std._Deque_const_iterator_wstring* _This)
 	{
 		void* deque = (void*)(*(int*)(*(int*)_This));
 		return (std.wstring*)Module1.DequeSlotAt(deque, (uint)(*(int*)((sbyte*)_This + 8)), 1u, 24u);
@@ -320,11 +320,11 @@ internal partial class Module1
 		{
 			newCap = size + _Count;
 		}
-		byte* data = (byte*)Module1.adt(newCap, elemSize, true);
+		byte* data = (byte*)Module1.Allocate(newCap, elemSize, true);
 		if (first != 0u)
 		{
 			Module1.memmove(data, (void*)first, size * elemSize);
-			Module1.afo((void*)first, cap, elemSize);
+			Module1.Deallocate((void*)first, cap, elemSize);
 		}
 		*(int*)_This = (int)data;
 		*(int*)((sbyte*)_This + 4) = (int)(data + size * elemSize);
@@ -343,16 +343,16 @@ internal partial class Module1
 		return slot;
 	}
 
-	internal unsafe static void biq(std.vector_vector_TNoiseFramePos* _This, uint _Count)
+	internal unsafe static void Reserve(std.vector_vector_TNoiseFramePos* _This, uint _Count)
 	{
 		Module1.VectorGrow(_This, _Count, 12u);
 	}
 
 	/// <summary>Copy-constructs a vector of 8-byte TNoiseFramePos.</summary>
-	internal unsafe static std.vector_TNoiseFramePos* bhg(std.vector_TNoiseFramePos* _This, std.vector_TNoiseFramePos* _Right)
+	internal unsafe static std.vector_TNoiseFramePos* ConstructVector(std.vector_TNoiseFramePos* _This, std.vector_TNoiseFramePos* _Right)
 	{
-		Module1.bhg(_This);
-		uint count = Module1.aqb(_Right);
+		Module1.ConstructVector(_This);
+		uint count = Module1.Size(_Right);
 		if (count != 0u)
 		{
 			Module1.VectorGrow(_This, count, 8u);
@@ -377,20 +377,20 @@ internal partial class Module1
 		{
 			Module1.StringDestroy((void*)p, 1u);
 		}
-		Module1.afo((void*)first, (uint)(*(int*)((sbyte*)_This + 8) - (int)first) / elemSize, elemSize);
+		Module1.Deallocate((void*)first, (uint)(*(int*)((sbyte*)_This + 8) - (int)first) / elemSize, elemSize);
 		*(int*)_This = 0;
 		*(int*)((sbyte*)_This + 4) = 0;
 		*(int*)((sbyte*)_This + 8) = 0;
 	}
 
 	/// <summary>Destroys a vector of narrow strings.</summary>
-	internal unsafe static void biv(std.vector_string* _This)
+	internal unsafe static void Tidy(std.vector_string* _This)
 	{
 		Module1.VectorDestroyNamed(_This, 24u);
 	}
 
 	/// <summary>Inserts *_Val into a vector of int before _Where; the iterator to it goes to _It.</summary>
-	internal unsafe static std.md* blz(std.me* _This, std.md* _It, std.mb _Where, int* _Val)
+	internal unsafe static std.md* Emplace(std.me* _This, std.md* _It, std.mb _Where, int* _Val)
 	{
 		int val = *_Val;
 		uint index = (uint)((*(int*)&_Where - *(int*)_This) >> 2);
@@ -408,31 +408,31 @@ internal partial class Module1
 	}
 
 	/// <summary>Copy-constructs a TValueTable: its name (a narrow string at +0) and its value at +24.</summary>
-	internal unsafe static TValueTable* bdj(TValueTable* _This, TValueTable* _Right)
+	internal unsafe static TValueTable* ValueTableCopyConstruct(TValueTable* _This, TValueTable* _Right)
 	{
 		Module1.StringConstruct(_This, 1u);
-		Module1.aed((std.basic_string_char*)_This, (sbyte*)Module1.StringData(_Right, 1u), Module1.bhk((std.basic_string_char*)_Right));
+		Module1.Assign((std.basic_string_char*)_This, (sbyte*)Module1.StringData(_Right, 1u), Module1.Size((std.basic_string_char*)_Right));
 		*(int*)((sbyte*)_This + 24) = *(int*)((sbyte*)_Right + 24);
 		return _This;
 	}
 
 	/// <summary>Destroys a vector of TValueTable.</summary>
-	internal unsafe static void beh(std.vector_TValueTable* _This)
+	internal unsafe static void Tidy(std.vector_TValueTable* _This)
 	{
 		Module1.VectorDestroyNamed(_This, 28u);
 	}
 
-	internal unsafe static TValueTable* bfl(TValueTable* _First, TValueTable* _Last, TValueTable* _Dest, std._Wrap_alloc_TValueTable* _Al)
+	internal unsafe static TValueTable* UninitializedCopy(TValueTable* _First, TValueTable* _Last, TValueTable* _Dest, std._Wrap_alloc_TValueTable* _Al)
 	{
 		for (; _First != _Last; _First = (TValueTable*)((sbyte*)_First + 28))
 		{
-			Module1.bdj(_Dest, _First);
+			Module1.ValueTableCopyConstruct(_Dest, _First);
 			_Dest = (TValueTable*)((sbyte*)_Dest + 28);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static TPhaseGap* bbu(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std._Wrap_alloc_TPhaseGap* _Al, std._General_ptr_iterator_tag _Tag1, std._Any_tag _Tag2)
+	internal unsafe static TPhaseGap* UninitializedMoveUnchecked(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std._Wrap_alloc_TPhaseGap* _Al, std._General_ptr_iterator_tag _Tag1, std._Any_tag _Tag2)
 	{
 		uint byteCount = (uint)((sbyte*)_Last - (sbyte*)_First);
 		Module1.memmove(_Dest, _First, byteCount);

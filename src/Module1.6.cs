@@ -25,8 +25,8 @@ internal partial class Module1
 		*(int*)((nint)e + 100) = 2;
 		Module1.BladeEncoderConstruct((TBladeEncoder*)((nint)e + 100));
 		Module1.ACMEncoderConstruct((TACMEncoder*)((nint)e + 56));
-		Module1.ale((TEncoderBase*)((nint)e + 56), e);
-		Module1.ale((TEncoderBase*)((nint)e + 100), e);
+		Module1.EncoderBaseInit((TEncoderBase*)((nint)e + 56), e);
+		Module1.EncoderBaseInit((TEncoderBase*)((nint)e + 100), e);
 		*(int*)((nint)e + 532) = (int)((nint)e + 100);
 		Module1.StringConstruct((void*)((nint)e + 580), 2u);
 		Module1.StringConstruct((void*)((nint)e + 604), 2u);
@@ -65,7 +65,7 @@ internal partial class Module1
 
 	internal unsafe static TAudioFile* GetFile(TAudioFileProcess* e, uint pos)
 	{
-		return (TAudioFile*)(*(int*)Module1.agp((std.deque_TAudioFilePtr*)e, pos));
+		return (TAudioFile*)(*(int*)Module1.Subscript((std.deque_TAudioFilePtr*)e, pos));
 	}
 
 	/// <summary>
@@ -80,11 +80,11 @@ internal partial class Module1
 		Module1.StringConstruct((void*)((nint)af + 60), 2u);
 		Module1.StringConstruct((void*)((nint)af + 84), 2u);
 		Module1.StringConstruct((void*)((nint)af + 172), 2u);
-		Module1.amg((TNoiseFramePosMultiCh*)((nint)af + 148));
-		Module1.aji((std.wstring*)af, path);
-		if (!Module1.bdc((TAudioFileFormat*)((nint)af + 24), path))
+		Module1.NoiseFramePosMultiChConstruct((TNoiseFramePosMultiCh*)((nint)af + 148));
+		Module1.Append((std.wstring*)af, path);
+		if (!Module1.AudioFileFormatRead((TAudioFileFormat*)((nint)af + 24), path))
 		{
-			Module1.aoa(af, 1u);
+			Module1.AudioFileDelete(af, 1u);
 			return null;
 		}
 		Module1.ReadWaveInfo(af);
@@ -92,16 +92,16 @@ internal partial class Module1
 		return af;
 	}
 
-	internal unsafe static void ami(TAudioFile* e)
+	internal unsafe static void AudioFileDestroy(TAudioFile* e)
 	{
 		Module1.StringDestroy(e, 2u);
 		Module1.StringDestroy((void*)((nint)e + 60), 2u);
 		Module1.StringDestroy((void*)((nint)e + 84), 2u);
 		Module1.StringDestroy((void*)((nint)e + 172), 2u);
-		Module1.amh((TNoiseFramePosMultiCh*)((nint)e + 148));
+		Module1.NoiseFramePosMultiChDestroy((TNoiseFramePosMultiCh*)((nint)e + 148));
 	}
 
-	internal unsafe static void bxs(uint p)
+	internal unsafe static void SafeDeleteArray(uint p)
 	{
 		if (p != 0u)
 		{
@@ -110,10 +110,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Starts the worker thread on aoc with the run flag set. The thread id is its handle at +20,
+	/// Starts the worker thread on ThreadProc with the run flag set. The thread id is its handle at +20,
 	/// set before this returns, and the priority at +548 is applied to it.
 	/// </summary>
-	internal unsafe static void aof(TAudioFileProcess* e)
+	internal unsafe static void StartThread(TAudioFileProcess* e)
 	{
 		*(sbyte*)((nint)e + 28) = (sbyte)1;
 		*(sbyte*)((nint)e + 29) = (sbyte)0;
@@ -123,7 +123,7 @@ internal partial class Module1
 		{
 			*(int*)(param + 20) = (int)Module1.GetCurrentThreadId();
 			started.Set();
-			Module1.aoc((void*)param);
+			Module1.ThreadProc((void*)param);
 		});
 		thread.IsBackground = true;
 		thread.Start();
@@ -132,7 +132,7 @@ internal partial class Module1
 		Module1.SetThreadPriority(e, *(int*)((nint)e + 548));
 	}
 
-	internal unsafe static void aor(TAudioFileProcess* e)
+	internal unsafe static void CallCommonFinish(TAudioFileProcess* e)
 	{
 		Module1.CallGlue(e, 52, 0, null);
 	}
@@ -224,14 +224,14 @@ internal partial class Module1
 
 	/// <summary>Is it a RIFF WAVE file.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdd(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatIsWave(TAudioFileFormat* _This, char* filePath)
 	{
 		return Module1.IsFileKind(filePath, "RIFF", "WAVE");
 	}
 
 	/// <summary>Is it an AIFF file (FORM ... AIFF).</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdf(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatIsAiff(TAudioFileFormat* _This, char* filePath)
 	{
 		return Module1.IsFileKind(filePath, "FORM", "AIFF");
 	}
@@ -273,7 +273,7 @@ internal partial class Module1
 	/// Reads a WAVE file's fmt chunk (PCM only) and where its data chunk is.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bde(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatReadWave(TAudioFileFormat* _This, char* filePath)
 	{
 		return Module1.ReadFormatChunks(_This, filePath, false, &Module1.WaveFormatChunk) && *(ushort*)_This == 1 && Module1.IsFormatUsable(_This);
 	}
@@ -327,7 +327,7 @@ internal partial class Module1
 	/// samples of its SSND chunk are; its numbers are big-endian.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdg(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatReadAiff(TAudioFileFormat* _This, char* filePath)
 	{
 		if (!Module1.ReadFormatChunks(_This, filePath, true, &Module1.AiffChunk))
 		{
@@ -365,7 +365,7 @@ internal partial class Module1
 	internal unsafe static void ReadWaveInfo(TAudioFile* af)
 	{
 		TAudioFileFormat* fmt = (TAudioFileFormat*)((nint)af + 24);
-		_iobuf* f = Module1.OpenFile(Module1.bcq((std.wstring*)af, 0u), "rb");
+		_iobuf* f = Module1.OpenFile(Module1.ElementAt((std.wstring*)af, 0u), "rb");
 		if (f == null)
 		{
 			return;
@@ -396,7 +396,7 @@ internal partial class Module1
 		{
 			return true;
 		}
-		byte* buf = (byte*)Module1.adt(size, 1u, true);
+		byte* buf = (byte*)Module1.Allocate(size, 1u, true);
 		if (Module1.ReadExact(f, buf, size) && *(uint*)buf == Module1.FourCC("INFO"))
 		{
 			for (uint p = 4u; p + 8u <= size; p += 8u + ((*(uint*)(buf + p + 4) + 1u) & ~1u))
@@ -413,18 +413,18 @@ internal partial class Module1
 				}
 			}
 		}
-		Module1.afo(buf, size, 1u);
+		Module1.Deallocate(buf, size, 1u);
 		return true;
 	}
 
 	/// <summary>Assigns narrow (Latin-1) text to a wide string, up to its first zero.</summary>
 	internal unsafe static void NarrowToWide(std.wstring* dst, sbyte* src, uint len)
 	{
-		Module1.afx(dst, true, 0u);
+		Module1.Tidy(dst, true, 0u);
 		for (uint i = 0u; i < len && src[i] != 0; i++)
 		{
 			char ch = (char)(byte)src[i];
-			Module1.aji(dst, &ch, 1u);
+			Module1.Append(dst, &ch, 1u);
 		}
 	}
 }

@@ -30,7 +30,7 @@ internal partial class Module1
 	internal unsafe static void WaveReaderClose(TWaveFileReader* wr)
 	{
 		Module1.FileReaderDestroy((TFileReader*)wr);
-		Module1.alc((TByteBuffer*)((nint)wr + 56));
+		Module1.ByteBufferDestroy((TByteBuffer*)((nint)wr + 56));
 		*(int*)((nint)wr + 56) = 0;
 	}
 
@@ -39,7 +39,7 @@ internal partial class Module1
 	{
 		if ((uint)(*(int*)((nint)buffer + 4)) < count)
 		{
-			Module1.bxs((uint)(*(int*)buffer));
+			Module1.SafeDeleteArray((uint)(*(int*)buffer));
 			*(int*)buffer = (int)Module1.NewArray(count * size);
 			*(int*)((nint)buffer + 4) = (int)count;
 		}
@@ -104,7 +104,7 @@ internal partial class Module1
 		return Math.Pow(2.0, 8 * Module1.BitsToBytes((short)bits) - 1);
 	}
 
-	internal unsafe static void byu(TGainFilter* gf, ushort bits, double gainDb)
+	internal unsafe static void GainFilterInit(TGainFilter* gf, ushort bits, double gainDb)
 	{
 		double full = Module1.FullScale(bits);
 		*(int*)gf = bits;
@@ -137,10 +137,10 @@ internal partial class Module1
 	{
 		std.vector_TNoiseFramePos* clicks = (std.vector_TNoiseFramePos*)(*(int*)rn);
 		int c = *(int*)((nint)rn + 4);
-		uint count = (clicks == null) ? 0u : Module1.aqb(clicks);
+		uint count = (clicks == null) ? 0u : Module1.Size(clicks);
 		for (uint k = 0u; k < count; k++)
 		{
-			TNoiseFramePos* click = Module1.bhd(clicks, k);
+			TNoiseFramePos* click = Module1.ElementAt(clicks, k);
 			int a = *(int*)click - 1 - winStart;
 			int len = *(int*)((nint)click + 4);
 			int b = a + len + 1;
@@ -199,7 +199,7 @@ internal partial class Module1
 			}
 			if (*(sbyte*)((nint)fr + 154) != 0)
 			{
-				Module1.RepairNoiseApply((TRepairNoise*)(*(int*)Module1.bgv((std.vector_TRepairNoisePtr*)((nint)fr + 140), (uint)c)), win, ch, pos - FilterMargin, w);
+				Module1.RepairNoiseApply((TRepairNoise*)(*(int*)Module1.ElementAt((std.vector_TRepairNoisePtr*)((nint)fr + 140), (uint)c)), win, ch, pos - FilterMargin, w);
 			}
 		}
 		int gap = (*(sbyte*)((nint)fr + 153) != 0 && ch == 2) ? *(int*)((nint)fr + 136) : 0;
@@ -252,8 +252,8 @@ internal partial class Module1
 		int ch = *(ushort*)((nint)af + 26);
 		int bytes = *(ushort*)((nint)af + 36) / ch;
 		int total = *(int*)((nint)fr + 52);
-		int* samples = (int*)Module1.adt((uint)(4096 * ch), 4u, true);
-		byte* buf = (byte*)Module1.adt((uint)(4096 * ch * bytes), 1u, true);
+		int* samples = (int*)Module1.Allocate((uint)(4096 * ch), 4u, true);
+		byte* buf = (byte*)Module1.Allocate((uint)(4096 * ch * bytes), 1u, true);
 		int n;
 		while (ok && (n = Module1.FilterReaderRead(fr, samples, 4096)) > 0)
 		{
@@ -261,8 +261,8 @@ internal partial class Module1
 			ok = Module1.FileWriterWrite(fw, buf, (uint)(n * ch * bytes)) == (uint)(n * ch * bytes) && Module1.IsRunning(e);
 			Module1.ReportProgress(e, 40, *(int*)((nint)fr + 68), total, af);
 		}
-		Module1.afo(samples, (uint)(4096 * ch), 4u);
-		Module1.afo(buf, (uint)(4096 * ch * bytes), 1u);
+		Module1.Deallocate(samples, (uint)(4096 * ch), 4u);
+		Module1.Deallocate(buf, (uint)(4096 * ch * bytes), 1u);
 		Module1.FilterReaderDestroy(fr);
 		Module1.delete(fr, 160u);
 		return ok;
@@ -291,7 +291,7 @@ internal partial class Module1
 		Module1.delete(fw, 16u);
 		if (!ok)
 		{
-			Module1._wremove(Module1.bcq(path, 0u));
+			Module1._wremove(Module1.ElementAt(path, 0u));
 		}
 		return ok;
 	}
@@ -304,7 +304,7 @@ internal partial class Module1
 
 	/// <summary>Mode 6: the file at +652 saved as the path at +628.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxw(TAudioFileProcess* e, int af, std.wstring* path)
+	internal unsafe static bool SaveSingleFile(TAudioFileProcess* e, int af, std.wstring* path)
 	{
 		*(int*)((nint)af + 108) = 1;
 		Module1.CallGlue(e, 44, 0, (TAudioFile*)af);
@@ -316,7 +316,7 @@ internal partial class Module1
 
 	/// <summary>Mode 1: every file written into the folder at +580 under its own name, as .wav.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxu(TAudioFileProcess* e, std.wstring* dirPath)
+	internal unsafe static bool SaveToFolderAll(TAudioFileProcess* e, std.wstring* dirPath)
 	{
 		return Module1.ProcessEachFile(e, &Module1.SaveToFolderOne, 48);
 	}
@@ -326,7 +326,7 @@ internal partial class Module1
 	{
 		std.wstring* path = (std.wstring*)Module1.@new(24u);
 		Module1.StringConstruct(path, 2u);
-		Module1.ajj(path, (std.wstring*)((nint)e + 580));
+		Module1.AddAssign(path, (std.wstring*)((nint)e + 580));
 		Module1.StringAppend(path, "/");
 		Module1.ReplaceExtension(path, Module1.FileNameOf((std.wstring*)af), ".wav");
 		bool ok = Module1.SaveWaveFile(e, af, path);
@@ -338,7 +338,7 @@ internal partial class Module1
 	/// <summary>The name of a path after its last folder separator.</summary>
 	internal unsafe static char* FileNameOf(std.wstring* path)
 	{
-		char* name = Module1.bcq(path, 0u);
+		char* name = Module1.ElementAt(path, 0u);
 		for (char* p = name; *p != '\0'; p++)
 		{
 			if (*p == '/' || *p == '\\')
@@ -352,7 +352,7 @@ internal partial class Module1
 	/// <summary>Appends name to dst with its extension (after its last dot) replaced by ext.</summary>
 	internal unsafe static void ReplaceExtension(std.wstring* dst, char* name, string ext)
 	{
-		uint len = Module1.ajq(name);
+		uint len = Module1.Length(name);
 		for (uint i = len; i > 0u; i--)
 		{
 			if (name[i - 1u] == '.')
@@ -361,7 +361,7 @@ internal partial class Module1
 				break;
 			}
 		}
-		Module1.aji(dst, name, len);
+		Module1.Append(dst, name, len);
 		Module1.StringAppend(dst, ext);
 	}
 
@@ -369,7 +369,7 @@ internal partial class Module1
 	{
 		fixed (char* p = text)
 		{
-			return Module1.aji(e, p, (uint)text.Length);
+			return Module1.Append(e, p, (uint)text.Length);
 		}
 	}
 
@@ -378,7 +378,7 @@ internal partial class Module1
 	/// The window has checked that their formats are the same.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxv(TAudioFileProcess* e, std.wstring* savePath)
+	internal unsafe static bool MergeAll(TAudioFileProcess* e, std.wstring* savePath)
 	{
 		return Module1.GetFileCount(e) != 0u && Module1.WriteWaveFile(e, (TAudioFileFormat*)((nint)Module1.GetFile(e, 0u) + 24), null, savePath);
 	}

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 // The three checks, run by the worker over every file of the list.
 // TAverageOfLong (24): +0 values (NewArray), +4 next slot, +8 values held, +12 slots, +16 sum (long).
-// TClickNoiseChecker (160), set up by bgf: +0 channel, +4 start and +8 end of the click being read
+// TClickNoiseChecker (160), set up by ClickNoiseCheckerConstruct: +0 channel, +4 start and +8 end of the click being read
 // (end 0 when none), +16 average step, +40 average step inside clicks, +64 reader, +68 frames,
 // +72 TGainFilter, +120.. the preferences, +152/+156 the frames checked.
 // TNoiseFramePos (8): +0 first frame of a click, +4 its length.
@@ -12,19 +12,19 @@ internal partial class Module1
 	internal const int CheckBlock = 4096;
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxx(TAudioFileProcess* e)
+	internal unsafe static bool CheckMaxAll(TAudioFileProcess* e)
 	{
 		return Module1.ProcessEachFile(e, &Module1.CheckMaxOne, 48);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxy(TAudioFileProcess* e)
+	internal unsafe static bool PhaseGapAll(TAudioFileProcess* e)
 	{
 		return Module1.ProcessEachFile(e, &Module1.PhaseGapOne, 48);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bxz(TAudioFileProcess* e)
+	internal unsafe static bool ClickNoiseAll(TAudioFileProcess* e)
 	{
 		return Module1.ProcessEachFile(e, &Module1.ClickNoiseOne, 48);
 	}
@@ -40,7 +40,7 @@ internal partial class Module1
 		bool ok = Module1.WaveReaderOpen(wr, af);
 		int ch = *(ushort*)((nint)af + 26);
 		int total = *(int*)((nint)wr + 52);
-		int* buf = (int*)Module1.adt((uint)((block + before + 1) * ch), 4u, true);
+		int* buf = (int*)Module1.Allocate((uint)((block + before + 1) * ch), 4u, true);
 		for (int pos = 0; ok && pos < total; pos += block)
 		{
 			int n = Math.Min(block, total - pos);
@@ -49,7 +49,7 @@ internal partial class Module1
 			Module1.ReportProgress(e, 40, pos + n, total, af);
 			ok = Module1.IsRunning(e);
 		}
-		Module1.afo(buf, (uint)((block + before + 1) * ch), 4u);
+		Module1.Deallocate(buf, (uint)((block + before + 1) * ch), 4u);
 		Module1.WaveReaderClose(wr);
 		Module1.delete(wr, 64u);
 		return ok;
@@ -125,22 +125,22 @@ internal partial class Module1
 			*(sbyte*)((nint)af + 113) = (sbyte)2;
 			return true;
 		}
-		std.vector_TPhaseGap* gaps = Module1.apv((std.vector_TPhaseGap*)Module1.@new(12u));
-		bool ok = Module1.ReadBlocks(e, af, Math.Max(Module1.ano(), 2 * Module1.anp() + 1), 0, &Module1.PhaseGapBlock, gaps);
+		std.vector_TPhaseGap* gaps = Module1.ConstructVector((std.vector_TPhaseGap*)Module1.@new(12u));
+		bool ok = Module1.ReadBlocks(e, af, Math.Max(Module1.PrefsGetUnitCount(), 2 * Module1.PrefsGetEdgeCount() + 1), 0, &Module1.PhaseGapBlock, gaps);
 		if (ok)
 		{
-			*(int*)((nint)af + 140) = Module1.PickPhaseGap(gaps, Module1.anr(), Module1.ans());
+			*(int*)((nint)af + 140) = Module1.PickPhaseGap(gaps, Module1.PrefsGetGapHint(), Module1.PrefsGetEnableOne());
 			*(sbyte*)((nint)af + 113) = (sbyte)1;
 		}
-		Module1.apt(gaps);
+		Module1.Destroy(gaps);
 		Module1.delete(gaps, 12u);
 		return ok;
 	}
 
 	internal unsafe static void PhaseGapBlock(TAudioFile* af, int* buf, int pos, int frames, void* state)
 	{
-		int hint = Module1.anr();
-		int edge = Math.Max(Module1.anp(), hint);
+		int hint = Module1.PrefsGetGapHint();
+		int edge = Math.Max(Module1.PrefsGetEdgeCount(), hint);
 		if (frames <= 2 * edge)
 		{
 			return;
@@ -151,7 +151,7 @@ internal partial class Module1
 			energy += (double)buf[i] * buf[i];
 		}
 		double full = Module1.FullScale(*(ushort*)((nint)af + 38));
-		if (energy <= 0.0 || 10.0 * Math.Log10(energy / (2 * frames) / (full * full)) < Module1.anq())
+		if (energy <= 0.0 || 10.0 * Math.Log10(energy / (2 * frames) / (full * full)) < Module1.PrefsGetCheckLevel())
 		{
 			return;
 		}
@@ -170,7 +170,7 @@ internal partial class Module1
 				best = d;
 			}
 		}
-		Module1.ame((TPhaseGap*)Module1.VectorPushBack(state, 12u), pos, best);
+		Module1.PhaseGapConstruct((TPhaseGap*)Module1.VectorPushBack(state, 12u), pos, best);
 	}
 
 	/// <summary>
@@ -180,7 +180,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int PickPhaseGap(std.vector_TPhaseGap* gaps, int gapHint, [MarshalAs(UnmanagedType.U1)] bool enableOne)
 	{
-		uint count = Module1.aps(gaps);
+		uint count = Module1.Size(gaps);
 		TPhaseGap* first = (TPhaseGap*)(*(int*)gaps);
 		int best = 0;
 		int bestVotes = 0;
@@ -209,15 +209,15 @@ internal partial class Module1
 		return best;
 	}
 
-	internal unsafe static void bga(TAverageOfLong* e, int count)
+	internal unsafe static void AverageOfLongInit(TAverageOfLong* e, int count)
 	{
-		Module1.bfz(e);
+		Module1.AverageOfLongConstruct(e);
 		*(int*)e = (int)Module1.NewArray((uint)(count * 4));
 		*(int*)((nint)e + 12) = count;
 	}
 
 	/// <summary>Adds a value; the oldest one goes once all the slots are held.</summary>
-	internal unsafe static void bgd(TAverageOfLong* e, int v)
+	internal unsafe static void AverageOfLongAdd(TAverageOfLong* e, int v)
 	{
 		int* values = (int*)(*(int*)e);
 		int slot = *(int*)((nint)e + 4);
@@ -244,28 +244,28 @@ internal partial class Module1
 		int ch = *(ushort*)((nint)af + 26);
 		TNoiseFramePosMultiCh* clicks = (TNoiseFramePosMultiCh*)((nint)af + 148);
 		Module1.NoiseFrameSetChannel(clicks, ch);
-		std.vector_TClickNoiseCheckerPtr* checkers = Module1.apd((std.vector_TClickNoiseCheckerPtr*)Module1.@new(12u));
+		std.vector_TClickNoiseCheckerPtr* checkers = Module1.ConstructVector((std.vector_TClickNoiseCheckerPtr*)Module1.@new(12u));
 		int frames = *(int*)((nint)af + 48) / *(ushort*)((nint)af + 36);
 		TWaveFileReader* wr = (TWaveFileReader*)Module1.@new(64u);
 		Module1.WaveReaderOpen(wr, af);
 		for (int c = 0; c < ch; c++)
 		{
 			TClickNoiseChecker* checker = (TClickNoiseChecker*)Module1.@new(160u);
-			Module1.bgf(checker, wr, c, frames, 0, frames);
+			Module1.ClickNoiseCheckerConstruct(checker, wr, c, frames, 0, frames);
 			*(int*)Module1.VectorPushBack(checkers, 4u) = (int)checker;
 		}
 		bool ok = Module1.ReadBlocks(e, af, CheckBlock, 1, &Module1.ClickNoiseBlock, checkers);
 		int total = 0;
-		for (uint c = 0u; c < Module1.apa(checkers); c++)
+		for (uint c = 0u; c < Module1.Size(checkers); c++)
 		{
-			TClickNoiseChecker* checker = (TClickNoiseChecker*)(*(int*)Module1.aoz(checkers, c));
-			Module1.ClickNoiseEnd(checker, (std.vector_TNoiseFramePos*)Module1.apx((std.vector_vector_TNoiseFramePos*)clicks, c));
-			total += (int)Module1.aqb((std.vector_TNoiseFramePos*)Module1.apx((std.vector_vector_TNoiseFramePos*)clicks, c));
-			Module1.amc((TAverageOfLong*)((nint)checker + 16));
-			Module1.amc((TAverageOfLong*)((nint)checker + 40));
+			TClickNoiseChecker* checker = (TClickNoiseChecker*)(*(int*)Module1.ElementAt(checkers, c));
+			Module1.ClickNoiseEnd(checker, (std.vector_TNoiseFramePos*)Module1.ElementAt((std.vector_vector_TNoiseFramePos*)clicks, c));
+			total += (int)Module1.Size((std.vector_TNoiseFramePos*)Module1.ElementAt((std.vector_vector_TNoiseFramePos*)clicks, c));
+			Module1.AverageOfLongDestroy((TAverageOfLong*)((nint)checker + 16));
+			Module1.AverageOfLongDestroy((TAverageOfLong*)((nint)checker + 40));
 			Module1.delete(checker, 160u);
 		}
-		Module1.apb(checkers);
+		Module1.Destroy(checkers);
 		Module1.delete(checkers, 12u);
 		Module1.WaveReaderClose(wr);
 		Module1.delete(wr, 64u);
@@ -275,15 +275,15 @@ internal partial class Module1
 		}
 		*(int*)((nint)af + 144) = total;
 		*(sbyte*)((nint)af + 114) = (sbyte)1;
-		if (Module1.anu())
+		if (Module1.PrefsGetRepairOnCheckClickNoise())
 		{
 			*(sbyte*)((nint)af + 162) = (sbyte)1;
 		}
-		if (Module1.ant())
+		if (Module1.PrefsGetSaveLogOnCheckClickNoise())
 		{
 			std.wstring* log = (std.wstring*)Module1.@new(24u);
 			Module1.StringConstruct(log, 2u);
-			Module1.ReplaceExtension(log, Module1.bcq((std.wstring*)af, 0u), "_clicknoise.txt");
+			Module1.ReplaceExtension(log, Module1.ElementAt((std.wstring*)af, 0u), "_clicknoise.txt");
 			Module1.NoiseFrameProcess(clicks, log, *(int*)((nint)af + 28));
 			Module1.StringDestroy(log, 2u);
 			Module1.delete(log, 24u);
@@ -294,9 +294,9 @@ internal partial class Module1
 	internal unsafe static void ClickNoiseBlock(TAudioFile* af, int* buf, int pos, int frames, void* state)
 	{
 		std.vector_TClickNoiseCheckerPtr* checkers = (std.vector_TClickNoiseCheckerPtr*)state;
-		for (uint c = 0u; c < Module1.apa(checkers); c++)
+		for (uint c = 0u; c < Module1.Size(checkers); c++)
 		{
-			Module1.ClickNoiseCheck((TClickNoiseChecker*)(*(int*)Module1.aoz(checkers, c)), buf, pos, frames, (std.vector_TNoiseFramePos*)Module1.apx((std.vector_vector_TNoiseFramePos*)((nint)af + 148), c));
+			Module1.ClickNoiseCheck((TClickNoiseChecker*)(*(int*)Module1.ElementAt(checkers, c)), buf, pos, frames, (std.vector_TNoiseFramePos*)Module1.ElementAt((std.vector_vector_TNoiseFramePos*)((nint)af + 148), c));
 		}
 	}
 
@@ -341,7 +341,7 @@ internal partial class Module1
 					*(int*)((nint)k + 4) = frame;
 				}
 				*(int*)((nint)k + 8) = frame + 1;
-				Module1.bgc((TAverageOfLong*)((nint)k + 40), (int)step);
+				Module1.AverageOfLongAddAbs((TAverageOfLong*)((nint)k + 40), (int)step);
 			}
 			else if (inClick && step > *(int*)((nint)k + 132) * average && frame == *(int*)((nint)k + 8))
 			{
@@ -353,7 +353,7 @@ internal partial class Module1
 				{
 					Module1.ClickNoiseEnd(k, clicks);
 				}
-				Module1.bgd(avr, (int)Math.Min(step, int.MaxValue));
+				Module1.AverageOfLongAdd(avr, (int)Math.Min(step, int.MaxValue));
 			}
 		}
 	}

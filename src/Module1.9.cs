@@ -108,7 +108,7 @@ internal partial class Module1
 		*(int*)(cfg + 60) = 1;
 		*(int*)(cfg + 72) = 4;
 		*(int*)(cfg + 80) = -1;
-		Module1.bdr(e);
+		Module1.BladeEncoderUpdateVbr(e);
 		try
 		{
 			byte* version = stackalloc byte[265];
@@ -135,14 +135,14 @@ internal partial class Module1
 			byte[] name = System.Text.Encoding.ASCII.GetBytes(bitrate + " kbit/s");
 			fixed (byte* p = name)
 			{
-				Module1.aed((std.basic_string_char*)item, (sbyte*)p, (uint)name.Length);
+				Module1.Assign((std.basic_string_char*)item, (sbyte*)p, (uint)name.Length);
 			}
 			*(int*)((nint)item + 24) = bitrate;
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool aod(TAudioFileProcess* e)
+	internal unsafe static bool EncodeAll(TAudioFileProcess* e)
 	{
 		return Module1.ProcessEachFile(e, &Module1.EncodeOne, 36);
 	}
@@ -158,19 +158,19 @@ internal partial class Module1
 		bool acm = *(int*)enc == 1;
 		std.wstring* path = (std.wstring*)Module1.@new(24u);
 		Module1.StringConstruct(path, 2u);
-		Module1.ReplaceExtension(path, Module1.bcq((std.wstring*)af, 0u), ".mp3");
+		Module1.ReplaceExtension(path, Module1.ElementAt((std.wstring*)af, 0u), ".mp3");
 		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
 		TAudioFilterReader* fr = Module1.FilterReaderConstruct((TAudioFilterReader*)Module1.@new(160u));
-		bool ok = (acm || !Module1.bdn((TBladeEncoder*)enc)) && Module1.FilterReaderPrepare(fr, af) && Module1.FileWriterInitWrite(fw, path) != null;
+		bool ok = (acm || !Module1.BladeEncoderIsUnavailable((TBladeEncoder*)enc)) && Module1.FilterReaderPrepare(fr, af) && Module1.FileWriterInitWrite(fw, path) != null;
 		if (ok && AudioFixLite.Prefs.data.saveID3)
 		{
 			Module1.WriteID3Tag(af, fw);
 		}
 		ok = ok && (acm ? Module1.ACMEncodeFile(e, (TACMEncoder*)enc, fr, fw) : Module1.BladeEncodeFile(e, (TBladeEncoder*)enc, fr, fw));
 		Module1.FileWriterDestroy(fw);
-		if (ok && !acm && Module1.bdk((TBladeEncoder*)enc))
+		if (ok && !acm && Module1.BladeEncoderIsVbr((TBladeEncoder*)enc))
 		{
-			byte[] name = System.Text.Encoding.UTF8.GetBytes(new string(Module1.bcq(path, 0u)) + "\0");
+			byte[] name = System.Text.Encoding.UTF8.GetBytes(new string(Module1.ElementAt(path, 0u)) + "\0");
 			fixed (byte* p = name)
 			{
 				Module1.beWriteVBRHeader(p);
@@ -178,10 +178,10 @@ internal partial class Module1
 		}
 		if (!ok)
 		{
-			Module1._wremove(Module1.bcq(path, 0u));
+			Module1._wremove(Module1.ElementAt(path, 0u));
 		}
-		string result = (!acm && Module1.bdn((TBladeEncoder*)enc)) ? "lame_enc can't be loaded" : ok ? (acm ? Module1.alo((TACMEncoder*)enc) : Module1.bdm((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.bdk((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(e) ? "Failed" : "Stopped");
-		Module1.afx((std.wstring*)((nint)af + 172), true, 0u);
+		string result = (!acm && Module1.BladeEncoderIsUnavailable((TBladeEncoder*)enc)) ? "lame_enc can't be loaded" : ok ? (acm ? Module1.ACMEncoderGetBitrate((TACMEncoder*)enc) : Module1.BladeEncoderGetBitrate((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.BladeEncoderIsVbr((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(e) ? "Failed" : "Stopped");
+		Module1.Tidy((std.wstring*)((nint)af + 172), true, 0u);
 		Module1.StringAppend((std.wstring*)((nint)af + 172), result);
 		Module1.FilterReaderDestroy(fr);
 		Module1.delete(fr, 160u);
@@ -221,9 +221,9 @@ internal partial class Module1
 			return false;
 		}
 		int frames = (int)samples / ch;
-		int* ints = (int*)Module1.adt(samples, 4u, true);
-		short* shorts = (short*)Module1.adt(samples, 2u, true);
-		byte* output = (byte*)Module1.adt(outSize, 1u, true);
+		int* ints = (int*)Module1.Allocate(samples, 4u, true);
+		short* shorts = (short*)Module1.Allocate(samples, 2u, true);
+		byte* output = (byte*)Module1.Allocate(outSize, 1u, true);
 		int total = *(int*)((nint)fr + 52);
 		bool ok = true;
 		uint written;
@@ -239,9 +239,9 @@ internal partial class Module1
 			Module1.FileWriterWrite(fw, output, written);
 		}
 		Module1.beCloseStream(stream);
-		Module1.afo(ints, samples, 4u);
-		Module1.afo(shorts, samples, 2u);
-		Module1.afo(output, outSize, 1u);
+		Module1.Deallocate(ints, samples, 4u);
+		Module1.Deallocate(shorts, samples, 2u);
+		Module1.Deallocate(output, outSize, 1u);
 		return ok;
 	}
 
@@ -276,9 +276,9 @@ internal partial class Module1
 		uint srcBytes = (uint)(frames * ch * 2);
 		uint dstBytes;
 		Module1.acmStreamSize(has, srcBytes, &dstBytes, 0u);
-		int* ints = (int*)Module1.adt((uint)(frames * ch), 4u, true);
-		short* shorts = (short*)Module1.adt((uint)(frames * ch), 2u, true);
-		byte* output = (byte*)Module1.adt(dstBytes, 1u, true);
+		int* ints = (int*)Module1.Allocate((uint)(frames * ch), 4u, true);
+		short* shorts = (short*)Module1.Allocate((uint)(frames * ch), 2u, true);
+		byte* output = (byte*)Module1.Allocate(dstBytes, 1u, true);
 		byte* hdr = stackalloc byte[128];
 		Module1.memset(hdr, 0, 128u);
 		*(int*)hdr = 128;
@@ -307,15 +307,15 @@ internal partial class Module1
 		*(uint*)(hdr + 24) = srcBytes;
 		Module1.acmStreamUnprepareHeader(has, hdr, 0u);
 		Module1.acmStreamClose(has, 0u);
-		Module1.afo(ints, (uint)(frames * ch), 4u);
-		Module1.afo(shorts, (uint)(frames * ch), 2u);
-		Module1.afo(output, dstBytes, 1u);
+		Module1.Deallocate(ints, (uint)(frames * ch), 4u);
+		Module1.Deallocate(shorts, (uint)(frames * ch), 2u);
+		Module1.Deallocate(output, dstBytes, 1u);
 		return ok;
 	}
 
 	/// <summary>
 	/// An ID3v2.3 tag: the title (the file's name without its extension), the artist and the
-	/// album, each a UTF-16 text frame; the tag's size goes into its header through ank.
+	/// album, each a UTF-16 text frame; the tag's size goes into its header through AudioFileSetID3Size.
 	/// </summary>
 	internal unsafe static void WriteID3Tag(TAudioFile* af, TFileWriter* fw)
 	{
@@ -330,9 +330,9 @@ internal partial class Module1
 		uint size = 10u;
 		for (int i = 0; i < 3; i++)
 		{
-			size += 10u + 3u + 2u * Module1.bcr(texts[i]);
+			size += 10u + 3u + 2u * Module1.Size(texts[i]);
 		}
-		byte* tag = (byte*)Module1.adt(size, 1u, true);
+		byte* tag = (byte*)Module1.Allocate(size, 1u, true);
 		Module1.memset(tag, 0, 10u);
 		tag[0] = (byte)'I';
 		tag[1] = (byte)'D';
@@ -341,7 +341,7 @@ internal partial class Module1
 		byte* p = tag + 10;
 		for (int i = 0; i < 3; i++)
 		{
-			uint len = Module1.bcr(texts[i]);
+			uint len = Module1.Size(texts[i]);
 			if (len == 0u)
 			{
 				continue;
@@ -353,12 +353,12 @@ internal partial class Module1
 			p[10] = 1;
 			p[11] = 0xFF;
 			p[12] = 0xFE;
-			Module1.memmove(p + 13, Module1.bcq(texts[i], 0u), 2u * len);
+			Module1.memmove(p + 13, Module1.ElementAt(texts[i], 0u), 2u * len);
 			p += 10u + frameSize;
 		}
-		Module1.ank(af, (ID3_V2_HEAD*)tag, (int)(p - tag - 10));
+		Module1.AudioFileSetID3Size(af, (ID3_V2_HEAD*)tag, (int)(p - tag - 10));
 		Module1.FileWriterWrite(fw, tag, (uint)(p - tag));
-		Module1.afo(tag, size, 1u);
+		Module1.Deallocate(tag, size, 1u);
 		Module1.StringDestroy(title, 2u);
 		Module1.delete(title, 24u);
 	}

@@ -368,7 +368,7 @@ internal partial class Module1
     {
         Module1.memset(p0, 0, 160u);
         Module1.GainFilterConstruct((TGainFilter*)((nint)p0 + 72));
-        Module1.bgz((std.vector_TRepairNoisePtr*)((nint)p0 + 140));
+        Module1.ConstructVector((std.vector_TRepairNoisePtr*)((nint)p0 + 140));
         return p0;
     }
 
@@ -383,7 +383,7 @@ internal partial class Module1
             return false;
         }
         Module1.memmove((void*)((nint)p0 + 152), (void*)((nint)p1 + 160), 4u);
-        Module1.byu((TGainFilter*)((nint)p0 + 72), *(ushort*)((nint)p1 + 38), *(sbyte*)((nint)p1 + 160) != 0 ? *(double*)((nint)p1 + 164) : 0.0);
+        Module1.GainFilterInit((TGainFilter*)((nint)p0 + 72), *(ushort*)((nint)p1 + 38), *(sbyte*)((nint)p1 + 160) != 0 ? *(double*)((nint)p1 + 164) : 0.0);
         *(int*)((nint)p0 + 128) = *(int*)((nint)p1 + 132);
         *(int*)((nint)p0 + 132) = *(int*)((nint)p1 + 136);
         *(int*)((nint)p0 + 136) = Math.Max(-FilterMargin, Math.Min(FilterMargin, *(int*)((nint)p1 + 140)));
@@ -391,7 +391,7 @@ internal partial class Module1
         for (int c = 0; c < *(ushort*)((nint)p1 + 26); c++)
         {
             TRepairNoise* rn = Module1.RepairNoiseConstruct((TRepairNoise*)Module1.@new(16u));
-            *(int*)rn = ((uint)c < Module1.apy(clicks)) ? (int)Module1.apx(clicks, (uint)c) : 0;
+            *(int*)rn = ((uint)c < Module1.Size(clicks)) ? (int)Module1.ElementAt(clicks, (uint)c) : 0;
             *(int*)((nint)rn + 4) = c;
             *(int*)Module1.VectorPushBack((std.vector_TRepairNoisePtr*)((nint)p0 + 140), 4u) = (int)rn;
         }
@@ -404,14 +404,14 @@ internal partial class Module1
     internal unsafe static void FilterReaderDestroy(TAudioFilterReader* p0)
     {
         Module1.WaveReaderClose((TWaveFileReader*)p0);
-        Module1.alx((TLongBuffer*)((nint)p0 + 120));
+        Module1.LongBufferDestroy((TLongBuffer*)((nint)p0 + 120));
         *(int*)((nint)p0 + 120) = 0;
         std.vector_TRepairNoisePtr* noises = (std.vector_TRepairNoisePtr*)((nint)p0 + 140);
-        for (uint i = 0u; i < Module1.bgw(noises); i++)
+        for (uint i = 0u; i < Module1.Size(noises); i++)
         {
-            Module1.bgi((TRepairNoise*)(*(int*)Module1.bgv(noises, i)), 1u);
+            Module1.RepairNoiseDestroyAndDelete((TRepairNoise*)(*(int*)Module1.ElementAt(noises, i)), 1u);
         }
-        Module1.bgx(noises);
+        Module1.Destroy(noises);
     }
 
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
@@ -482,7 +482,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static TFileWriter* FileWriterInitWrite(TFileWriter* p0, std.wstring* p1)
     {
-        _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "w+b");
+        _iobuf* f = Module1.OpenFile(Module1.ElementAt(p1, 0u), "w+b");
         *(_iobuf**)p0 = f;
         *(int*)((nint)p0 + 8) = 0;
         return (f == null) ? null : p0;
@@ -537,7 +537,7 @@ internal partial class Module1
 
     internal unsafe static TFileReader* FileReaderInitRead(TFileReader* p0, std.wstring* p1)
     {
-        _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "rb");
+        _iobuf* f = Module1.OpenFile(Module1.ElementAt(p1, 0u), "rb");
         *(_iobuf**)p0 = f;
         return (f == null) ? null : p0;
     }
@@ -652,10 +652,10 @@ internal partial class Module1
     /// <summary>One empty vector of clicks for each channel.</summary>
     internal unsafe static void NoiseFrameSetChannel(TNoiseFramePosMultiCh* p0, int p1)
     {
-        Module1.ary((std.vector_vector_TNoiseFramePos*)p0);
+        Module1.Tidy((std.vector_vector_TNoiseFramePos*)p0);
         for (int c = 0; c < p1; c++)
         {
-            Module1.bhg((std.vector_TNoiseFramePos*)Module1.VectorPushBack(p0, 12u));
+            Module1.ConstructVector((std.vector_TNoiseFramePos*)Module1.VectorPushBack(p0, 12u));
         }
     }
 
@@ -667,18 +667,18 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool NoiseFrameProcess(TNoiseFramePosMultiCh* p0, std.wstring* p1, int p2)
     {
-        _iobuf* f = Module1.OpenFile(Module1.bcq(p1, 0u), "wb");
+        _iobuf* f = Module1.OpenFile(Module1.ElementAt(p1, 0u), "wb");
         if (f == null)
         {
             return false;
         }
         System.Text.StringBuilder text = new System.Text.StringBuilder("channel\tframe\ttime\n");
-        for (uint c = 0u; c < Module1.apy((std.vector_vector_TNoiseFramePos*)p0); c++)
+        for (uint c = 0u; c < Module1.Size((std.vector_vector_TNoiseFramePos*)p0); c++)
         {
-            std.vector_TNoiseFramePos* clicks = Module1.apx((std.vector_vector_TNoiseFramePos*)p0, c);
-            for (uint i = 0u; i < Module1.aqb(clicks); i++)
+            std.vector_TNoiseFramePos* clicks = Module1.ElementAt((std.vector_vector_TNoiseFramePos*)p0, c);
+            for (uint i = 0u; i < Module1.Size(clicks); i++)
             {
-                int frame = *(int*)Module1.bhd(clicks, i);
+                int frame = *(int*)Module1.ElementAt(clicks, i);
                 text.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0}\t{1}\t{2:0.000}\n", c, frame, (double)frame / p2);
             }
         }

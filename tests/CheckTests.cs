@@ -55,11 +55,11 @@ public unsafe class CheckTests
 
     private static int PickGap(int[] gaps, int hint, bool enableOne)
     {
-        std.vector_TPhaseGap* v = Module1.apv((std.vector_TPhaseGap*)Module1.@new(12u));
+        std.vector_TPhaseGap* v = Module1.ConstructVector((std.vector_TPhaseGap*)Module1.@new(12u));
         foreach (int g in gaps)
-            Module1.ame((TPhaseGap*)Module1.VectorPushBack(v, 12u), 0, g);
+            Module1.PhaseGapConstruct((TPhaseGap*)Module1.VectorPushBack(v, 12u), 0, g);
         int gap = Module1.PickPhaseGap(v, hint, enableOne);
-        Module1.apt(v);
+        Module1.Destroy(v);
         return gap;
     }
 

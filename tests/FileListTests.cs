@@ -63,7 +63,7 @@ public unsafe class FormatReaderTests
     {
         byte* fmt = stackalloc byte[28];
         fixed (char* p = path) {
-            if (!Module1.bdc((TAudioFileFormat*)fmt, p))
+            if (!Module1.AudioFileFormatRead((TAudioFileFormat*)fmt, p))
                 return null;
         }
         return new[] { *(ushort*)(fmt + 2), *(int*)(fmt + 4), *(ushort*)(fmt + 14), *(int*)(fmt + 20), *(int*)(fmt + 24) };

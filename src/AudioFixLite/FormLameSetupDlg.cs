@@ -18,7 +18,7 @@ namespace AudioFixLite
         {
             this.m_encoder = encoder;
             this.InitializeComponent();
-            this.cbBitrate.SelectedIndex = Math.Max(0, this.m_bitrates.IndexOf(Module1.bdm(encoder)));
+            this.cbBitrate.SelectedIndex = Math.Max(0, this.m_bitrates.IndexOf(Module1.BladeEncoderGetBitrate(encoder)));
             this.chkVBR.Checked = *(int*)((byte*)encoder + 92) != -1;
         }
         private void InitializeComponent()
@@ -33,13 +33,13 @@ namespace AudioFixLite
             label.Location = new System.Drawing.Point(12, 15);
             label.Text = "Bitrate (kbit/s; the least one with VBR)";
             this.cbBitrate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            std.vector_TValueTable* table = Module1.bec((std.vector_TValueTable*)Module1.@new(12u));
+            std.vector_TValueTable* table = Module1.ConstructVector((std.vector_TValueTable*)Module1.@new(12u));
             Module1.BladeEncoderBitrates(table);
             for (byte* item = (byte*)*(int*)table; item != (byte*)*(int*)((byte*)table + 4); item += 28) {
-                this.cbBitrate.Items.Add(new string((sbyte*)Module1.StringData(item, 1u), 0, (int)Module1.bhk((std.basic_string_char*)item)));
+                this.cbBitrate.Items.Add(new string((sbyte*)Module1.StringData(item, 1u), 0, (int)Module1.Size((std.basic_string_char*)item)));
                 this.m_bitrates.Add(*(int*)(item + 24));
             }
-            Module1.bea(table);
+            Module1.Destroy(table);
             Module1.delete(table, 12u);
             this.cbBitrate.SetBounds(12, 38, 100, 21);
             this.chkVBR.AutoSize = true;
@@ -75,7 +75,7 @@ namespace AudioFixLite
             *(int*)(enc + 40) = this.chkVBR.Checked ? 320 : *(int*)(enc + 36);
             *(int*)(enc + 80) = this.chkVBR.Checked ? 1 : 0;
             *(int*)(enc + 92) = this.chkVBR.Checked ? 0 : -1;
-            Module1.bdr(this.m_encoder);
+            Module1.BladeEncoderUpdateVbr(this.m_encoder);
         }
     }
 }

@@ -111,7 +111,7 @@ namespace AudioFixLite
 
         private static string StringOf(std.wstring* s)
         {
-            return new string(Module1.bcq(s, 0u), 0, (int)Module1.bcr(s));
+            return new string(Module1.ElementAt(s, 0u), 0, (int)Module1.Size(s));
         }
 
         private static string DecibelText(double db)
@@ -146,7 +146,7 @@ namespace AudioFixLite
             sub[14].Text = (*(int*)(af + 28)).ToString();
             sub[15].Text = (*(ushort*)(af + 38)).ToString();
             sub[16].Text = ch.ToString();
-            sub[17].Text = System.TimeSpan.FromSeconds(Module1.bdi((TAudioFileFormat*)(af + 24))).ToString(@"m\:ss");
+            sub[17].Text = System.TimeSpan.FromSeconds(Module1.AudioFileFormatGetSeconds((TAudioFileFormat*)(af + 24))).ToString(@"m\:ss");
             sub[18].Text = FormMain.StringOf((std.wstring*)(af + 172));
         }
 
@@ -192,7 +192,7 @@ namespace AudioFixLite
                 *(af + flagOffset) = (byte)(*(af + flagOffset) != 0 ? 0 : 1);
                 if (flagOffset == 160) {
                     TGainFilter* gf = Module1.GainFilterConstruct((TGainFilter*)Module1.@new(48u));
-                    Module1.byu(gf, *(ushort*)(af + 38), 0.0);
+                    Module1.GainFilterInit(gf, *(ushort*)(af + 38), 0.0);
                     *(double*)(af + 164) = Module1.GainFilterGetGain(gf, *(int*)(af + 116), 0.0);
                     Module1.delete(gf, 48u);
                 }
@@ -225,7 +225,7 @@ namespace AudioFixLite
 
         private void CheckClickNoise()
         {
-            Module1.aox(this.m_files);
+            Module1.CheckClickNoise(this.m_files);
         }
 
         /// <summary>A native wide string with the text, freed by FreeNativeString.</summary>
@@ -247,7 +247,7 @@ namespace AudioFixLite
         {
             if (this.saveWaveFilesToDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 std.wstring* dir = FormMain.NewNativeString(this.saveWaveFilesToDialog.SelectedPath);
-                Module1.aos(this.m_files, dir);
+                Module1.SaveFilesTo(this.m_files, dir);
                 FormMain.FreeNativeString(dir);
             }
         }
@@ -258,14 +258,14 @@ namespace AudioFixLite
             TAudioFile* first = Module1.GetFile(this.m_files, 0u);
             for (uint i = 1u; i < Module1.GetFileCount(this.m_files); i++) {
                 TAudioFile* af = Module1.GetFile(this.m_files, i);
-                if (!Module1.bdh((TAudioFileFormat*)((byte*)first + 24), (TAudioFileFormat*)((byte*)af + 24))) {
+                if (!Module1.AudioFileFormatEquals((TAudioFileFormat*)((byte*)first + 24), (TAudioFileFormat*)((byte*)af + 24))) {
                     System.Windows.Forms.MessageBox.Show(this, new string(Module1.FileNameOf((std.wstring*)af)) + " has another format than " + new string(Module1.FileNameOf((std.wstring*)first)) + ": files of one format only can be merged.", "Save merge file");
                     return;
                 }
             }
             if (this.saveMergeFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 std.wstring* path = FormMain.NewNativeString(this.saveMergeFileDialog.FileName);
-                Module1.aot(this.m_files, path);
+                Module1.SaveMergeFile(this.m_files, path);
                 FormMain.FreeNativeString(path);
             }
         }
@@ -276,7 +276,7 @@ namespace AudioFixLite
             this.m_saveFileAsOrgFilePath = FormMain.StringOf((std.wstring*)af);
             if (this.saveWaveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 std.wstring* path = FormMain.NewNativeString(this.saveWaveFileDialog.FileName);
-                Module1.aou(this.m_files, af, path);
+                Module1.SaveFileAs(this.m_files, af, path);
                 FormMain.FreeNativeString(path);
             }
         }
@@ -292,7 +292,7 @@ namespace AudioFixLite
         private void setupLameToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
             TBladeEncoder* enc = (TBladeEncoder*)((byte*)this.m_files + 100);
-            if (Module1.bdn(enc)) {
+            if (Module1.BladeEncoderIsUnavailable(enc)) {
                 System.Windows.Forms.MessageBox.Show(this, "lame_enc can't be loaded.", "Lame");
                 return;
             }
