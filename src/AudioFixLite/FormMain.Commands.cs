@@ -5,7 +5,7 @@ namespace AudioFixLite
     /// <summary>
     /// The main window's commands that reach the engine, its menu state and its rows. A row's
     /// Tag is the TagOfAudioFile of the engine's file; the file's figures are read from the byte
-    /// offsets of TAudioFile (Module1.6.cs).
+    /// offsets of TAudioFile (Module1.AudioFiles.cs).
     /// </summary>
     public unsafe partial class FormMain
     {
