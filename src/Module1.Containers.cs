@@ -203,11 +203,11 @@ internal partial class Module1
     return Module1.Assign(e, _Ptr, count);
   }
 
-  internal static unsafe uint MaxSize(std.allocator_wchar* e) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint MaxSize(std.allocator_wchar* e) => int.MaxValue;
 
-  internal static unsafe uint TraitsMaxSize(std.allocator_wchar* _Al) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint TraitsMaxSize(std.allocator_wchar* _Al) => int.MaxValue;
 
-  internal static unsafe uint MaxSize(std._Wrap_alloc_wchar* e, std._Nil _Param1) => 2147483647 /*0x7FFFFFFF*/;
+  internal static unsafe uint MaxSize(std._Wrap_alloc_wchar* e, std._Nil _Param1) => int.MaxValue;
 
   internal static unsafe std._Wrap_alloc_wchar* GetAllocator(std._Compressed_pair_String_val_wchar* e) => (std._Wrap_alloc_wchar*) e;
 
