@@ -719,7 +719,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static TValueTable* bff(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last, TValueTable* _Ptr)
+	internal unsafe static TValueTable* Ucopy(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last, TValueTable* _Ptr)
 	{
 		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std._Wrap_alloc_TValueTable*)_This);
 	}
@@ -957,10 +957,10 @@ internal partial class Module1
 			{
 				Module1.Reserve(_This, 1u);
 			}
-			std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
-			if (ptr2 != null)
+			std.vector_TNoiseFramePos* slot = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
+			if (slot != null)
 			{
-				Module1.ConstructVector(ptr2, _Val);
+				Module1.ConstructVector(slot, _Val);
 			}
 			*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) + 12;
 		}
