@@ -21,28 +21,25 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint CalculateGrowth(std.vector_TClickNoiseCheckerPtr* self, uint _Count)
 	{
-		uint result = default(uint);
-		// The size here is (word at +8 minus word at +0) shifted right by 2, which is the number
-		// of 4-byte pointer slots between those two addresses.
-		uint num = (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
-		uint num2 = num >> 1;
-		uint num3;
-		// This test is written as a subtraction so it cannot wrap: 1073741823 - num2 < num holds
-		// exactly when num + num2 would go over the limit.
-		if (1073741823u - num2 < num)
+		// The capacity here is (word at +8 minus word at +0) shifted right by 2, which is the
+		// number of 4-byte pointer slots between those two addresses.
+		uint oldCapacity = (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
+		uint half = oldCapacity >> 1;
+		uint geometric;
+		// This test is written as a subtraction so it cannot wrap: 1073741823 - half < oldCapacity
+		// holds exactly when oldCapacity + half would go over the limit.
+		if (1073741823u - half < oldCapacity)
 		{
-			num3 = 0u;
+			geometric = 0u;
 		}
 		else
 		{
-			num3 = num2 + num;
+			geometric = half + oldCapacity;
 		}
 
-		result = num3;
 		// The result is never below _Count, so one request is always served even when the 1.5x
 		// step is smaller, and also when the overflow branch set the candidate to 0.
-		result = ((num3 >= _Count) ? result : _Count);
-		return result;
+		return geometric >= _Count ? geometric : _Count;
 	}
 
 	internal unsafe static uint MaxSize(std.vector_TClickNoiseCheckerPtr* self)
@@ -171,22 +168,19 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint CalculateGrowth(std.vector_TEncoderBasePtr* self, uint _Count)
 	{
-		uint result = default(uint);
-		uint num = (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
-		uint num2 = num >> 1;
-		uint num3;
-		if (1073741823u - num2 < num)
+		uint oldCapacity = (uint)(*(int*)((nint)self + 8) - (int)(*(int*)self) >> 2);
+		uint half = oldCapacity >> 1;
+		uint geometric;
+		if (1073741823u - half < oldCapacity)
 		{
-			num3 = 0u;
+			geometric = 0u;
 		}
 		else
 		{
-			num3 = num2 + num;
+			geometric = half + oldCapacity;
 		}
 
-		result = num3;
-		result = ((num3 >= _Count) ? result : _Count);
-		return result;
+		return geometric >= _Count ? geometric : _Count;
 	}
 
 	internal unsafe static void OrphanRange(std.vector_TEncoderBasePtr* self, TEncoderBase** _First, TEncoderBase** _Last)
@@ -235,9 +229,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void PopBack(std.deque_TAudioFilePtr* self)
 	{
-		int num = *(int*)((nint)self + 16) - 1;
-		*(int*)((nint)self + 16) = num;
-		if (num == 0)
+		int count = *(int*)((nint)self + 16) - 1;
+		*(int*)((nint)self + 16) = count;
+		if (count == 0)
 		{
 			*(int*)((nint)self + 12) = 0;
 		}
@@ -275,24 +269,21 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint CalculateGrowth(std.vector_TPhaseGap* self, uint _Count)
 	{
-		uint result = default(uint);
-		uint num = (uint)((*(int*)((nint)self + 8) - (int)(*(int*)self)) / 12);
-		uint num2 = num >> 1;
-		uint num3;
+		uint oldCapacity = (uint)((*(int*)((nint)self + 8) - (int)(*(int*)self)) / 12);
+		uint half = oldCapacity >> 1;
+		uint geometric;
 		// The subtraction form keeps the overflow test from wrapping the unsigned arithmetic
 		// against the 12-byte element limit.
-		if (357913941u - num2 < num)
+		if (357913941u - half < oldCapacity)
 		{
-			num3 = 0u;
+			geometric = 0u;
 		}
 		else
 		{
-			num3 = num2 + num;
+			geometric = half + oldCapacity;
 		}
 
-		result = num3;
-		result = ((num3 >= _Count) ? result : _Count);
-		return result;
+		return geometric >= _Count ? geometric : _Count;
 	}
 
 	internal unsafe static uint MaxSize(std.vector_TPhaseGap* self)
@@ -893,9 +884,9 @@ internal partial class Module1
 	{
 		// The byte count is _Last minus _First. An empty range gives 0 and copies nothing, and the
 		// range must satisfy _Last >= _First.
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Ptr, _First, num);
-		return (TClickNoiseChecker**)((nint)_Ptr + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Ptr, _First, byteCount);
+		return (TClickNoiseChecker**)((nint)_Ptr + (int)byteCount);
 	}
 
 	internal unsafe static std._Wrap_alloc_Container_proxy* ConvertAllocator(std._Wrap_alloc_Container_proxy* self, std._Wrap_alloc_wstring* _Right)
@@ -913,9 +904,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.wstring** UninitializedMove(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest, std._Wrap_alloc_wstringPtr* _Al)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Dest, _First, num);
-		return (std.wstring**)((nint)_Dest + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, byteCount);
+		return (std.wstring**)((nint)_Dest + (int)byteCount);
 	}
 
 	internal unsafe static void DestroyRange(std.wstring** _First, std.wstring** _Last, std._Wrap_alloc_wstringPtr* _Al)
@@ -924,9 +915,9 @@ internal partial class Module1
 
 	internal unsafe static TEncoderBase** Umove(std.vector_TEncoderBasePtr* self, TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Ptr)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Ptr, _First, num);
-		return (TEncoderBase**)((nint)_Ptr + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Ptr, _First, byteCount);
+		return (TEncoderBase**)((nint)_Ptr + (int)byteCount);
 	}
 
 	internal unsafe static void DestroyRange(TEncoderBase** _First, TEncoderBase** _Last, std._Wrap_alloc_TEncoderBasePtr* _Al)
@@ -1167,9 +1158,9 @@ internal partial class Module1
 
 	internal unsafe static TClickNoiseChecker** UninitializedMove(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std._Wrap_alloc_TClickNoiseCheckerPtr* _Al)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Dest, _First, num);
-		return (TClickNoiseChecker**)((nint)_Dest + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, byteCount);
+		return (TClickNoiseChecker**)((nint)_Dest + (int)byteCount);
 	}
 
 	internal unsafe static std.allocator_Container_proxy* ConvertAllocator(std.allocator_Container_proxy* self, std.allocator_wstring* source)
@@ -1188,9 +1179,9 @@ internal partial class Module1
 
 	internal unsafe static std.wstring** UninitializedMoveUnchecked(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest, std._Wrap_alloc_wstringPtr* _Al)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Dest, _First, num);
-		return (std.wstring**)((nint)_Dest + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, byteCount);
+		return (std.wstring**)((nint)_Dest + (int)byteCount);
 	}
 
 	/// <summary>
@@ -1208,9 +1199,9 @@ internal partial class Module1
 
 	internal unsafe static TEncoderBase** UninitializedMove(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std._Wrap_alloc_TEncoderBasePtr* _Al)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Dest, _First, num);
-		return (TEncoderBase**)((nint)_Dest + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, byteCount);
+		return (TEncoderBase**)((nint)_Dest + (int)byteCount);
 	}
 
 	internal unsafe static void DestroyRange(TEncoderBase** first, TEncoderBase** last, std._Wrap_alloc_TEncoderBasePtr* allocator, std.true_type tag)
@@ -1291,9 +1282,9 @@ internal partial class Module1
 
 	internal unsafe static TClickNoiseChecker** UninitializedMoveUnchecked(TClickNoiseChecker** _First, TClickNoiseChecker** _Last, TClickNoiseChecker** _Dest, std._Wrap_alloc_TClickNoiseCheckerPtr* _Al)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Dest, _First, num);
-		return (TClickNoiseChecker**)((nint)_Dest + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, byteCount);
+		return (TClickNoiseChecker**)((nint)_Dest + (int)byteCount);
 	}
 
 	internal unsafe static TClickNoiseChecker*** StorePointer(TClickNoiseChecker*** _Dest, TClickNoiseChecker** _Src)
@@ -1313,9 +1304,9 @@ internal partial class Module1
 
 	internal unsafe static std.wstring** UninitializedMoveUnchecked(std.wstring** _First, std.wstring** _Last, std.wstring** _Dest, std._Wrap_alloc_wstringPtr* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.true_type tag)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Dest, _First, num);
-		return (std.wstring**)((nint)_Dest + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, byteCount);
+		return (std.wstring**)((nint)_Dest + (int)byteCount);
 	}
 
 	internal unsafe static TEncoderBase** Unwrap(TEncoderBase** _Src)
@@ -1325,9 +1316,9 @@ internal partial class Module1
 
 	internal unsafe static TEncoderBase** UninitializedMoveUnchecked(TEncoderBase** _First, TEncoderBase** _Last, TEncoderBase** _Dest, std._Wrap_alloc_TEncoderBasePtr* _Al)
 	{
-		uint num = (uint)(int)((nint)_Last - (nint)_First);
-		memmove(_Dest, _First, num);
-		return (TEncoderBase**)((nint)_Dest + (int)num);
+		uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
+		memmove(_Dest, _First, byteCount);
+		return (TEncoderBase**)((nint)_Dest + (int)byteCount);
 	}
 
 	internal unsafe static TEncoderBase*** StorePointer(TEncoderBase*** _Dest, TEncoderBase** _Src)

@@ -14,7 +14,7 @@ internal partial class Module1
 
   internal static unsafe std._Wrap_alloc_TAudioFilePtr* Move(std._Wrap_alloc_TAudioFilePtr* _Arg) => _Arg;
 
-  internal static unsafe std.allocator_TAudioFilePtrPtr* ConvertAllocator(std.allocator_TAudioFilePtrPtr* e, std.allocator_TAudioFilePtr* A_0) => e;
+  internal static unsafe std.allocator_TAudioFilePtrPtr* ConvertAllocator(std.allocator_TAudioFilePtrPtr* e, std.allocator_TAudioFilePtr* _Right) => e;
 
   internal static unsafe TAudioFile*** Unwrap(TAudioFile*** _Src) => _Src;
 
@@ -39,10 +39,10 @@ internal partial class Module1
   }
 
   internal static unsafe void DestroyRange(
-    TAudioFile*** A_0,
-    TAudioFile*** A_1,
-    std._Wrap_alloc_TAudioFilePtrPtr* A_2,
-    std.true_type A_3)
+    TAudioFile*** _First,
+    TAudioFile*** _Last,
+    std._Wrap_alloc_TAudioFilePtrPtr* _Al,
+    std.true_type _Tag)
   {
   }
 
@@ -57,8 +57,8 @@ internal partial class Module1
 
   internal static unsafe std._Really_trivial_ptr_iterator_tag* ConstructTag(
     std._Really_trivial_ptr_iterator_tag* e,
-    TAudioFile**** A_0,
-    TAudioFile**** A_1)
+    TAudioFile**** _First,
+    TAudioFile**** _Last)
   {
     return e;
   }
@@ -67,9 +67,9 @@ internal partial class Module1
     TAudioFile*** _First,
     TAudioFile*** _Last,
     TAudioFile*** _Dest,
-    std._Wrap_alloc_TAudioFilePtrPtr* __unnamed003,
-    std._Really_trivial_ptr_iterator_tag __unnamed004,
-    std.true_type __unnamed005)
+    std._Wrap_alloc_TAudioFilePtrPtr* _Unused1,
+    std._Really_trivial_ptr_iterator_tag _Unused2,
+    std.true_type _Unused3)
   {
     uint count = (uint) checked ((int) unchecked ((nint) _Last - (nint) _First));
     Module1.memmove((void*) _Dest, (void*) _First, count);
@@ -133,33 +133,31 @@ internal partial class Module1
   {
     if (_Ptr == null)
       return false;
-    char* charPtr1;
+    char* start;
     // Short-string layout: when the capacity at offset 20 is 7 or less, the characters sit inline
     // in the object; otherwise offset 0 holds a pointer to them. The length is at offset 16.
     if (7U >= (uint) *(int*) ((nint) e + 20))
     {
-      charPtr1 = (char*) e;
+      start = (char*) e;
     }
     else
     {
-      char* charPtr2 = (char*) *(int*) e;
-      charPtr1 = charPtr2;
+      start = (char*) *(int*) e;
     }
-    if ((nuint) (nint) _Ptr < (nuint) (nint) charPtr1)
+    if ((nuint) (nint) _Ptr < (nuint) (nint) start)
       return false;
-    char* charPtr3;
+    char* chars;
     if (7U >= (uint) *(int*) ((nint) e + 20))
     {
-      charPtr3 = (char*) e;
+      chars = (char*) e;
     }
     else
     {
-      char* charPtr4 = (char*) *(int*) e;
-      charPtr3 = charPtr4;
+      chars = (char*) *(int*) e;
     }
     // True only when _Ptr falls inside this string's own characters, [start, start + length*2);
     // used to detect a source that aliases the target.
-    return (nuint) (*(int*) ((nint) e + 16) * 2 + (nint) charPtr3) > (nuint) (nint) _Ptr;
+    return (nuint) (*(int*) ((nint) e + 16) * 2 + (nint) chars) > (nuint) (nint) _Ptr;
   }
 
   /// <summary>
@@ -232,42 +230,42 @@ internal partial class Module1
   /// </summary>
   internal static unsafe double ConvertFromIeeeExtended(IEEE.extended80* x)
   {
-    double num1 = (double) ((int) *(byte*) ((nint) x + 1) | ((int) *(byte*) x & (int) sbyte.MaxValue) << 8);
-    int num2 = (((int) *(byte*) ((nint) x + 3) | (int) *(byte*) ((nint) x + 2) << 8) << 8 | (int) *(byte*) ((nint) x + 4)) << 8 | (int) *(byte*) ((nint) x + 5);
-    int num3 = (((int) *(byte*) ((nint) x + 7) | (int) *(byte*) ((nint) x + 6) << 8) << 8 | (int) *(byte*) ((nint) x + 8)) << 8 | (int) *(byte*) ((nint) x + 9);
-    double num4;
-    if (num1 == 0.0)
+    double exponent = (double) ((int) *(byte*) ((nint) x + 1) | ((int) *(byte*) x & (int) sbyte.MaxValue) << 8);
+    int high = (((int) *(byte*) ((nint) x + 3) | (int) *(byte*) ((nint) x + 2) << 8) << 8 | (int) *(byte*) ((nint) x + 4)) << 8 | (int) *(byte*) ((nint) x + 5);
+    int low = (((int) *(byte*) ((nint) x + 7) | (int) *(byte*) ((nint) x + 6) << 8) << 8 | (int) *(byte*) ((nint) x + 8)) << 8 | (int) *(byte*) ((nint) x + 9);
+    double value;
+    if (exponent == 0.0)
     {
-      if (num2 == 0 && num3 == 0)
+      if (high == 0 && low == 0)
       {
-        num4 = 0.0;
+        value = 0.0;
       }
       else
       {
         // 16414 is the exponent bias 16383 plus 31, so the high 32-bit word is scaled as an
         // integer with its top bit worth 2^(exp-16383). Example: exponent 16383 and high word
         // 0x80000000 give 2^31 * 2^-31 = 1.0.
-        int num5 = (int) num1 - 16414;
-        double num6 = Module1.ldexp((double) (uint) num2, num5);
+        int scale = (int) exponent - 16414;
+        double highPart = Module1.ldexp((double) (uint) high, scale);
         // The low word sits 32 bits below the high word, hence the extra -32 on its scale.
-        num4 = Module1.ldexp((double) (uint) num3, num5 - 32 /*0x20*/) + num6;
+        value = Module1.ldexp((double) (uint) low, scale - 32 /*0x20*/) + highPart;
       }
     }
-    else if (num1 == 32767.0)
+    else if (exponent == 32767.0)
     {
-      num4 = double.PositiveInfinity;
+      value = double.PositiveInfinity;
     }
     else
     {
-      int num5 = (int) num1 - 16414;
-      double num6 = Module1.ldexp((double) (uint) num2, num5);
-      num4 = Module1.ldexp((double) (uint) num3, num5 - 32 /*0x20*/) + num6;
+      int scale = (int) exponent - 16414;
+      double highPart = Module1.ldexp((double) (uint) high, scale);
+      value = Module1.ldexp((double) (uint) low, scale - 32 /*0x20*/) + highPart;
     }
     // The sign bit is the top bit of byte 0 and is applied last, so a zero input with the sign set
     // yields -0.0.
     if (((int) *(byte*) x & 128 /*0x80*/) != 0)
-      num4 = -num4;
-    return num4;
+      value = -value;
+    return value;
   }
 
   internal static unsafe void Destroy(std.exception_ptr* e) => Module1.__ExceptionPtrDestroy((void*) e);
@@ -356,10 +354,10 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void AverageOfLongDestroy(TAverageOfLong* e)
   {
-    uint num = (uint) *(int*) e;
-    if (num == 0U)
+    uint values = (uint) *(int*) e;
+    if (values == 0U)
       return;
-    Module1.SafeDeleteArray(num);
+    Module1.SafeDeleteArray(values);
   }
 
   /// <summary>
@@ -523,10 +521,10 @@ internal partial class Module1
   internal static unsafe void SetThreadPriority(TAudioFileProcess* e, int priority)
   {
     *(int*) ((nint) e + 548) = priority;
-    uint num = (uint) *(int*) ((nint) e + 20);
-    if (num == 0U)
+    uint thread = (uint) *(int*) ((nint) e + 20);
+    if (thread == 0U)
       return;
-    Module1.SetThreadPriority((void*) num, priority);
+    Module1.SetThreadPriority((void*) thread, priority);
   }
 
   internal static unsafe void SaveFilesTo(TAudioFileProcess* e, std.wstring* dirPath)
@@ -644,17 +642,16 @@ internal partial class Module1
 
   internal static unsafe void Clear(std.vector_vector_TNoiseFramePos* e)
   {
-    std.vector_TNoiseFramePos* ptr1 = (std.vector_TNoiseFramePos*) *(int*) ((nint) e + 4);
-    std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*) *(int*) e;
-    std.vector_TNoiseFramePos* ptr3 = ptr2;
-    if ((IntPtr) ptr3 != (IntPtr) ptr1)
+    std.vector_TNoiseFramePos* last = (std.vector_TNoiseFramePos*) *(int*) ((nint) e + 4);
+    std.vector_TNoiseFramePos* it = (std.vector_TNoiseFramePos*) *(int*) e;
+    if ((IntPtr) it != (IntPtr) last)
     {
       do
       {
-        Module1.Tidy(ptr3);
-        ptr3 = (std.vector_TNoiseFramePos*) ((nint) ptr3 + 12);
+        Module1.Tidy(it);
+        it = (std.vector_TNoiseFramePos*) ((nint) it + 12);
       }
-      while ((IntPtr) ptr3 != (IntPtr) ptr1);
+      while ((IntPtr) it != (IntPtr) last);
     }
     *(int*) ((nint) e + 4) = *(int*) e;
   }
@@ -757,11 +754,11 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void Tidy(std.vector_TClickNoiseCheckerPtr* e)
   {
-    uint num1 = (uint) *(int*) e;
-    if (num1 == 0U)
+    uint first = (uint) *(int*) e;
+    if (first == 0U)
       return;
-    uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - num1) >> 2));
-    Module1.Deallocate((void*) num1, _Count, 4U);
+    uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - first) >> 2));
+    Module1.Deallocate((void*) first, _Count, 4U);
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
     *(int*) ((nint) e + 8) = 0;
@@ -805,11 +802,11 @@ internal partial class Module1
 
   internal static unsafe void Tidy(std.vector_TEncoderBasePtr* e)
   {
-    uint num1 = (uint) *(int*) e;
-    if (num1 == 0U)
+    uint first = (uint) *(int*) e;
+    if (first == 0U)
       return;
-    uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - num1) >> 2));
-    Module1.Deallocate((void*) num1, _Count, 4U);
+    uint _Count = checked ((uint) unchecked ((int) unchecked ((uint) *(int*) ((nint) e + 8) - first) >> 2));
+    Module1.Deallocate((void*) first, _Count, 4U);
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
     *(int*) ((nint) e + 8) = 0;
@@ -857,11 +854,11 @@ internal partial class Module1
 
   internal static unsafe void Tidy(std.vector_TPhaseGap* e)
   {
-    uint num1 = (uint) *(int*) e;
-    if (num1 == 0U)
+    uint first = (uint) *(int*) e;
+    if (first == 0U)
       return;
-    uint _Count = checked ((uint) unchecked ((*(int*) ((nint) e + 8) - (int) num1) / 12));
-    Module1.Deallocate((void*) num1, _Count, 12U);
+    uint _Count = checked ((uint) unchecked ((*(int*) ((nint) e + 8) - (int) first) / 12));
+    Module1.Deallocate((void*) first, _Count, 12U);
     *(int*) e = 0;
     *(int*) ((nint) e + 4) = 0;
     *(int*) ((nint) e + 8) = 0;
@@ -903,23 +900,22 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void Tidy(std.vector_vector_TNoiseFramePos* e)
   {
-    uint val = (uint) *(int*) e;
-    if (val != 0U)
+    uint first = (uint) *(int*) e;
+    if (first != 0U)
     {
-      std.vector_TNoiseFramePos* ptr1 = (std.vector_TNoiseFramePos*) val;
-      std.vector_TNoiseFramePos* ptr2 = (std.vector_TNoiseFramePos*) *(int*) ((nint) e + 4);
-      std.vector_TNoiseFramePos* ptr3 = ptr1;
-      if ((IntPtr) ptr3 != (IntPtr) ptr2)
+      std.vector_TNoiseFramePos* last = (std.vector_TNoiseFramePos*) *(int*) ((nint) e + 4);
+      std.vector_TNoiseFramePos* it = (std.vector_TNoiseFramePos*) first;
+      if ((IntPtr) it != (IntPtr) last)
       {
         do
         {
-          Module1.Tidy(ptr3);
-          ptr3 = (std.vector_TNoiseFramePos*) ((nint) ptr3 + 12);
+          Module1.Tidy(it);
+          it = (std.vector_TNoiseFramePos*) ((nint) it + 12);
         }
-        while ((IntPtr) ptr3 != (IntPtr) ptr2);
+        while ((IntPtr) it != (IntPtr) last);
       }
-      uint val2 = (uint) *(int*) e;
-      Module1.Deallocate((void*) val2, (uint) ((*(int*) ((nint) e + 8) - (int) val2) / 12), 12U);
+      uint block = (uint) *(int*) e;
+      Module1.Deallocate((void*) block, (uint) ((*(int*) ((nint) e + 8) - (int) block) / 12), 12U);
       *(int*) e = 0;
       *(int*) ((nint) e + 4) = 0;
       *(int*) ((nint) e + 8) = 0;
@@ -928,20 +924,18 @@ internal partial class Module1
 
   internal static unsafe void Destroy(std.vector_vector_TNoiseFramePos* e, std.vector_TNoiseFramePos* _First, std.vector_TNoiseFramePos* _Last)
   {
-    std.vector_TNoiseFramePos* ptr1 = _First;
-    std.vector_TNoiseFramePos* ptr2 = _Last;
     // Both branches give _Last, so the loop simply destroys every element in [_First, _Last) and
     // does nothing on an empty range.
-    std.vector_TNoiseFramePos* ptr3 = (IntPtr) ptr1 == (IntPtr) ptr2 ? ptr1 : ptr2;
-    std.vector_TNoiseFramePos* ptr4 = ptr1;
-    if ((IntPtr) ptr4 == (IntPtr) ptr3)
+    std.vector_TNoiseFramePos* end = (IntPtr) _First == (IntPtr) _Last ? _First : _Last;
+    std.vector_TNoiseFramePos* it = _First;
+    if ((IntPtr) it == (IntPtr) end)
       return;
     do
     {
-      Module1.Tidy(ptr4);
-      ptr4 = (std.vector_TNoiseFramePos*) ((nint) ptr4 + 12);
+      Module1.Tidy(it);
+      it = (std.vector_TNoiseFramePos*) ((nint) it + 12);
     }
-    while ((IntPtr) ptr4 != (IntPtr) ptr3);
+    while ((IntPtr) it != (IntPtr) end);
   }
 
   internal static unsafe void asa(std._String_alloc_wchar* e, std._Wrap_alloc_wchar* _Al)
