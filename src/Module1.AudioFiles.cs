@@ -17,37 +17,37 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetCurrentThreadId();
 
-	internal unsafe static TAudioFileProcess* ConstructAudioFileProcess(TAudioFileProcess* e)
+	internal unsafe static TAudioFileProcess* ConstructAudioFileProcess(TAudioFileProcess* self)
 	{
-		Module1.memset(e, 0, 656u);
-		Module1.DequeConstruct(e);
-		*(int*)((nint)e + 56) = 1;
-		*(int*)((nint)e + 100) = 2;
-		Module1.BladeEncoderConstruct((TBladeEncoder*)((nint)e + 100));
-		Module1.ACMEncoderConstruct((TACMEncoder*)((nint)e + 56));
-		Module1.EncoderBaseInit((TEncoderBase*)((nint)e + 56), e);
-		Module1.EncoderBaseInit((TEncoderBase*)((nint)e + 100), e);
-		*(int*)((nint)e + 532) = (int)((nint)e + 100);
-		Module1.StringConstruct((void*)((nint)e + 580), 2u);
-		Module1.StringConstruct((void*)((nint)e + 604), 2u);
-		Module1.StringConstruct((void*)((nint)e + 628), 2u);
-		return e;
+		Module1.memset(self, 0, 656u);
+		Module1.DequeConstruct(self);
+		*(int*)((nint)self + 56) = 1;
+		*(int*)((nint)self + 100) = 2;
+		Module1.BladeEncoderConstruct((TBladeEncoder*)((nint)self + 100));
+		Module1.ACMEncoderConstruct((TACMEncoder*)((nint)self + 56));
+		Module1.EncoderBaseInit((TEncoderBase*)((nint)self + 56), self);
+		Module1.EncoderBaseInit((TEncoderBase*)((nint)self + 100), self);
+		*(int*)((nint)self + 532) = (int)((nint)self + 100);
+		Module1.StringConstruct((void*)((nint)self + 580), 2u);
+		Module1.StringConstruct((void*)((nint)self + 604), 2u);
+		Module1.StringConstruct((void*)((nint)self + 628), 2u);
+		return self;
 	}
 
 	/// <summary>Stops the worker and waits for it, then frees the files and the strings.</summary>
-	internal unsafe static void DestructAudioFileProcess(TAudioFileProcess* e)
+	internal unsafe static void DestructAudioFileProcess(TAudioFileProcess* self)
 	{
-		Module1.StopEncode(e);
-		Module1.SetPause(e, false);
-		while (Module1.IsWorking(e))
+		Module1.StopEncode(self);
+		Module1.SetPause(self, false);
+		while (Module1.IsWorking(self))
 		{
 			Module1.Sleep(10u);
 		}
-		Module1.ClearFiles(e);
-		Module1.delete((void*)(*(int*)e), 8u);
-		Module1.StringDestroy((void*)((nint)e + 580), 2u);
-		Module1.StringDestroy((void*)((nint)e + 604), 2u);
-		Module1.StringDestroy((void*)((nint)e + 628), 2u);
+		Module1.ClearFiles(self);
+		Module1.delete((void*)(*(int*)self), 8u);
+		Module1.StringDestroy((void*)((nint)self + 580), 2u);
+		Module1.StringDestroy((void*)((nint)self + 604), 2u);
+		Module1.StringDestroy((void*)((nint)self + 628), 2u);
 	}
 
 	internal unsafe static void memset(void* p, byte v, uint n)
@@ -58,21 +58,21 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static uint GetFileCount(TAudioFileProcess* e)
+	internal unsafe static uint GetFileCount(TAudioFileProcess* self)
 	{
-		return (uint)(*(int*)((nint)e + 16));
+		return (uint)(*(int*)((nint)self + 16));
 	}
 
-	internal unsafe static TAudioFile* GetFile(TAudioFileProcess* e, uint pos)
+	internal unsafe static TAudioFile* GetFile(TAudioFileProcess* self, uint pos)
 	{
-		return (TAudioFile*)(*(int*)Module1.Subscript((std.deque_TAudioFilePtr*)e, pos));
+		return (TAudioFile*)(*(int*)Module1.Subscript((std.deque_TAudioFilePtr*)self, pos));
 	}
 
 	/// <summary>
 	/// Reads the file's format and tags and adds it at the end of the list; null when it is
 	/// neither WAVE nor AIFF or can't be read.
 	/// </summary>
-	internal unsafe static TAudioFile* AddFile(TAudioFileProcess* e, char* path)
+	internal unsafe static TAudioFile* AddFile(TAudioFileProcess* self, char* path)
 	{
 		TAudioFile* af = (TAudioFile*)Module1.@new(376u);
 		Module1.memset(af, 0, 376u);
@@ -88,17 +88,17 @@ internal partial class Module1
 			return null;
 		}
 		Module1.ReadWaveInfo(af);
-		*(int*)Module1.DequePushBack(e, 4u, 4u) = (int)af;
+		*(int*)Module1.DequePushBack(self, 4u, 4u) = (int)af;
 		return af;
 	}
 
-	internal unsafe static void AudioFileDestroy(TAudioFile* e)
+	internal unsafe static void AudioFileDestroy(TAudioFile* self)
 	{
-		Module1.StringDestroy(e, 2u);
-		Module1.StringDestroy((void*)((nint)e + 60), 2u);
-		Module1.StringDestroy((void*)((nint)e + 84), 2u);
-		Module1.StringDestroy((void*)((nint)e + 172), 2u);
-		Module1.NoiseFramePosMultiChDestroy((TNoiseFramePosMultiCh*)((nint)e + 148));
+		Module1.StringDestroy(self, 2u);
+		Module1.StringDestroy((void*)((nint)self + 60), 2u);
+		Module1.StringDestroy((void*)((nint)self + 84), 2u);
+		Module1.StringDestroy((void*)((nint)self + 172), 2u);
+		Module1.NoiseFramePosMultiChDestroy((TNoiseFramePosMultiCh*)((nint)self + 148));
 	}
 
 	internal unsafe static void SafeDeleteArray(uint p)
@@ -113,11 +113,11 @@ internal partial class Module1
 	/// Starts the worker thread on ThreadProc with the run flag set. The thread id is its handle at +20,
 	/// set before this returns, and the priority at +548 is applied to it.
 	/// </summary>
-	internal unsafe static void StartThread(TAudioFileProcess* e)
+	internal unsafe static void StartThread(TAudioFileProcess* self)
 	{
-		*(sbyte*)((nint)e + 28) = (sbyte)1;
-		*(sbyte*)((nint)e + 29) = (sbyte)0;
-		nint param = (nint)e;
+		*(sbyte*)((nint)self + 28) = (sbyte)1;
+		*(sbyte*)((nint)self + 29) = (sbyte)0;
+		nint param = (nint)self;
 		System.Threading.ManualResetEvent started = new System.Threading.ManualResetEvent(false);
 		System.Threading.Thread thread = new System.Threading.Thread(() =>
 		{
@@ -129,31 +129,31 @@ internal partial class Module1
 		thread.Start();
 		started.WaitOne();
 		started.Close();
-		Module1.SetThreadPriority(e, *(int*)((nint)e + 548));
+		Module1.SetThreadPriority(self, *(int*)((nint)self + 548));
 	}
 
-	internal unsafe static void CallCommonFinish(TAudioFileProcess* e)
+	internal unsafe static void CallCommonFinish(TAudioFileProcess* self)
 	{
-		Module1.CallGlue(e, 52, 0, null);
+		Module1.CallGlue(self, 52, 0, null);
 	}
 
 	/// <summary>Calls the callback glue stored at the given offset (+32..+52).</summary>
-	internal unsafe static void CallGlue(TAudioFileProcess* e, int offset, int param, TAudioFile* af)
+	internal unsafe static void CallGlue(TAudioFileProcess* self, int offset, int param, TAudioFile* af)
 	{
-		AudioFixLite.TGenericCallbackGlue.Call(*(int*)((nint)e + offset), param, af);
+		AudioFixLite.TGenericCallbackGlue.Call(*(int*)((nint)self + offset), param, af);
 	}
 
 	/// <summary>
 	/// Between blocks: waits while the pause flag is set, and tells whether the run flag still is.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsRunning(TAudioFileProcess* e)
+	internal unsafe static bool IsRunning(TAudioFileProcess* self)
 	{
-		while (*(sbyte*)((nint)e + 29) != 0 && *(sbyte*)((nint)e + 28) != 0)
+		while (*(sbyte*)((nint)self + 29) != 0 && *(sbyte*)((nint)self + 28) != 0)
 		{
 			Module1.Sleep(20u);
 		}
-		return *(sbyte*)((nint)e + 28) != 0;
+		return *(sbyte*)((nint)self + 28) != 0;
 	}
 
 	/// <summary>
@@ -161,34 +161,34 @@ internal partial class Module1
 	/// Once the run flag is cleared the files not done are marked stopped.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ProcessEachFile(TAudioFileProcess* e, delegate*<TAudioFileProcess*, TAudioFile*, bool> job, int finishOffset)
+	internal unsafe static bool ProcessEachFile(TAudioFileProcess* self, delegate*<TAudioFileProcess*, TAudioFile*, bool> job, int finishOffset)
 	{
 		bool result = true;
-		uint count = Module1.GetFileCount(e);
+		uint count = Module1.GetFileCount(self);
 		for (uint i = 0u; i < count; i++)
 		{
-			TAudioFile* af = Module1.GetFile(e, i);
-			if (!Module1.IsRunning(e))
+			TAudioFile* af = Module1.GetFile(self, i);
+			if (!Module1.IsRunning(self))
 			{
 				*(int*)((nint)af + 108) = 3;
-				Module1.CallGlue(e, finishOffset, 0, af);
+				Module1.CallGlue(self, finishOffset, 0, af);
 				result = false;
 				continue;
 			}
 			*(int*)((nint)af + 108) = 1;
-			Module1.CallGlue(e, 44, 0, af);
-			bool ok = job(e, af);
-			*(int*)((nint)af + 108) = ok ? 2 : (Module1.IsRunning(e) ? 4 : 3);
-			Module1.CallGlue(e, finishOffset, 100, af);
+			Module1.CallGlue(self, 44, 0, af);
+			bool ok = job(self, af);
+			*(int*)((nint)af + 108) = ok ? 2 : (Module1.IsRunning(self) ? 4 : 3);
+			Module1.CallGlue(self, finishOffset, 100, af);
 			result &= ok;
 		}
 		return result;
 	}
 
 	/// <summary>Tells the window how far the file is, in per cent, through the glue at offset.</summary>
-	internal unsafe static void ReportProgress(TAudioFileProcess* e, int offset, long done, long total, TAudioFile* af)
+	internal unsafe static void ReportProgress(TAudioFileProcess* self, int offset, long done, long total, TAudioFile* af)
 	{
-		Module1.CallGlue(e, offset, total <= 0L ? 100 : (int)(done * 100L / total), af);
+		Module1.CallGlue(self, offset, total <= 0L ? 100 : (int)(done * 100L / total), af);
 	}
 
 	/// <summary>The screen's DPI against the 96 of a plain screen, for each axis.</summary>

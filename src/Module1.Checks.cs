@@ -12,21 +12,21 @@ internal partial class Module1
 	internal const int CheckBlock = 4096;
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool CheckMaxAll(TAudioFileProcess* e)
+	internal unsafe static bool CheckMaxAll(TAudioFileProcess* self)
 	{
-		return Module1.ProcessEachFile(e, &Module1.CheckMaxOne, 48);
+		return Module1.ProcessEachFile(self, &Module1.CheckMaxOne, 48);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool PhaseGapAll(TAudioFileProcess* e)
+	internal unsafe static bool PhaseGapAll(TAudioFileProcess* self)
 	{
-		return Module1.ProcessEachFile(e, &Module1.PhaseGapOne, 48);
+		return Module1.ProcessEachFile(self, &Module1.PhaseGapOne, 48);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ClickNoiseAll(TAudioFileProcess* e)
+	internal unsafe static bool ClickNoiseAll(TAudioFileProcess* self)
 	{
-		return Module1.ProcessEachFile(e, &Module1.ClickNoiseOne, 48);
+		return Module1.ProcessEachFile(self, &Module1.ClickNoiseOne, 48);
 	}
 
 	/// <summary>
@@ -34,7 +34,7 @@ internal partial class Module1
 	/// and hands each block to check; false when it can't be read or the run was stopped.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ReadBlocks(TAudioFileProcess* e, TAudioFile* af, int block, int before, delegate*<TAudioFile*, int*, int, int, void*, void> check, void* state)
+	internal unsafe static bool ReadBlocks(TAudioFileProcess* self, TAudioFile* af, int block, int before, delegate*<TAudioFile*, int*, int, int, void*, void> check, void* state)
 	{
 		TWaveFileReader* wr = (TWaveFileReader*)Module1.@new(64u);
 		bool ok = Module1.WaveReaderOpen(wr, af);
@@ -46,8 +46,8 @@ internal partial class Module1
 			int n = Math.Min(block, total - pos);
 			Module1.WaveReaderReadFrames(wr, buf, pos - before, n + before + 1);
 			check(af, buf + before * ch, pos, n, state);
-			Module1.ReportProgress(e, 40, pos + n, total, af);
-			ok = Module1.IsRunning(e);
+			Module1.ReportProgress(self, 40, pos + n, total, af);
+			ok = Module1.IsRunning(self);
 		}
 		Module1.Deallocate(buf, (uint)((block + before + 1) * ch), 4u);
 		Module1.WaveReaderClose(wr);
@@ -60,13 +60,13 @@ internal partial class Module1
 	/// full scale) and each channel's average.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool CheckMaxOne(TAudioFileProcess* e, TAudioFile* af)
+	internal unsafe static bool CheckMaxOne(TAudioFileProcess* self, TAudioFile* af)
 	{
 		double* sums = stackalloc double[3];
 		sums[0] = sums[1] = sums[2] = 0.0;
 		*(int*)((nint)af + 116) = 0;
 		*(int*)((nint)af + 120) = 0;
-		if (!Module1.ReadBlocks(e, af, CheckBlock, 0, &Module1.CheckMaxBlock, sums))
+		if (!Module1.ReadBlocks(self, af, CheckBlock, 0, &Module1.CheckMaxBlock, sums))
 		{
 			return false;
 		}
@@ -117,7 +117,7 @@ internal partial class Module1
 	/// highest goes into a vector of TPhaseGap; PickPhaseGap decides from them.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool PhaseGapOne(TAudioFileProcess* e, TAudioFile* af)
+	internal unsafe static bool PhaseGapOne(TAudioFileProcess* self, TAudioFile* af)
 	{
 		*(int*)((nint)af + 140) = 0;
 		if (*(ushort*)((nint)af + 26) != 2)
@@ -126,7 +126,7 @@ internal partial class Module1
 			return true;
 		}
 		std.vector_TPhaseGap* gaps = Module1.ConstructVector((std.vector_TPhaseGap*)Module1.@new(12u));
-		bool ok = Module1.ReadBlocks(e, af, Math.Max(Module1.PrefsGetUnitCount(), 2 * Module1.PrefsGetEdgeCount() + 1), 0, &Module1.PhaseGapBlock, gaps);
+		bool ok = Module1.ReadBlocks(self, af, Math.Max(Module1.PrefsGetUnitCount(), 2 * Module1.PrefsGetEdgeCount() + 1), 0, &Module1.PhaseGapBlock, gaps);
 		if (ok)
 		{
 			*(int*)((nint)af + 140) = Module1.PickPhaseGap(gaps, Module1.PrefsGetGapHint(), Module1.PrefsGetEnableOne());
@@ -209,29 +209,29 @@ internal partial class Module1
 		return best;
 	}
 
-	internal unsafe static void AverageOfLongInit(TAverageOfLong* e, int count)
+	internal unsafe static void AverageOfLongInit(TAverageOfLong* self, int count)
 	{
-		Module1.AverageOfLongConstruct(e);
-		*(int*)e = (int)Module1.NewArray((uint)(count * 4));
-		*(int*)((nint)e + 12) = count;
+		Module1.AverageOfLongConstruct(self);
+		*(int*)self = (int)Module1.NewArray((uint)(count * 4));
+		*(int*)((nint)self + 12) = count;
 	}
 
 	/// <summary>Adds a value; the oldest one goes once all the slots are held.</summary>
-	internal unsafe static void AverageOfLongAdd(TAverageOfLong* e, int v)
+	internal unsafe static void AverageOfLongAdd(TAverageOfLong* self, int v)
 	{
-		int* values = (int*)(*(int*)e);
-		int slot = *(int*)((nint)e + 4);
-		if (*(int*)((nint)e + 8) == *(int*)((nint)e + 12))
+		int* values = (int*)(*(int*)self);
+		int slot = *(int*)((nint)self + 4);
+		if (*(int*)((nint)self + 8) == *(int*)((nint)self + 12))
 		{
-			*(long*)((nint)e + 16) -= values[slot];
+			*(long*)((nint)self + 16) -= values[slot];
 		}
 		else
 		{
-			*(int*)((nint)e + 8) += 1;
+			*(int*)((nint)self + 8) += 1;
 		}
 		values[slot] = v;
-		*(long*)((nint)e + 16) += v;
-		*(int*)((nint)e + 4) = (slot + 1) % *(int*)((nint)e + 12);
+		*(long*)((nint)self + 16) += v;
+		*(int*)((nint)self + 4) = (slot + 1) % *(int*)((nint)self + 12);
 	}
 
 	/// <summary>
@@ -239,7 +239,7 @@ internal partial class Module1
 	/// clicks and keeps their frames in the file's TNoiseFramePosMultiCh.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ClickNoiseOne(TAudioFileProcess* e, TAudioFile* af)
+	internal unsafe static bool ClickNoiseOne(TAudioFileProcess* self, TAudioFile* af)
 	{
 		int ch = *(ushort*)((nint)af + 26);
 		TNoiseFramePosMultiCh* clicks = (TNoiseFramePosMultiCh*)((nint)af + 148);
@@ -254,7 +254,7 @@ internal partial class Module1
 			Module1.ClickNoiseCheckerConstruct(checker, wr, c, frames, 0, frames);
 			*(int*)Module1.VectorPushBack(checkers, 4u) = (int)checker;
 		}
-		bool ok = Module1.ReadBlocks(e, af, CheckBlock, 1, &Module1.ClickNoiseBlock, checkers);
+		bool ok = Module1.ReadBlocks(self, af, CheckBlock, 1, &Module1.ClickNoiseBlock, checkers);
 		int total = 0;
 		for (uint c = 0u; c < Module1.Size(checkers); c++)
 		{

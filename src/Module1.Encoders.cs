@@ -57,9 +57,9 @@ internal partial class Module1
 	internal static extern unsafe uint acmStreamClose(void* has, uint fdwClose);
 
 	/// <summary>MPEG Layer-3 at 128 kbit/s, 44.1 kHz stereo until Setup > ACM codec chooses.</summary>
-	internal unsafe static void ACMEncoderConstruct(TACMEncoder* e)
+	internal unsafe static void ACMEncoderConstruct(TACMEncoder* self)
 	{
-		byte* wfx = (byte*)e + 12;
+		byte* wfx = (byte*)self + 12;
 		*(ushort*)wfx = 0x55;
 		*(ushort*)(wfx + 2) = 2;
 		*(int*)(wfx + 4) = 44100;
@@ -74,10 +74,10 @@ internal partial class Module1
 
 	/// <summary>The ACM's format chooser, starting from the format held; OK keeps its answer.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ACMEncoderSetup(TACMEncoder* e, HWND__* window)
+	internal unsafe static bool ACMEncoderSetup(TACMEncoder* self, HWND__* window)
 	{
 		byte* wfx = stackalloc byte[30];
-		Module1.memmove(wfx, (byte*)e + 12, 30u);
+		Module1.memmove(wfx, (byte*)self + 12, 30u);
 		byte* afc = stackalloc byte[448];
 		Module1.memset(afc, 0, 448u);
 		*(int*)afc = 448;
@@ -89,14 +89,14 @@ internal partial class Module1
 		{
 			return false;
 		}
-		Module1.memmove((byte*)e + 12, wfx, 30u);
+		Module1.memmove((byte*)self + 12, wfx, 30u);
 		return true;
 	}
 
 	/// <summary>lame_enc's settings: CBR 128 kbit/s, joint stereo, no VBR header.</summary>
-	internal unsafe static void BladeEncoderConstruct(TBladeEncoder* e)
+	internal unsafe static void BladeEncoderConstruct(TBladeEncoder* self)
 	{
-		byte* cfg = (byte*)e + 12;
+		byte* cfg = (byte*)self + 12;
 		*(int*)cfg = 256;
 		*(int*)(cfg + 4) = 1;
 		*(int*)(cfg + 8) = 331;
@@ -108,20 +108,20 @@ internal partial class Module1
 		*(int*)(cfg + 60) = 1;
 		*(int*)(cfg + 72) = 4;
 		*(int*)(cfg + 80) = -1;
-		Module1.BladeEncoderUpdateVbr(e);
+		Module1.BladeEncoderUpdateVbr(self);
 		try
 		{
 			byte* version = stackalloc byte[265];
 			Module1.beVersion(version);
-			*(int*)((nint)e + 344) = 1;
+			*(int*)((nint)self + 344) = 1;
 		}
 		catch (DllNotFoundException)
 		{
-			*(int*)((nint)e + 344) = 0;
+			*(int*)((nint)self + 344) = 0;
 		}
 		catch (EntryPointNotFoundException)
 		{
-			*(int*)((nint)e + 344) = 0;
+			*(int*)((nint)self + 344) = 0;
 		}
 	}
 
@@ -142,9 +142,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EncodeAll(TAudioFileProcess* e)
+	internal unsafe static bool EncodeAll(TAudioFileProcess* self)
 	{
-		return Module1.ProcessEachFile(e, &Module1.EncodeOne, 36);
+		return Module1.ProcessEachFile(self, &Module1.EncodeOne, 36);
 	}
 
 	/// <summary>
@@ -152,9 +152,9 @@ internal partial class Module1
 	/// chosen encoder. The MP3 column's text goes to +172; a file not finished is removed.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EncodeOne(TAudioFileProcess* e, TAudioFile* af)
+	internal unsafe static bool EncodeOne(TAudioFileProcess* self, TAudioFile* af)
 	{
-		TEncoderBase* enc = (TEncoderBase*)(*(int*)((nint)e + 532));
+		TEncoderBase* enc = (TEncoderBase*)(*(int*)((nint)self + 532));
 		bool acm = *(int*)enc == 1;
 		std.wstring* path = (std.wstring*)Module1.@new(24u);
 		Module1.StringConstruct(path, 2u);
@@ -166,7 +166,7 @@ internal partial class Module1
 		{
 			Module1.WriteID3Tag(af, fw);
 		}
-		ok = ok && (acm ? Module1.ACMEncodeFile(e, (TACMEncoder*)enc, fr, fw) : Module1.BladeEncodeFile(e, (TBladeEncoder*)enc, fr, fw));
+		ok = ok && (acm ? Module1.ACMEncodeFile(self, (TACMEncoder*)enc, fr, fw) : Module1.BladeEncodeFile(self, (TBladeEncoder*)enc, fr, fw));
 		Module1.FileWriterDestroy(fw);
 		if (ok && !acm && Module1.BladeEncoderIsVbr((TBladeEncoder*)enc))
 		{
@@ -180,7 +180,7 @@ internal partial class Module1
 		{
 			Module1._wremove(Module1.ElementAt(path, 0u));
 		}
-		string result = (!acm && Module1.BladeEncoderIsUnavailable((TBladeEncoder*)enc)) ? "lame_enc can't be loaded" : ok ? (acm ? Module1.ACMEncoderGetBitrate((TACMEncoder*)enc) : Module1.BladeEncoderGetBitrate((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.BladeEncoderIsVbr((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(e) ? "Failed" : "Stopped");
+		string result = (!acm && Module1.BladeEncoderIsUnavailable((TBladeEncoder*)enc)) ? "lame_enc can't be loaded" : ok ? (acm ? Module1.ACMEncoderGetBitrate((TACMEncoder*)enc) : Module1.BladeEncoderGetBitrate((TBladeEncoder*)enc)) + " kbit/s" + (!acm && Module1.BladeEncoderIsVbr((TBladeEncoder*)enc) ? " VBR" : "") : (Module1.IsRunning(self) ? "Failed" : "Stopped");
 		Module1.Tidy((std.wstring*)((nint)af + 172), true, 0u);
 		Module1.StringAppend((std.wstring*)((nint)af + 172), result);
 		Module1.FilterReaderDestroy(fr);
@@ -202,7 +202,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool BladeEncodeFile(TAudioFileProcess* e, TBladeEncoder* enc, TAudioFilterReader* fr, TFileWriter* fw)
+	internal unsafe static bool BladeEncodeFile(TAudioFileProcess* self, TBladeEncoder* enc, TAudioFilterReader* fr, TFileWriter* fw)
 	{
 		TAudioFile* af = (TAudioFile*)(*(int*)((nint)fr + 64));
 		int ch = *(ushort*)((nint)af + 26);
@@ -231,8 +231,8 @@ internal partial class Module1
 		while (ok && (n = Module1.FilterReaderRead(fr, ints, frames)) > 0)
 		{
 			Module1.ToShortSamples(ints, shorts, n * ch, *(ushort*)((nint)af + 38));
-			ok = Module1.beEncodeChunk(stream, (uint)(n * ch), shorts, output, &written) == 0u && Module1.FileWriterWrite(fw, output, written) == written && Module1.IsRunning(e);
-			Module1.ReportProgress(e, 32, *(int*)((nint)fr + 68), total, af);
+			ok = Module1.beEncodeChunk(stream, (uint)(n * ch), shorts, output, &written) == 0u && Module1.FileWriterWrite(fw, output, written) == written && Module1.IsRunning(self);
+			Module1.ReportProgress(self, 32, *(int*)((nint)fr + 68), total, af);
 		}
 		if (ok && Module1.beDeinitStream(stream, output, &written) == 0u)
 		{
@@ -250,7 +250,7 @@ internal partial class Module1
 	/// and channels, converted block by block and flushed at the end.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ACMEncodeFile(TAudioFileProcess* e, TACMEncoder* enc, TAudioFilterReader* fr, TFileWriter* fw)
+	internal unsafe static bool ACMEncodeFile(TAudioFileProcess* self, TACMEncoder* enc, TAudioFilterReader* fr, TFileWriter* fw)
 	{
 		TAudioFile* af = (TAudioFile*)(*(int*)((nint)fr + 64));
 		int ch = *(ushort*)((nint)af + 26);
@@ -295,9 +295,9 @@ internal partial class Module1
 		{
 			Module1.ToShortSamples(ints, shorts, n * ch, *(ushort*)((nint)af + 38));
 			*(uint*)(hdr + 24) = (uint)(n * ch * 2);
-			ok = Module1.acmStreamConvert(has, hdr, flags) == 0u && Module1.FileWriterWrite(fw, output, *(uint*)(hdr + 52)) == *(uint*)(hdr + 52) && Module1.IsRunning(e);
+			ok = Module1.acmStreamConvert(has, hdr, flags) == 0u && Module1.FileWriterWrite(fw, output, *(uint*)(hdr + 52)) == *(uint*)(hdr + 52) && Module1.IsRunning(self);
 			flags = 0x4u;
-			Module1.ReportProgress(e, 32, *(int*)((nint)fr + 68), total, af);
+			Module1.ReportProgress(self, 32, *(int*)((nint)fr + 68), total, af);
 		}
 		*(uint*)(hdr + 24) = 0u;
 		if (ok && Module1.acmStreamConvert(has, hdr, 0x20u) == 0u)

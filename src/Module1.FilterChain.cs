@@ -245,7 +245,7 @@ internal partial class Module1
 	/// read or the run was stopped.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool WriteFixedSamples(TAudioFileProcess* e, TAudioFile* af, TFileWriter* fw)
+	internal unsafe static bool WriteFixedSamples(TAudioFileProcess* self, TAudioFile* af, TFileWriter* fw)
 	{
 		TAudioFilterReader* fr = Module1.FilterReaderConstruct((TAudioFilterReader*)Module1.@new(160u));
 		bool ok = Module1.FilterReaderPrepare(fr, af);
@@ -258,8 +258,8 @@ internal partial class Module1
 		while (ok && (n = Module1.FilterReaderRead(fr, samples, 4096)) > 0)
 		{
 			Module1.EncodeSamples(samples, buf, n * ch, bytes);
-			ok = Module1.FileWriterWrite(fw, buf, (uint)(n * ch * bytes)) == (uint)(n * ch * bytes) && Module1.IsRunning(e);
-			Module1.ReportProgress(e, 40, *(int*)((nint)fr + 68), total, af);
+			ok = Module1.FileWriterWrite(fw, buf, (uint)(n * ch * bytes)) == (uint)(n * ch * bytes) && Module1.IsRunning(self);
+			Module1.ReportProgress(self, 40, *(int*)((nint)fr + 68), total, af);
 		}
 		Module1.Deallocate(samples, (uint)(4096 * ch), 4u);
 		Module1.Deallocate(buf, (uint)(4096 * ch * bytes), 1u);
@@ -274,18 +274,18 @@ internal partial class Module1
 	/// finished is removed.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool WriteWaveFile(TAudioFileProcess* e, TAudioFileFormat* fmt, TAudioFile* af, std.wstring* path)
+	internal unsafe static bool WriteWaveFile(TAudioFileProcess* self, TAudioFileFormat* fmt, TAudioFile* af, std.wstring* path)
 	{
 		TFileWriter* fw = (TFileWriter*)Module1.@new(16u);
 		bool ok = Module1.FileWriterInitWrite(fw, path) != null;
 		if (ok)
 		{
-			*(int*)((nint)e + 552) = (int)fw;
+			*(int*)((nint)self + 552) = (int)fw;
 			Module1.WriteWaveHeader(fw, fmt, 0);
-			ok = (af != null) ? Module1.WriteFixedSamples(e, af, fw) : Module1.ProcessEachFile(e, &Module1.MergeOne, 48);
+			ok = (af != null) ? Module1.WriteFixedSamples(self, af, fw) : Module1.ProcessEachFile(self, &Module1.MergeOne, 48);
 			Module1.FileWriterSetPosition(fw, 0);
 			Module1.WriteWaveHeader(fw, fmt, *(int*)((nint)fw + 8) - 44);
-			*(int*)((nint)e + 552) = 0;
+			*(int*)((nint)self + 552) = 0;
 		}
 		Module1.FileWriterDestroy(fw);
 		Module1.delete(fw, 16u);
@@ -297,39 +297,39 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool SaveWaveFile(TAudioFileProcess* e, TAudioFile* af, std.wstring* path)
+	internal unsafe static bool SaveWaveFile(TAudioFileProcess* self, TAudioFile* af, std.wstring* path)
 	{
-		return Module1.WriteWaveFile(e, (TAudioFileFormat*)((nint)af + 24), af, path);
+		return Module1.WriteWaveFile(self, (TAudioFileFormat*)((nint)af + 24), af, path);
 	}
 
 	/// <summary>Mode 6: the file at +652 saved as the path at +628.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool SaveSingleFile(TAudioFileProcess* e, int af, std.wstring* path)
+	internal unsafe static bool SaveSingleFile(TAudioFileProcess* self, int af, std.wstring* path)
 	{
 		*(int*)((nint)af + 108) = 1;
-		Module1.CallGlue(e, 44, 0, (TAudioFile*)af);
-		bool ok = Module1.SaveWaveFile(e, (TAudioFile*)af, path);
-		*(int*)((nint)af + 108) = ok ? 2 : (Module1.IsRunning(e) ? 4 : 3);
-		Module1.CallGlue(e, 48, 100, (TAudioFile*)af);
+		Module1.CallGlue(self, 44, 0, (TAudioFile*)af);
+		bool ok = Module1.SaveWaveFile(self, (TAudioFile*)af, path);
+		*(int*)((nint)af + 108) = ok ? 2 : (Module1.IsRunning(self) ? 4 : 3);
+		Module1.CallGlue(self, 48, 100, (TAudioFile*)af);
 		return ok;
 	}
 
 	/// <summary>Mode 1: every file written into the folder at +580 under its own name, as .wav.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool SaveToFolderAll(TAudioFileProcess* e, std.wstring* dirPath)
+	internal unsafe static bool SaveToFolderAll(TAudioFileProcess* self, std.wstring* dirPath)
 	{
-		return Module1.ProcessEachFile(e, &Module1.SaveToFolderOne, 48);
+		return Module1.ProcessEachFile(self, &Module1.SaveToFolderOne, 48);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool SaveToFolderOne(TAudioFileProcess* e, TAudioFile* af)
+	internal unsafe static bool SaveToFolderOne(TAudioFileProcess* self, TAudioFile* af)
 	{
 		std.wstring* path = (std.wstring*)Module1.@new(24u);
 		Module1.StringConstruct(path, 2u);
-		Module1.AddAssign(path, (std.wstring*)((nint)e + 580));
+		Module1.AddAssign(path, (std.wstring*)((nint)self + 580));
 		Module1.StringAppend(path, "/");
 		Module1.ReplaceExtension(path, Module1.FileNameOf((std.wstring*)af), ".wav");
-		bool ok = Module1.SaveWaveFile(e, af, path);
+		bool ok = Module1.SaveWaveFile(self, af, path);
 		Module1.StringDestroy(path, 2u);
 		Module1.delete(path, 24u);
 		return ok;
@@ -365,11 +365,11 @@ internal partial class Module1
 		Module1.StringAppend(dst, ext);
 	}
 
-	internal unsafe static std.wstring* StringAppend(std.wstring* e, string text)
+	internal unsafe static std.wstring* StringAppend(std.wstring* self, string text)
 	{
 		fixed (char* p = text)
 		{
-			return Module1.Append(e, p, (uint)text.Length);
+			return Module1.Append(self, p, (uint)text.Length);
 		}
 	}
 
@@ -378,14 +378,14 @@ internal partial class Module1
 	/// The window has checked that their formats are the same.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool MergeAll(TAudioFileProcess* e, std.wstring* savePath)
+	internal unsafe static bool MergeAll(TAudioFileProcess* self, std.wstring* savePath)
 	{
-		return Module1.GetFileCount(e) != 0u && Module1.WriteWaveFile(e, (TAudioFileFormat*)((nint)Module1.GetFile(e, 0u) + 24), null, savePath);
+		return Module1.GetFileCount(self) != 0u && Module1.WriteWaveFile(self, (TAudioFileFormat*)((nint)Module1.GetFile(self, 0u) + 24), null, savePath);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool MergeOne(TAudioFileProcess* e, TAudioFile* af)
+	internal unsafe static bool MergeOne(TAudioFileProcess* self, TAudioFile* af)
 	{
-		return Module1.WriteFixedSamples(e, af, (TFileWriter*)(*(int*)((nint)e + 552)));
+		return Module1.WriteFixedSamples(self, af, (TFileWriter*)(*(int*)((nint)self + 552)));
 	}
 }
