@@ -224,14 +224,14 @@ internal partial class Module1
 
 	/// <summary>Is it a RIFF WAVE file.</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool AudioFileFormatIsWave(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatIsWave(TAudioFileFormat* self, char* filePath)
 	{
 		return Module1.IsFileKind(filePath, "RIFF", "WAVE");
 	}
 
 	/// <summary>Is it an AIFF file (FORM ... AIFF).</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool AudioFileFormatIsAiff(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatIsAiff(TAudioFileFormat* self, char* filePath)
 	{
 		return Module1.IsFileKind(filePath, "FORM", "AIFF");
 	}
@@ -273,9 +273,9 @@ internal partial class Module1
 	/// Reads a WAVE file's fmt chunk (PCM only) and where its data chunk is.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool AudioFileFormatReadWave(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatReadWave(TAudioFileFormat* self, char* filePath)
 	{
-		return Module1.ReadFormatChunks(_This, filePath, false, &Module1.WaveFormatChunk) && *(ushort*)_This == 1 && Module1.IsFormatUsable(_This);
+		return Module1.ReadFormatChunks(self, filePath, false, &Module1.WaveFormatChunk) && *(ushort*)self == 1 && Module1.IsFormatUsable(self);
 	}
 
 	/// <summary>
@@ -283,18 +283,18 @@ internal partial class Module1
 	/// its samples was found.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ReadFormatChunks(TAudioFileFormat* _This, char* filePath, bool bigEndian, delegate*<_iobuf*, uint, uint, void*, bool> found)
+	internal unsafe static bool ReadFormatChunks(TAudioFileFormat* self, char* filePath, bool bigEndian, delegate*<_iobuf*, uint, uint, void*, bool> found)
 	{
 		_iobuf* f = Module1.OpenFile(filePath, "rb");
 		if (f == null)
 		{
 			return false;
 		}
-		Module1.memset(_This, 0, 28u);
-		*(int*)((nint)_This + 20) = -1;
-		Module1.WalkChunks(f, bigEndian, found, _This);
+		Module1.memset(self, 0, 28u);
+		*(int*)((nint)self + 20) = -1;
+		Module1.WalkChunks(f, bigEndian, found, self);
 		Module1.fclose(f);
-		return *(int*)((nint)_This + 20) > 0;
+		return *(int*)((nint)self + 20) > 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -314,12 +314,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsFormatUsable(TAudioFileFormat* _This)
+	internal unsafe static bool IsFormatUsable(TAudioFileFormat* self)
 	{
-		ushort ch = *(ushort*)((nint)_This + 2);
-		ushort bits = *(ushort*)((nint)_This + 14);
-		*(ushort*)((nint)_This + 12) = (ushort)Module1.BitsChToBytes((short)bits, (short)ch);
-		return ch >= 1 && ch <= 2 && bits >= 8 && bits <= 32 && *(int*)((nint)_This + 4) > 0;
+		ushort ch = *(ushort*)((nint)self + 2);
+		ushort bits = *(ushort*)((nint)self + 14);
+		*(ushort*)((nint)self + 12) = (ushort)Module1.BitsChToBytes((short)bits, (short)ch);
+		return ch >= 1 && ch <= 2 && bits >= 8 && bits <= 32 && *(int*)((nint)self + 4) > 0;
 	}
 
 	/// <summary>
@@ -327,16 +327,16 @@ internal partial class Module1
 	/// samples of its SSND chunk are; its numbers are big-endian.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool AudioFileFormatReadAiff(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatReadAiff(TAudioFileFormat* self, char* filePath)
 	{
-		if (!Module1.ReadFormatChunks(_This, filePath, true, &Module1.AiffChunk))
+		if (!Module1.ReadFormatChunks(self, filePath, true, &Module1.AiffChunk))
 		{
 			return false;
 		}
-		*(ushort*)_This = 1;
-		*(sbyte*)((nint)_This + 18) = (sbyte)1;
-		bool ok = Module1.IsFormatUsable(_This);
-		*(int*)((nint)_This + 8) = *(int*)((nint)_This + 4) * *(ushort*)((nint)_This + 12);
+		*(ushort*)self = 1;
+		*(sbyte*)((nint)self + 18) = (sbyte)1;
+		bool ok = Module1.IsFormatUsable(self);
+		*(int*)((nint)self + 8) = *(int*)((nint)self + 4) * *(ushort*)((nint)self + 12);
 		return ok;
 	}
 

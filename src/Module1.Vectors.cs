@@ -58,14 +58,14 @@ internal partial class Module1
 		return (TEncoderBase**)((sbyte*)_Dest + (int)byteCount);
 	}
 
-	internal unsafe static void* DestroyAndDelete(std.vector_TNoiseFramePos* _This, uint _Flags)
+	internal unsafe static void* DestroyAndDelete(std.vector_TNoiseFramePos* self, uint _Flags)
 	{
-		Module1.Tidy(_This);
+		Module1.Tidy(self);
 		if ((_Flags & 1U) != 0U)
 		{
-			Module1.delete((void*)_This, 12u);
+			Module1.delete((void*)self, 12u);
 		}
-		return (void*)_This;
+		return (void*)self;
 	}
 
 	internal unsafe static void Destroy(std.vector_TNoiseFramePos* _Left)
@@ -73,15 +73,15 @@ internal partial class Module1
 		Module1.Tidy(_Left);
 	}
 
-	internal unsafe static void Tidy(std.vector_TNoiseFramePos* _This)
+	internal unsafe static void Tidy(std.vector_TNoiseFramePos* self)
 	{
-		uint first = (uint)(*(int*)_This);
+		uint first = (uint)(*(int*)self);
 		if (first != 0U)
 		{
-			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 3), 8u);
-			*(int*)_This = 0;
-			*(int*)((sbyte*)_This + 4) = 0;
-			*(int*)((sbyte*)_This + 8) = 0;
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)self + 8)) - first) >> 3), 8u);
+			*(int*)self = 0;
+			*(int*)((sbyte*)self + 4) = 0;
+			*(int*)((sbyte*)self + 8) = 0;
 		}
 	}
 
@@ -90,37 +90,37 @@ internal partial class Module1
 		Module1.Deallocate(_Ptr, _Count, 8U);
 	}
 
-	internal unsafe static TNoiseFramePos** GetMyEnd(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static TNoiseFramePos** GetMyEnd(std._Vector_alloc_TNoiseFramePos* self)
 	{
-		return (TNoiseFramePos**)((sbyte*)_This + 8);
+		return (TNoiseFramePos**)((sbyte*)self + 8);
 	}
 
-	internal unsafe static TNoiseFramePos** GetMyLastConst(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static TNoiseFramePos** GetMyLastConst(std._Vector_alloc_TNoiseFramePos* self)
 	{
-		return (TNoiseFramePos**)((sbyte*)_This + 4);
+		return (TNoiseFramePos**)((sbyte*)self + 4);
 	}
 
-	internal unsafe static TNoiseFramePos** GetMyFirstConst(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static TNoiseFramePos** GetMyFirstConst(std._Vector_alloc_TNoiseFramePos* self)
 	{
-		return (TNoiseFramePos**)_This;
+		return (TNoiseFramePos**)self;
 	}
 
-	internal unsafe static std._Wrap_alloc_TNoiseFramePos* GetAllocator(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static std._Wrap_alloc_TNoiseFramePos* GetAllocator(std._Vector_alloc_TNoiseFramePos* self)
 	{
-		return (std._Wrap_alloc_TNoiseFramePos*)_This;
+		return (std._Wrap_alloc_TNoiseFramePos*)self;
 	}
 
-	internal unsafe static void OrphanAll(std._Vector_alloc_TNoiseFramePos* _This)
-	{
-	}
-
-	internal unsafe static void OrphanRange(std.vector_TNoiseFramePos* _This, TNoiseFramePos* _First, TNoiseFramePos* _Last)
+	internal unsafe static void OrphanAll(std._Vector_alloc_TNoiseFramePos* self)
 	{
 	}
 
-	internal unsafe static std._Wrap_alloc_TNoiseFramePos* GetAllocator(std._Compressed_pair_Vector_val_TNoiseFramePos* _This)
+	internal unsafe static void OrphanRange(std.vector_TNoiseFramePos* self, TNoiseFramePos* _First, TNoiseFramePos* _Last)
 	{
-		return (std._Wrap_alloc_TNoiseFramePos*)_This;
+	}
+
+	internal unsafe static std._Wrap_alloc_TNoiseFramePos* GetAllocator(std._Compressed_pair_Vector_val_TNoiseFramePos* self)
+	{
+		return (std._Wrap_alloc_TNoiseFramePos*)self;
 	}
 
 	internal unsafe static std._Vector_val_TNoiseFramePos* GetDataConst(std._Vector_alloc_TNoiseFramePos* _Left)
@@ -146,54 +146,54 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static std._Container_base12* ConstructContainerBase(std._Container_base12* _This)
+	internal unsafe static std._Container_base12* ConstructContainerBase(std._Container_base12* self)
 	{
-		*(int*)_This = 0;
-		return _This;
+		*(int*)self = 0;
+		return self;
 	}
 
-	internal unsafe static std._Container_proxy* ConstructProxy(std._Container_proxy* _This)
+	internal unsafe static std._Container_proxy* ConstructProxy(std._Container_proxy* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		return self;
 	}
 
-	internal unsafe static void OrphanAll(std._Container_base12* _This)
+	internal unsafe static void OrphanAll(std._Container_base12* self)
 	{
 	}
 
-	internal unsafe static void OrphanAll(std._Container_base0* _This)
+	internal unsafe static void OrphanAll(std._Container_base0* self)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInside(std.basic_string_char* _This, sbyte* _Ptr)
+	internal unsafe static bool IsInside(std.basic_string_char* self, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
 			sbyte* data;
-			uint capacity = (uint)(*(int*)((sbyte*)_This + 20));
+			uint capacity = (uint)(*(int*)((sbyte*)self + 20));
 			sbyte* start;
 			if (16u <= capacity)
 			{
-				start = (sbyte*)(*(int*)_This);
+				start = (sbyte*)(*(int*)self);
 			}
 			else
 			{
-				start = (sbyte*)_This;
+				start = (sbyte*)self;
 			}
 			if (_Ptr >= start)
 			{
 				if (16u <= capacity)
 				{
-					data = (sbyte*)(*(int*)_This);
+					data = (sbyte*)(*(int*)self);
 				}
 				else
 				{
-					data = (sbyte*)_This;
+					data = (sbyte*)self;
 				}
-				int size = *(int*)((sbyte*)_This + 16);
+				int size = *(int*)((sbyte*)self + 16);
 				if (data + size > _Ptr)
 				{
 					return true;
@@ -224,7 +224,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static std.basic_string_char* Assign(std.basic_string_char* _This, sbyte* _Ptr)
+	internal unsafe static std.basic_string_char* Assign(std.basic_string_char* self, sbyte* _Ptr)
 	{
 		sbyte* ptr;
 		uint length;
@@ -242,7 +242,7 @@ internal partial class Module1
 			while ((int)(*ptr) != 0);
 			length = (uint)((int)(ptr - _Ptr));
 		}
-		return Module1.Assign(_This, _Ptr, length);
+		return Module1.Assign(self, _Ptr, length);
 	}
 
 	internal unsafe static char* wcstok(char* _String, char* _Delimiter)
@@ -250,24 +250,24 @@ internal partial class Module1
 		return Module1.wcstok(_String, _Delimiter, null);
 	}
 
-	internal unsafe static char* ElementAt(std.wstring* _This, uint _Off)
+	internal unsafe static char* ElementAt(std.wstring* self, uint _Off)
 	{
-		uint capacity = (uint)(*(int*)((sbyte*)_This + 20));
+		uint capacity = (uint)(*(int*)((sbyte*)self + 20));
 		char* data;
 		if (8u <= capacity)
 		{
-			data = (char*)(*(int*)_This);
+			data = (char*)(*(int*)self);
 		}
 		else
 		{
-			data = (char*)_This;
+			data = (char*)self;
 		}
 		return (char*)((sbyte*)data + (int)(_Off * 2u));
 	}
 
-	internal unsafe static uint Size(std.wstring* _This)
+	internal unsafe static uint Size(std.wstring* self)
 	{
-		return (uint)(*(int*)((sbyte*)_This + 16));
+		return (uint)(*(int*)((sbyte*)self + 16));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -296,22 +296,22 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void bcw(std._String_alloc_wchar* _This, std._Wrap_alloc_wchar* _Al)
+	internal unsafe static void bcw(std._String_alloc_wchar* self, std._Wrap_alloc_wchar* _Al)
 	{
 	}
 
-	internal unsafe static std.wstring* Assign(std.wstring* _This, std.wstring* _Right)
+	internal unsafe static std.wstring* Assign(std.wstring* self, std.wstring* _Right)
 	{
-		return Module1.Assign(_This, _Right, 0u, uint.MaxValue);
+		return Module1.Assign(self, _Right, 0u, uint.MaxValue);
 	}
 
-	internal unsafe static std.wstring* CopyAssign(std.wstring* _This, std.wstring* _Right)
+	internal unsafe static std.wstring* CopyAssign(std.wstring* self, std.wstring* _Right)
 	{
-		if (_This != _Right)
+		if (self != _Right)
 		{
-			Module1.Assign(_This, _Right, 0u, uint.MaxValue);
+			Module1.Assign(self, _Right, 0u, uint.MaxValue);
 		}
-		return _This;
+		return self;
 	}
 
 	internal static int abs(int _X)
@@ -352,30 +352,30 @@ internal partial class Module1
 		return _First;
 	}
 
-	internal unsafe static void ChAssign(std.wstring* _This, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static void ChAssign(std.wstring* self, uint _Off, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		if (_Count == 1u)
 		{
 			char* data;
-			if (8u <= (uint)(*(int*)((sbyte*)_This + 20)))
+			if (8u <= (uint)(*(int*)((sbyte*)self + 20)))
 			{
-				data = (char*)(*(int*)_This);
+				data = (char*)(*(int*)self);
 			}
 			else
 			{
-				data = (char*)_This;
+				data = (char*)self;
 			}
 			*(char*)((sbyte*)data + (int)(_Off * 2u)) = _Ch;
 			return;
 		}
 		char* buffer;
-		if (8u <= (uint)(*(int*)((sbyte*)_This + 20)))
+		if (8u <= (uint)(*(int*)((sbyte*)self + 20)))
 		{
-			buffer = (char*)(*(int*)_This);
+			buffer = (char*)(*(int*)self);
 		}
 		else
 		{
-			buffer = (char*)_This;
+			buffer = (char*)self;
 		}
 		uint remaining = _Count;
 		char* ptr = (char*)((sbyte*)buffer + (int)(_Off * 2u));
@@ -391,32 +391,32 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.wstring* AddAssign(std.wstring* _This, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static std.wstring* AddAssign(std.wstring* self, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		return Module1.Append(_This, 1u, _Ch);
+		return Module1.Append(self, 1u, _Ch);
 	}
 
-	internal unsafe static std.ca* adc(std.ca* _This)
+	internal unsafe static std.ca* adc(std.ca* self)
 	{
-		return _This;
+		return self;
 	}
 
-	internal unsafe static std.bv* acw(std.bv* _This)
+	internal unsafe static std.bv* acw(std.bv* self)
 	{
-		return _This;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool AudioFileFormatRead(TAudioFileFormat* _This, char* filePath)
+	internal unsafe static bool AudioFileFormatRead(TAudioFileFormat* self, char* filePath)
 	{
 		bool result;
-		if (Module1.AudioFileFormatIsWave(_This, filePath))
+		if (Module1.AudioFileFormatIsWave(self, filePath))
 		{
-			result = Module1.AudioFileFormatReadWave(_This, filePath);
+			result = Module1.AudioFileFormatReadWave(self, filePath);
 		}
-		else if (Module1.AudioFileFormatIsAiff(_This, filePath))
+		else if (Module1.AudioFileFormatIsAiff(self, filePath))
 		{
-			result = Module1.AudioFileFormatReadAiff(_This, filePath);
+			result = Module1.AudioFileFormatReadAiff(self, filePath);
 		}
 		else
 		{
@@ -471,17 +471,17 @@ internal partial class Module1
 		return (byte)equal != 0;
 	}
 
-	internal unsafe static int AudioFileFormatGetSeconds(TAudioFileFormat* _This)
+	internal unsafe static int AudioFileFormatGetSeconds(TAudioFileFormat* self)
 	{
-		uint blockSize = (uint)Module1.BitsChToBytes((short)(*(ushort*)((sbyte*)_This + 14)), (short)(*(ushort*)((sbyte*)_This + 2)));
-		return (int)((uint)(*(int*)((sbyte*)_This + 24)) / (uint)(*(int*)((sbyte*)_This + 4) * (int)blockSize));
+		uint blockSize = (uint)Module1.BitsChToBytes((short)(*(ushort*)((sbyte*)self + 14)), (short)(*(ushort*)((sbyte*)self + 2)));
+		return (int)((uint)(*(int*)((sbyte*)self + 24)) / (uint)(*(int*)((sbyte*)self + 4) * (int)blockSize));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool BladeEncoderIsVbr(TBladeEncoder* _This)
+	internal unsafe static bool BladeEncoderIsVbr(TBladeEncoder* self)
 	{
 		int flag;
-		if (*(int*)((sbyte*)_This + 76) == 0)
+		if (*(int*)((sbyte*)self + 76) == 0)
 		{
 			flag = 0;
 		}
@@ -492,16 +492,16 @@ internal partial class Module1
 		return (byte)flag != 0;
 	}
 
-	internal unsafe static int BladeEncoderGetBitrate(TBladeEncoder* _This)
+	internal unsafe static int BladeEncoderGetBitrate(TBladeEncoder* self)
 	{
-		return *(int*)((sbyte*)_This + 36);
+		return *(int*)((sbyte*)self + 36);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool BladeEncoderIsUnavailable(TBladeEncoder* _This)
+	internal unsafe static bool BladeEncoderIsUnavailable(TBladeEncoder* self)
 	{
 		int flag;
-		if (*(int*)((sbyte*)_This + 344) == 0)
+		if (*(int*)((sbyte*)self + 344) == 0)
 		{
 			flag = 1;
 		}
@@ -512,71 +512,71 @@ internal partial class Module1
 		return (byte)flag != 0;
 	}
 
-	internal unsafe static void BladeEncoderUpdateVbr(TBladeEncoder* _This)
+	internal unsafe static void BladeEncoderUpdateVbr(TBladeEncoder* self)
 	{
-		if (*(int*)((sbyte*)_This + 92) == -1)
+		if (*(int*)((sbyte*)self + 92) == -1)
 		{
-			uint value = (uint)(*(int*)((sbyte*)_This + 36));
-			*(int*)((sbyte*)_This + 88) = (int)value * 1000;
-			*(int*)((sbyte*)_This + 40) = (int)value;
-			*(int*)((sbyte*)_This + 76) = 0;
+			uint value = (uint)(*(int*)((sbyte*)self + 36));
+			*(int*)((sbyte*)self + 88) = (int)value * 1000;
+			*(int*)((sbyte*)self + 40) = (int)value;
+			*(int*)((sbyte*)self + 76) = 0;
 		}
 		else
 		{
-			*(int*)((sbyte*)_This + 76) = 1;
+			*(int*)((sbyte*)self + 76) = 1;
 		}
-		uint minimum = (uint)(*(int*)((sbyte*)_This + 36));
-		if ((uint)(*(int*)((sbyte*)_This + 40)) < minimum)
+		uint minimum = (uint)(*(int*)((sbyte*)self + 36));
+		if ((uint)(*(int*)((sbyte*)self + 40)) < minimum)
 		{
-			*(int*)((sbyte*)_This + 40) = (int)minimum;
+			*(int*)((sbyte*)self + 40) = (int)minimum;
 		}
 	}
 
-	internal unsafe static void Destroy(std.vector_TValueTable* _This)
+	internal unsafe static void Destroy(std.vector_TValueTable* self)
 	{
-		Module1.Tidy(_This);
+		Module1.Tidy(self);
 	}
 
-	internal unsafe static std.vector_TValueTable* ConstructVector(std.vector_TValueTable* _This)
+	internal unsafe static std.vector_TValueTable* ConstructVector(std.vector_TValueTable* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static TValueTable** GetMyEnd(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static TValueTable** GetMyEnd(std._Vector_alloc_TValueTable* self)
 	{
-		return (TValueTable**)((sbyte*)_This + 8);
+		return (TValueTable**)((sbyte*)self + 8);
 	}
 
-	internal unsafe static TValueTable** GetMyLastConst(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static TValueTable** GetMyLastConst(std._Vector_alloc_TValueTable* self)
 	{
-		return (TValueTable**)((sbyte*)_This + 4);
+		return (TValueTable**)((sbyte*)self + 4);
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocator(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocator(std._Vector_alloc_TValueTable* self)
 	{
-		return (std._Wrap_alloc_TValueTable*)_This;
+		return (std._Wrap_alloc_TValueTable*)self;
 	}
 
-	internal unsafe static std._Vector_alloc_TValueTable* ConstructVectorAlloc(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static std._Vector_alloc_TValueTable* ConstructVectorAlloc(std._Vector_alloc_TValueTable* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static void OrphanRange(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last)
+	internal unsafe static void OrphanRange(std.vector_TValueTable* self, TValueTable* _First, TValueTable* _Last)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInside(std.vector_TValueTable* _This, TValueTable* _Ptr)
+	internal unsafe static bool IsInside(std.vector_TValueTable* self, TValueTable* _Ptr)
 	{
 		int inside;
-		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)_This + 4))) && !((uint)(*(int*)_This) > (uint)_Ptr))
+		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
 		{
 			inside = 1;
 		}
@@ -587,9 +587,9 @@ internal partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocator(std._Compressed_pair_Vector_val_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocator(std._Compressed_pair_Vector_val_TValueTable* self)
 	{
-		return (std._Wrap_alloc_TValueTable*)_This;
+		return (std._Wrap_alloc_TValueTable*)self;
 	}
 
 	internal unsafe static void Deallocate(std._Wrap_alloc_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
@@ -597,13 +597,13 @@ internal partial class Module1
 		Module1.Deallocate(_Ptr, _Count, 28U);
 	}
 
-	internal unsafe static void OrphanAll(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static void OrphanAll(std._Vector_alloc_TValueTable* self)
 	{
 	}
 
-	internal unsafe static uint CalculateGrowth(std.vector_TValueTable* _This, uint _Count)
+	internal unsafe static uint CalculateGrowth(std.vector_TValueTable* self, uint _Count)
 	{
-		uint capacity = (uint)((*(int*)((sbyte*)_This + 8) - *(int*)_This) / 28);
+		uint capacity = (uint)((*(int*)((sbyte*)self + 8) - *(int*)self) / 28);
 		uint half = capacity >> 1;
 		uint grown;
 		if (153391689u - half < capacity)
@@ -628,39 +628,39 @@ internal partial class Module1
 		return newCapacity;
 	}
 
-	internal unsafe static uint MaxSize(std.vector_TValueTable* _This)
+	internal unsafe static uint MaxSize(std.vector_TValueTable* self)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static uint UnusedCapacity(std.vector_TValueTable* _This)
+	internal unsafe static uint UnusedCapacity(std.vector_TValueTable* self)
 	{
-		return (uint)((*(int*)((sbyte*)_This + 8) - *(int*)((sbyte*)_This + 4)) / 28);
+		return (uint)((*(int*)((sbyte*)self + 8) - *(int*)((sbyte*)self + 4)) / 28);
 	}
 
-	internal unsafe static uint MaxSize(std._Wrap_alloc_TValueTable* _This, std._Nil _Arg)
+	internal unsafe static uint MaxSize(std._Wrap_alloc_TValueTable* self, std._Nil _Arg)
 	{
 		return 153391689u;
 	}
 
-	internal unsafe static TValueTable* Allocate(std._Wrap_alloc_TValueTable* _This, uint _Count)
+	internal unsafe static TValueTable* Allocate(std._Wrap_alloc_TValueTable* self, uint _Count)
 	{
 		return (TValueTable*)Module1.Allocate(_Count, 28u, true);
 	}
 
-	internal unsafe static TValueTable** GetMyEndConst(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static TValueTable** GetMyEndConst(std._Vector_alloc_TValueTable* self)
 	{
-		return (TValueTable**)((sbyte*)_This + 8);
+		return (TValueTable**)((sbyte*)self + 8);
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocatorConst(std._Vector_alloc_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocatorConst(std._Vector_alloc_TValueTable* self)
 	{
-		return (std._Wrap_alloc_TValueTable*)_This;
+		return (std._Wrap_alloc_TValueTable*)self;
 	}
 
-	internal unsafe static uint Capacity(std.vector_TValueTable* _This)
+	internal unsafe static uint Capacity(std.vector_TValueTable* self)
 	{
-		return (uint)((*(int*)((sbyte*)_This + 8) - *(int*)_This) / 28);
+		return (uint)((*(int*)((sbyte*)self + 8) - *(int*)self) / 28);
 	}
 
 	internal unsafe static void Deallocate(std.allocator_TValueTable* _Al, TValueTable* _Ptr, uint _Count)
@@ -668,9 +668,9 @@ internal partial class Module1
 		Module1.Deallocate(_Ptr, _Count, 28U);
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocatorConst(std._Compressed_pair_Vector_val_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* GetAllocatorConst(std._Compressed_pair_Vector_val_TValueTable* self)
 	{
-		return (std._Wrap_alloc_TValueTable*)_This;
+		return (std._Wrap_alloc_TValueTable*)self;
 	}
 
 	internal unsafe static uint TraitsMaxSize(std.allocator_TValueTable* _Al)
@@ -678,12 +678,12 @@ internal partial class Module1
 		return 153391689u;
 	}
 
-	internal unsafe static TValueTable* Allocate(std.allocator_TValueTable* _This, uint _Count)
+	internal unsafe static TValueTable* Allocate(std.allocator_TValueTable* self, uint _Count)
 	{
 		return (TValueTable*)Module1.Allocate(_Count, 28u, true);
 	}
 
-	internal unsafe static uint MaxSize(std.allocator_TValueTable* _This)
+	internal unsafe static uint MaxSize(std.allocator_TValueTable* self)
 	{
 		return 153391689u;
 	}
@@ -703,7 +703,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void Construct(std._Wrap_alloc_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void Construct(std._Wrap_alloc_TValueTable* self, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -711,38 +711,38 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std._Compressed_pair_Vector_val_TValueTable* ConstructPair(std._Compressed_pair_Vector_val_TValueTable* _This, std._Zero_then_variadic_args_t _Args0)
+	internal unsafe static std._Compressed_pair_Vector_val_TValueTable* ConstructPair(std._Compressed_pair_Vector_val_TValueTable* self, std._Zero_then_variadic_args_t _Args0)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static TValueTable* Ucopy(std.vector_TValueTable* _This, TValueTable* _First, TValueTable* _Last, TValueTable* _Ptr)
+	internal unsafe static TValueTable* Ucopy(std.vector_TValueTable* self, TValueTable* _First, TValueTable* _Last, TValueTable* _Ptr)
 	{
-		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std._Wrap_alloc_TValueTable*)_This);
+		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std._Wrap_alloc_TValueTable*)self);
 	}
 
-	internal unsafe static std._Vector_val_TValueTable* ConstructVectorData(std._Vector_val_TValueTable* _This)
+	internal unsafe static std._Vector_val_TValueTable* ConstructVectorData(std._Vector_val_TValueTable* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static std._Wrap_alloc_TValueTable* ConstructAllocator(std._Wrap_alloc_TValueTable* _This)
+	internal unsafe static std._Wrap_alloc_TValueTable* ConstructAllocator(std._Wrap_alloc_TValueTable* self)
 	{
-		return _This;
+		return self;
 	}
 
-	internal unsafe static std.allocator_TValueTable* ConstructAllocator(std.allocator_TValueTable* _This)
+	internal unsafe static std.allocator_TValueTable* ConstructAllocator(std.allocator_TValueTable* self)
 	{
-		return _This;
+		return self;
 	}
 
-	internal unsafe static void TraitsConstruct(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void TraitsConstruct(std.allocator_TValueTable* self, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -750,7 +750,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void Construct(std.allocator_TValueTable* _This, TValueTable* _Ptr, TValueTable* _Val)
+	internal unsafe static void Construct(std.allocator_TValueTable* self, TValueTable* _Ptr, TValueTable* _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -788,148 +788,148 @@ internal partial class Module1
 		return Math.Pow(_Xx, (double)_Yx);
 	}
 
-	internal unsafe static TAverageOfLong* AverageOfLongConstruct(TAverageOfLong* _This)
+	internal unsafe static TAverageOfLong* AverageOfLongConstruct(TAverageOfLong* self)
 	{
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		*(long*)((sbyte*)_This + 16) = 0L;
-		*(int*)_This = 0;
-		return _This;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		*(long*)((sbyte*)self + 16) = 0L;
+		*(int*)self = 0;
+		return self;
 	}
 
-	internal unsafe static int AverageOfLongGetAverage(TAverageOfLong* _This)
+	internal unsafe static int AverageOfLongGetAverage(TAverageOfLong* self)
 	{
-		return (int)(*(long*)((sbyte*)_This + 16) / *(int*)((sbyte*)_This + 8));
+		return (int)(*(long*)((sbyte*)self + 16) / *(int*)((sbyte*)self + 8));
 	}
 
-	internal unsafe static void AverageOfLongAddAbs(TAverageOfLong* _This, int v)
+	internal unsafe static void AverageOfLongAddAbs(TAverageOfLong* self, int v)
 	{
-		Module1.AverageOfLongAdd(_This, Math.Abs(v));
+		Module1.AverageOfLongAdd(self, Math.Abs(v));
 	}
 
-	internal unsafe static void ClickNoiseCheckerConstruct(TClickNoiseChecker* _This, TWaveFileReader* wfr, int ch, int frameCount, int st, int en)
+	internal unsafe static void ClickNoiseCheckerConstruct(TClickNoiseChecker* self, TWaveFileReader* wfr, int ch, int frameCount, int st, int en)
 	{
-		*(int*)((sbyte*)_This + 64) = (int)wfr;
-		*(int*)_This = ch;
-		*(int*)((sbyte*)_This + 68) = frameCount;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		Module1.GainFilterInit((TGainFilter*)((sbyte*)_This + 72), *(ushort*)((sbyte*)Module1.WaveReaderGetFormat(wfr) + 14), 0.0);
-		*(double*)((sbyte*)_This + 120) = Prefs.data.clickNoiseThrFix;
-		*(int*)((sbyte*)_This + 128) = Prefs.data.clickNoiseThrAvrMag1;
-		*(int*)((sbyte*)_This + 132) = Prefs.data.clickNoiseThrAvrMag2;
-		*(int*)((sbyte*)_This + 136) = Prefs.data.clickNoiseCvgThrAvrMag;
-		*(int*)((sbyte*)_This + 140) = Prefs.data.clickNoiseAvrCount;
-		*(int*)((sbyte*)_This + 144) = Prefs.data.clickNoiseMaxDistance;
-		*(bool*)((sbyte*)_This + 148) = Prefs.data.clickNoiseLeft;
-		*(bool*)((sbyte*)_This + 149) = Prefs.data.clickNoiseRight;
-		Module1.AverageOfLongInit((TAverageOfLong*)((sbyte*)_This + 16), *(int*)((sbyte*)_This + 140));
-		Module1.AverageOfLongInit((TAverageOfLong*)((sbyte*)_This + 40), *(int*)((sbyte*)_This + 140));
-		*(int*)((sbyte*)_This + 152) = st;
-		*(int*)((sbyte*)_This + 156) = en;
+		*(int*)((sbyte*)self + 64) = (int)wfr;
+		*(int*)self = ch;
+		*(int*)((sbyte*)self + 68) = frameCount;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		Module1.GainFilterInit((TGainFilter*)((sbyte*)self + 72), *(ushort*)((sbyte*)Module1.WaveReaderGetFormat(wfr) + 14), 0.0);
+		*(double*)((sbyte*)self + 120) = Prefs.data.clickNoiseThrFix;
+		*(int*)((sbyte*)self + 128) = Prefs.data.clickNoiseThrAvrMag1;
+		*(int*)((sbyte*)self + 132) = Prefs.data.clickNoiseThrAvrMag2;
+		*(int*)((sbyte*)self + 136) = Prefs.data.clickNoiseCvgThrAvrMag;
+		*(int*)((sbyte*)self + 140) = Prefs.data.clickNoiseAvrCount;
+		*(int*)((sbyte*)self + 144) = Prefs.data.clickNoiseMaxDistance;
+		*(bool*)((sbyte*)self + 148) = Prefs.data.clickNoiseLeft;
+		*(bool*)((sbyte*)self + 149) = Prefs.data.clickNoiseRight;
+		Module1.AverageOfLongInit((TAverageOfLong*)((sbyte*)self + 16), *(int*)((sbyte*)self + 140));
+		Module1.AverageOfLongInit((TAverageOfLong*)((sbyte*)self + 40), *(int*)((sbyte*)self + 140));
+		*(int*)((sbyte*)self + 152) = st;
+		*(int*)((sbyte*)self + 156) = en;
 	}
 
-	internal unsafe static void* RepairNoiseDestroyAndDelete(TRepairNoise* _This, uint _Flags)
+	internal unsafe static void* RepairNoiseDestroyAndDelete(TRepairNoise* self, uint _Flags)
 	{
-		Module1.RepairNoiseDestroy(_This);
+		Module1.RepairNoiseDestroy(self);
 		if ((_Flags & 1U) != 0U)
 		{
-			Module1.delete((void*)_This, 16u);
+			Module1.delete((void*)self, 16u);
 		}
-		return (void*)_This;
+		return (void*)self;
 	}
 
-	internal unsafe static void PopBack(std.me* _This)
+	internal unsafe static void PopBack(std.me* self)
 	{
-		*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) - 4;
+		*(int*)((sbyte*)self + 4) = *(int*)((sbyte*)self + 4) - 4;
 	}
 
-	internal unsafe static int* ElementAt(std.me* _This, uint _Pos)
+	internal unsafe static int* ElementAt(std.me* self, uint _Pos)
 	{
-		return (int*)((int)(_Pos * 4u) + *(int*)_This);
+		return (int*)((int)(_Pos * 4u) + *(int*)self);
 	}
 
-	internal unsafe static uint Size(std.me* _This)
+	internal unsafe static uint Size(std.me* self)
 	{
-		return (uint)(*(int*)((sbyte*)_This + 4) - *(int*)_This >> 2);
+		return (uint)(*(int*)((sbyte*)self + 4) - *(int*)self >> 2);
 	}
 
-	internal unsafe static std.md* Begin(std.me* _This, std.md* _It)
+	internal unsafe static std.md* Begin(std.me* self, std.md* _It)
 	{
-		*(int*)_It = *(int*)_This;
+		*(int*)_It = *(int*)self;
 		return _It;
 	}
 
-	internal unsafe static void Destroy(std.me* _This)
+	internal unsafe static void Destroy(std.me* self)
 	{
-		Module1.Tidy(_This);
+		Module1.Tidy(self);
 	}
 
-	internal unsafe static std.md* Insert(std.me* _This, std.md* _It, std.mb _Where, int* _Val)
+	internal unsafe static std.md* Insert(std.me* self, std.md* _It, std.mb _Where, int* _Val)
 	{
-		Module1.Emplace(_This, _It, _Where, _Val);
+		Module1.Emplace(self, _It, _Where, _Val);
 		return _It;
 	}
 
-	internal unsafe static std.me* ConstructVector(std.me* _This)
+	internal unsafe static std.me* ConstructVector(std.me* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static int* ElementAt(std.mf* _This, uint _Pos)
+	internal unsafe static int* ElementAt(std.mf* self, uint _Pos)
 	{
-		return (int*)((int)(_Pos * 4u) + *(int*)_This);
+		return (int*)((int)(_Pos * 4u) + *(int*)self);
 	}
 
-	internal unsafe static uint Size(std.mf* _This)
+	internal unsafe static uint Size(std.mf* self)
 	{
-		return (uint)(*(int*)((sbyte*)_This + 4) - *(int*)_This >> 2);
+		return (uint)(*(int*)((sbyte*)self + 4) - *(int*)self >> 2);
 	}
 
-	internal unsafe static void Destroy(std.mf* _This)
+	internal unsafe static void Destroy(std.mf* self)
 	{
-		Module1.Tidy(_This);
+		Module1.Tidy(self);
 	}
 
-	internal unsafe static std.mf* ConstructVector(std.mf* _This)
+	internal unsafe static std.mf* ConstructVector(std.mf* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static TRepairNoise** ElementAt(std.vector_TRepairNoisePtr* _This, uint _Pos)
+	internal unsafe static TRepairNoise** ElementAt(std.vector_TRepairNoisePtr* self, uint _Pos)
 	{
-		return (TRepairNoise**)((int)(_Pos * 4u) + *(int*)_This);
+		return (TRepairNoise**)((int)(_Pos * 4u) + *(int*)self);
 	}
 
-	internal unsafe static uint Size(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static uint Size(std.vector_TRepairNoisePtr* self)
 	{
-		return (uint)(*(int*)((sbyte*)_This + 4) - *(int*)_This >> 2);
+		return (uint)(*(int*)((sbyte*)self + 4) - *(int*)self >> 2);
 	}
 
-	internal unsafe static void Destroy(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static void Destroy(std.vector_TRepairNoisePtr* self)
 	{
-		Module1.Tidy(_This);
+		Module1.Tidy(self);
 	}
 
-	internal unsafe static std.vector_TRepairNoisePtr* ConstructVector(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static std.vector_TRepairNoisePtr* ConstructVector(std.vector_TRepairNoisePtr* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static void PushBack(std.vector_vector_TNoiseFramePos* _This, std.vector_TNoiseFramePos* _Val)
+	internal unsafe static void PushBack(std.vector_vector_TNoiseFramePos* self, std.vector_TNoiseFramePos* _Val)
 	{
-		uint last = (uint)(*(int*)((sbyte*)_This + 4));
+		uint last = (uint)(*(int*)((sbyte*)self + 4));
 		int inside;
-		if (!((uint)_Val >= last) && !((uint)(*(int*)_This) > (uint)_Val))
+		if (!((uint)_Val >= last) && !((uint)(*(int*)self) > (uint)_Val))
 		{
 			inside = 1;
 		}
@@ -939,201 +939,201 @@ internal partial class Module1
 		}
 		if ((byte)inside != 0)
 		{
-			uint index = (uint)((int)(((sbyte*)_Val - (sbyte*)(*(int*)_This)) / 12));
-			if ((int)last == *(int*)((sbyte*)_This + 8))
+			uint index = (uint)((int)(((sbyte*)_Val - (sbyte*)(*(int*)self)) / 12));
+			if ((int)last == *(int*)((sbyte*)self + 8))
 			{
-				Module1.Reserve(_This, 1u);
+				Module1.Reserve(self, 1u);
 			}
-			std.vector_TNoiseFramePos* ptr = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
+			std.vector_TNoiseFramePos* ptr = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)self + 4));
 			if (ptr != null)
 			{
-				Module1.ConstructVector(ptr, (std.vector_TNoiseFramePos*)((int)(index * 12u) + *(int*)_This));
+				Module1.ConstructVector(ptr, (std.vector_TNoiseFramePos*)((int)(index * 12u) + *(int*)self));
 			}
-			*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) + 12;
+			*(int*)((sbyte*)self + 4) = *(int*)((sbyte*)self + 4) + 12;
 		}
 		else
 		{
-			if ((int)last == *(int*)((sbyte*)_This + 8))
+			if ((int)last == *(int*)((sbyte*)self + 8))
 			{
-				Module1.Reserve(_This, 1u);
+				Module1.Reserve(self, 1u);
 			}
-			std.vector_TNoiseFramePos* slot = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)_This + 4));
+			std.vector_TNoiseFramePos* slot = (std.vector_TNoiseFramePos*)(*(int*)((sbyte*)self + 4));
 			if (slot != null)
 			{
 				Module1.ConstructVector(slot, _Val);
 			}
-			*(int*)((sbyte*)_This + 4) = *(int*)((sbyte*)_This + 4) + 12;
+			*(int*)((sbyte*)self + 4) = *(int*)((sbyte*)self + 4) + 12;
 		}
 	}
 
-	internal unsafe static TNoiseFramePos* ElementAt(std.vector_TNoiseFramePos* _This, uint _Pos)
+	internal unsafe static TNoiseFramePos* ElementAt(std.vector_TNoiseFramePos* self, uint _Pos)
 	{
-		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)_This);
+		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)self);
 	}
 
-	internal unsafe static TNoiseFramePos* ElementAtConst(std.vector_TNoiseFramePos* _This, uint _Pos)
+	internal unsafe static TNoiseFramePos* ElementAtConst(std.vector_TNoiseFramePos* self, uint _Pos)
 	{
-		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)_This);
+		return (TNoiseFramePos*)((int)(_Pos * 8u) + *(int*)self);
 	}
 
-	internal unsafe static std.mc* End(std.vector_TNoiseFramePos* _This, std.mc* _It)
+	internal unsafe static std.mc* End(std.vector_TNoiseFramePos* self, std.mc* _It)
 	{
-		*(int*)_It = *(int*)((sbyte*)_This + 4);
+		*(int*)_It = *(int*)((sbyte*)self + 4);
 		return _It;
 	}
 
-	internal unsafe static std.mc* Begin(std.vector_TNoiseFramePos* _This, std.mc* _It)
+	internal unsafe static std.mc* Begin(std.vector_TNoiseFramePos* self, std.mc* _It)
 	{
-		*(int*)_It = *(int*)_This;
+		*(int*)_It = *(int*)self;
 		return _It;
 	}
 
-	internal unsafe static std.vector_TNoiseFramePos* ConstructVector(std.vector_TNoiseFramePos* _This)
+	internal unsafe static std.vector_TNoiseFramePos* ConstructVector(std.vector_TNoiseFramePos* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static std.basic_string_char* ElementAt(std.vector_string* _This, uint _Pos)
+	internal unsafe static std.basic_string_char* ElementAt(std.vector_string* self, uint _Pos)
 	{
-		return (std.basic_string_char*)((int)(_Pos * 24u) + *(int*)_This);
+		return (std.basic_string_char*)((int)(_Pos * 24u) + *(int*)self);
 	}
 
-	internal unsafe static void Destroy(std.vector_string* _This)
+	internal unsafe static void Destroy(std.vector_string* self)
 	{
-		Module1.Tidy(_This);
+		Module1.Tidy(self);
 	}
 
-	internal unsafe static std.vector_string* ConstructVector(std.vector_string* _This)
+	internal unsafe static std.vector_string* ConstructVector(std.vector_string* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static uint Size(std.basic_string_char* _This)
+	internal unsafe static uint Size(std.basic_string_char* self)
 	{
-		return (uint)(*(int*)((sbyte*)_This + 16));
+		return (uint)(*(int*)((sbyte*)self + 16));
 	}
 
-	internal unsafe static std.md* ConstructIterator(std.md* _This, int* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.md* ConstructIterator(std.md* self, int* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)_This = (int)_Parg;
-		return _This;
+		*(int*)self = (int)_Parg;
+		return self;
 	}
 
-	internal unsafe static int** GetMyLast(std.mi* _This)
+	internal unsafe static int** GetMyLast(std.mi* self)
 	{
-		return (int**)((sbyte*)_This + 4);
+		return (int**)((sbyte*)self + 4);
 	}
 
-	internal unsafe static int** GetMyLastConst(std.mi* _This)
+	internal unsafe static int** GetMyLastConst(std.mi* self)
 	{
-		return (int**)((sbyte*)_This + 4);
+		return (int**)((sbyte*)self + 4);
 	}
 
-	internal unsafe static int** GetMyFirst(std.mi* _This)
+	internal unsafe static int** GetMyFirst(std.mi* self)
 	{
-		return (int**)_This;
+		return (int**)self;
 	}
 
-	internal unsafe static int** GetMyFirstConst(std.mi* _This)
+	internal unsafe static int** GetMyFirstConst(std.mi* self)
 	{
-		return (int**)_This;
+		return (int**)self;
 	}
 
-	internal unsafe static std.mj* bho(std.mi* _This)
+	internal unsafe static std.mj* bho(std.mi* self)
 	{
-		return (std.mj*)_This;
+		return (std.mj*)self;
 	}
 
-	internal unsafe static std.mk* bhp(std.mi* _This)
+	internal unsafe static std.mk* bhp(std.mi* self)
 	{
-		return (std.mk*)_This;
+		return (std.mk*)self;
 	}
 
-	internal unsafe static std.mi* ConstructVectorAlloc(std.mi* _This)
+	internal unsafe static std.mi* ConstructVectorAlloc(std.mi* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static void Tidy(std.me* _This)
+	internal unsafe static void Tidy(std.me* self)
 	{
-		uint first = (uint)(*(int*)_This);
+		uint first = (uint)(*(int*)self);
 		if (first != 0U)
 		{
-			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
-			*(int*)_This = 0;
-			*(int*)((sbyte*)_This + 4) = 0;
-			*(int*)((sbyte*)_This + 8) = 0;
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)self + 8)) - first) >> 2), 4u);
+			*(int*)self = 0;
+			*(int*)((sbyte*)self + 4) = 0;
+			*(int*)((sbyte*)self + 8) = 0;
 		}
 	}
 
-	internal unsafe static int** GetMyEnd(std.mm* _This)
+	internal unsafe static int** GetMyEnd(std.mm* self)
 	{
-		return (int**)((sbyte*)_This + 8);
+		return (int**)((sbyte*)self + 8);
 	}
 
-	internal unsafe static int** GetMyLast(std.mm* _This)
+	internal unsafe static int** GetMyLast(std.mm* self)
 	{
-		return (int**)((sbyte*)_This + 4);
+		return (int**)((sbyte*)self + 4);
 	}
 
-	internal unsafe static int** GetMyLastConst(std.mm* _This)
+	internal unsafe static int** GetMyLastConst(std.mm* self)
 	{
-		return (int**)((sbyte*)_This + 4);
+		return (int**)((sbyte*)self + 4);
 	}
 
-	internal unsafe static int** GetMyFirst(std.mm* _This)
+	internal unsafe static int** GetMyFirst(std.mm* self)
 	{
-		return (int**)_This;
+		return (int**)self;
 	}
 
-	internal unsafe static int** GetMyFirstConst(std.mm* _This)
+	internal unsafe static int** GetMyFirstConst(std.mm* self)
 	{
-		return (int**)_This;
+		return (int**)self;
 	}
 
-	internal unsafe static std.mn* GetAllocator(std.mm* _This)
+	internal unsafe static std.mn* GetAllocator(std.mm* self)
 	{
-		return (std.mn*)_This;
+		return (std.mn*)self;
 	}
 
-	internal unsafe static std.mm* ConstructVectorAlloc(std.mm* _This)
+	internal unsafe static std.mm* ConstructVectorAlloc(std.mm* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static void OrphanRange(std.mf* _This, int* _First, int* _Last)
+	internal unsafe static void OrphanRange(std.mf* self, int* _First, int* _Last)
 	{
 	}
 
-	internal unsafe static void Tidy(std.mf* _This)
+	internal unsafe static void Tidy(std.mf* self)
 	{
-		uint first = (uint)(*(int*)_This);
+		uint first = (uint)(*(int*)self);
 		if (first != 0U)
 		{
-			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
-			*(int*)_This = 0;
-			*(int*)((sbyte*)_This + 4) = 0;
-			*(int*)((sbyte*)_This + 8) = 0;
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)self + 8)) - first) >> 2), 4u);
+			*(int*)self = 0;
+			*(int*)((sbyte*)self + 4) = 0;
+			*(int*)((sbyte*)self + 8) = 0;
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInside(std.mf* _This, int* _Ptr)
+	internal unsafe static bool IsInside(std.mf* self, int* _Ptr)
 	{
 		int inside;
-		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)_This + 4))) && !((uint)(*(int*)_This) > (uint)_Ptr))
+		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
 		{
 			inside = 1;
 		}
@@ -1144,84 +1144,84 @@ internal partial class Module1
 		return (byte)inside != 0;
 	}
 
-	internal unsafe static std.basic_string_char** GetMyFirst(std._Vector_alloc_string* _This)
+	internal unsafe static std.basic_string_char** GetMyFirst(std._Vector_alloc_string* self)
 	{
-		return (std.basic_string_char**)_This;
+		return (std.basic_string_char**)self;
 	}
 
-	internal unsafe static std._Vector_alloc_string* ConstructVectorAlloc(std._Vector_alloc_string* _This)
+	internal unsafe static std._Vector_alloc_string* ConstructVectorAlloc(std._Vector_alloc_string* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static std.mc* ConstructIterator(std.mc* _This, TNoiseFramePos* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.mc* ConstructIterator(std.mc* self, TNoiseFramePos* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)_This = (int)_Parg;
-		return _This;
+		*(int*)self = (int)_Parg;
+		return self;
 	}
 
-	internal unsafe static std._Vector_alloc_TNoiseFramePos* ConstructVectorAlloc(std._Vector_alloc_TNoiseFramePos* _This)
+	internal unsafe static std._Vector_alloc_TNoiseFramePos* ConstructVectorAlloc(std._Vector_alloc_TNoiseFramePos* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static TRepairNoise*** GetMyEnd(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyEnd(std._Vector_alloc_TRepairNoisePtr* self)
 	{
-		return (TRepairNoise***)((sbyte*)_This + 8);
+		return (TRepairNoise***)((sbyte*)self + 8);
 	}
 
-	internal unsafe static TRepairNoise*** GetMyLast(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyLast(std._Vector_alloc_TRepairNoisePtr* self)
 	{
-		return (TRepairNoise***)((sbyte*)_This + 4);
+		return (TRepairNoise***)((sbyte*)self + 4);
 	}
 
-	internal unsafe static TRepairNoise*** GetMyLastConst(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyLastConst(std._Vector_alloc_TRepairNoisePtr* self)
 	{
-		return (TRepairNoise***)((sbyte*)_This + 4);
+		return (TRepairNoise***)((sbyte*)self + 4);
 	}
 
-	internal unsafe static TRepairNoise*** GetMyFirst(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyFirst(std._Vector_alloc_TRepairNoisePtr* self)
 	{
-		return (TRepairNoise***)_This;
+		return (TRepairNoise***)self;
 	}
 
-	internal unsafe static TRepairNoise*** GetMyFirstConst(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static TRepairNoise*** GetMyFirstConst(std._Vector_alloc_TRepairNoisePtr* self)
 	{
-		return (TRepairNoise***)_This;
+		return (TRepairNoise***)self;
 	}
 
-	internal unsafe static std._Wrap_alloc_TRepairNoisePtr* GetAllocator(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static std._Wrap_alloc_TRepairNoisePtr* GetAllocator(std._Vector_alloc_TRepairNoisePtr* self)
 	{
-		return (std._Wrap_alloc_TRepairNoisePtr*)_This;
+		return (std._Wrap_alloc_TRepairNoisePtr*)self;
 	}
 
-	internal unsafe static std._Vector_alloc_TRepairNoisePtr* ConstructVectorAlloc(std._Vector_alloc_TRepairNoisePtr* _This)
+	internal unsafe static std._Vector_alloc_TRepairNoisePtr* ConstructVectorAlloc(std._Vector_alloc_TRepairNoisePtr* self)
 	{
-		*(int*)_This = 0;
-		*(int*)((sbyte*)_This + 4) = 0;
-		*(int*)((sbyte*)_This + 8) = 0;
-		return _This;
+		*(int*)self = 0;
+		*(int*)((sbyte*)self + 4) = 0;
+		*(int*)((sbyte*)self + 8) = 0;
+		return self;
 	}
 
-	internal unsafe static void OrphanRange(std.vector_TRepairNoisePtr* _This, TRepairNoise** _First, TRepairNoise** _Last)
+	internal unsafe static void OrphanRange(std.vector_TRepairNoisePtr* self, TRepairNoise** _First, TRepairNoise** _Last)
 	{
 	}
 
-	internal unsafe static void Tidy(std.vector_TRepairNoisePtr* _This)
+	internal unsafe static void Tidy(std.vector_TRepairNoisePtr* self)
 	{
-		uint first = (uint)(*(int*)_This);
+		uint first = (uint)(*(int*)self);
 		if (first != 0U)
 		{
-			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)_This + 8)) - first) >> 2), 4u);
-			*(int*)_This = 0;
-			*(int*)((sbyte*)_This + 4) = 0;
-			*(int*)((sbyte*)_This + 8) = 0;
+			Module1.Deallocate((void*)first, (uint)((int)((uint)(*(int*)((sbyte*)self + 8)) - first) >> 2), 4u);
+			*(int*)self = 0;
+			*(int*)((sbyte*)self + 4) = 0;
+			*(int*)((sbyte*)self + 8) = 0;
 		}
 	}
 }
