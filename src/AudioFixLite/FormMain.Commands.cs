@@ -61,7 +61,7 @@ namespace AudioFixLite
             }
         }
 
-        private void AddWaveFileWithDlalog()
+        private void AddWaveFileWithDialog()
         {
             if (this.openWaveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 this.AddFiles(this.openWaveFileDialog.FileNames);

@@ -708,7 +708,7 @@ namespace AudioFixLite
         }
         private void addWAVEFileToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
-            this.AddWaveFileWithDlalog();
+            this.AddWaveFileWithDialog();
             this.FixMenu();
         }
         private void selectACMCodecToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
