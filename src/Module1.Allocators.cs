@@ -49,8 +49,8 @@ internal partial class Module1
 
 	internal unsafe static uint UnusedCapacity(std.vector_TClickNoiseCheckerPtr* self)
 	{
-		// UnusedCapacity counts 4-byte slots from the word at +4 to the word at +8. Capacity, by contrast,
-		// measures from +0, so the two use different start words.
+		// UnusedCapacity counts 4-byte slots from the word at +4 to the word at +8. Capacity, by
+		// contrast, measures from +0, so the two use different start words.
 		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 2);
 	}
 
@@ -60,8 +60,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Element sizes passed to Deallocate and Allocate must match each other for a given container: 4 for
-	/// pointer slots, 8 for proxies, 12 for gap records, and 24 for std.wstring blocks.
+	/// Element sizes passed to Deallocate and Allocate must match each other for a given container:
+	/// 4 for pointer slots, 8 for proxies, 12 for gap records, and 24 for std.wstring blocks.
 	/// </summary>
 	internal unsafe static void Deallocate(std._Wrap_alloc_wstringPtr* self, std.wstring** _Ptr, uint _Count)
 	{
@@ -939,8 +939,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// 12-byte TPhaseGap elements are not bulk-copied here. The move goes through UninitializedMoveUnchecked with the
-	/// general-iterator tag.
+	/// 12-byte TPhaseGap elements are not bulk-copied here. The move goes through
+	/// UninitializedMoveUnchecked with the general-iterator tag.
 	/// </summary>
 	internal unsafe static TPhaseGap* Umove(std.vector_TPhaseGap* self, TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Ptr)
 	{
@@ -1223,7 +1223,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same path as Umove for TPhaseGap: elementwise transfer through UninitializedMoveUnchecked rather than memmove.
+	/// Same path as Umove for TPhaseGap: elementwise transfer through UninitializedMoveUnchecked
+	/// rather than memmove.
 	/// </summary>
 	internal unsafe static TPhaseGap* UninitializedMove(TPhaseGap* _First, TPhaseGap* _Last, TPhaseGap* _Dest, std._Wrap_alloc_TPhaseGap* _Al)
 	{

@@ -3,12 +3,12 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 // The file list and the worker of TAudioFileProcess, and reading the two file kinds.
-// TAudioFile (376 bytes): +0 path (std.wstring), +24 TAudioFileFormat, +60 artist and +84 album (std.wstring),
-// +108 status (0 none, 1 working, 2 done, 3 stopped, 4 failed), +112/+113/+114 Check max, Check
-// phase gap and Check click noise done, +116 peak sample, +120 its frame, +124 loudness in dB
-// (double), +132/+136 average of each channel, +140 phase gap, +144 click count, +148 the clicks
-// (TNoiseFramePosMultiCh), +160..+163 fixes on (gain, phase, click noise, DC offset), +164 gain in
-// dB (double), +172 MP3 result (std.wstring).
+// TAudioFile (376 bytes): +0 path (std.wstring), +24 TAudioFileFormat, +60 artist and +84 album
+// (std.wstring), +108 status (0 none, 1 working, 2 done, 3 stopped, 4 failed), +112/+113/+114 Check
+// max, Check phase gap and Check click noise done, +116 peak sample, +120 its frame, +124 loudness
+// in dB (double), +132/+136 average of each channel, +140 phase gap, +144 click count, +148 the
+// clicks (TNoiseFramePosMultiCh), +160..+163 fixes on (gain, phase, click noise, DC offset), +164
+// gain in dB (double), +172 MP3 result (std.wstring).
 // TAudioFileFormat (28 bytes): a WAVEFORMATEX (+0 tag, +2 channels, +4 rate, +8 bytes per second,
 // +12 block align, +14 bits), +18 big-endian samples, +20 offset of the samples, +24 their size.
 internal partial class Module1
@@ -110,8 +110,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Starts the worker thread on ThreadProc with the run flag set. The thread id is its handle at +20,
-	/// set before this returns, and the priority at +548 is applied to it.
+	/// Starts the worker thread on ThreadProc with the run flag set. The thread id is its handle at
+	/// +20, set before this returns, and the priority at +548 is applied to it.
 	/// </summary>
 	internal unsafe static void StartThread(TAudioFileProcess* self)
 	{

@@ -3,9 +3,9 @@ using System.Runtime.InteropServices;
 
 // The three checks, run by the worker over every file of the list.
 // TAverageOfLong (24): +0 values (NewArray), +4 next slot, +8 values held, +12 slots, +16 sum (long).
-// TClickNoiseChecker (160), set up by ClickNoiseCheckerConstruct: +0 channel, +4 start and +8 end of the click being read
-// (end 0 when none), +16 average step, +40 average step inside clicks, +64 reader, +68 frames,
-// +72 TGainFilter, +120.. the preferences, +152/+156 the frames checked.
+// TClickNoiseChecker (160), set up by ClickNoiseCheckerConstruct: +0 channel, +4 start and +8 end
+// of the click being read (end 0 when none), +16 average step, +40 average step inside clicks, +64
+// reader, +68 frames, +72 TGainFilter, +120.. the preferences, +152/+156 the frames checked.
 // TNoiseFramePos (8): +0 first frame of a click, +4 its length.
 internal partial class Module1
 {

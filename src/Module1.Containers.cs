@@ -693,8 +693,8 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Self-assignment is skipped, because clearing self first would destroy the source before AssignContents could
-  /// copy it.
+  /// Self-assignment is skipped, because clearing self first would destroy the source before
+  /// AssignContents could copy it.
   /// </summary>
   internal static unsafe std.wstring* OperatorAssign(std.wstring* self, std.wstring* _Right)
   {

@@ -314,8 +314,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// An ID3v2.3 tag: the title (the file's name without its extension), the artist and the
-	/// album, each a UTF-16 text frame; the tag's size goes into its header through AudioFileSetID3Size.
+	/// An ID3v2.3 tag: the title (the file's name without its extension), the artist and the album,
+	/// each a UTF-16 text frame; the tag's size goes into its header through AudioFileSetID3Size.
 	/// </summary>
 	internal unsafe static void WriteID3Tag(TAudioFile* af, TFileWriter* fw)
 	{

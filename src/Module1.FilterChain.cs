@@ -4,10 +4,10 @@ using System.Runtime.InteropServices;
 // Readers, the filter chain and writers.
 // TFileReader (24): +0 FILE* (8 bytes), +8 offset of the samples, +12 their size, +16 position.
 // TWaveFileReader (64): +0 TFileReader, +24 TAudioFileFormat, +52 frames, +56 TByteBuffer.
-// TAudioFilterReader (160): +0 TWaveFileReader, +64 TAudioFile*, +68 position in frames,
-// +72 TGainFilter, +120 TLongBuffer (the window read around each block), +128/+132 DC offset of
-// each channel, +136 phase gap, +140 TRepairNoise* of each channel (std.vector_TRepairNoisePtr), +152..+155 gain, phase,
-// click noise and DC offset on.
+// TAudioFilterReader (160): +0 TWaveFileReader, +64 TAudioFile*, +68 position in frames, +72
+// TGainFilter, +120 TLongBuffer (the window read around each block), +128/+132 DC offset of each
+// channel, +136 phase gap, +140 TRepairNoise* of each channel (std.vector_TRepairNoisePtr),
+// +152..+155 gain, phase, click noise and DC offset on.
 // TGainFilter (48): +0 bits, +4 largest and +8 smallest sample, +16 factor (double), +24 gain in dB.
 // TRepairNoise (16): +0 the channel's clicks (std.vector_TNoiseFramePos*, or 0), +4 channel.
 // TFileWriter (16): +0 FILE* (8 bytes), +8 bytes written.

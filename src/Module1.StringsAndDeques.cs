@@ -1,11 +1,12 @@
 using System;
 using System.Runtime.InteropServices;
 
-// The pieces of the C++ standard library that the engine calls: allocation, the wide (std.wstring) and
-// narrow (std.basic_string_char) strings, the deques and the vectors. 32-bit layouts: a string holds its characters
-// inline at +0 while its capacity at +20 is below the inline size, else a pointer to them at +0, its
-// length at +16. A deque holds its proxy at +0, the map of blocks at +4, the map size at +8, the offset
-// of its first element at +12 and its count at +16. A vector holds begin, last and end at +0/+4/+8.
+// The pieces of the C++ standard library that the engine calls: allocation, the wide (std.wstring)
+// and narrow (std.basic_string_char) strings, the deques and the vectors. 32-bit layouts: a string
+// holds its characters inline at +0 while its capacity at +20 is below the inline size, else a
+// pointer to them at +0, its length at +16. A deque holds its proxy at +0, the map of blocks at +4,
+// the map size at +8, the offset of its first element at +12 and its count at +16. A vector holds
+// begin, last and end at +0/+4/+8.
 internal partial class Module1
 {
 	internal unsafe static void* Allocate(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_empty_size)
