@@ -168,7 +168,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInside(std.basic_string_char* self, sbyte* _Ptr)
+	internal unsafe static bool Inside(std.basic_string_char* self, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -573,7 +573,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInside(std.vector_TValueTable* self, TValueTable* _Ptr)
+	internal unsafe static bool Inside(std.vector_TValueTable* self, TValueTable* _Ptr)
 	{
 		int inside;
 		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
@@ -1130,7 +1130,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInside(std.mf* self, int* _Ptr)
+	internal unsafe static bool Inside(std.mf* self, int* _Ptr)
 	{
 		int inside;
 		if (!((uint)_Ptr >= (uint)(*(int*)((sbyte*)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
